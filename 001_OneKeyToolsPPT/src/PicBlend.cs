@@ -3,7 +3,7 @@ using System.Linq;
 using System.Drawing;
 
 namespace OneKeyTools_PPT {
-    class PicBlend {
+    public class PicBlend {
         /// <summary>
         /// Blends 90% of the first colour with 10% of the second on every channel, alpha included.
         /// Each term is truncated on its own, so r2 = 200 and r3 = 55 give 180 + 5 = 185. Repeated

@@ -13,7 +13,6 @@ using Button = System.Windows.Forms.Button;
 using System.Drawing.Text;
 using System.Security.Policy;
 using Microsoft.Office.Interop.PowerPoint;
-using PPTNS;
 
 
 namespace OneKeyToolsPlus

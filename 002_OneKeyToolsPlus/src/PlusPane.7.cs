@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Tools.Ribbon;
 
-using Microsoft.Office.Interop.Word;
 
 namespace OneKeyToolsPlus
 {

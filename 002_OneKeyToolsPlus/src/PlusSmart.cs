@@ -4,7 +4,6 @@ using System.Windows.Forms;//菜单和工具条
 using System.Drawing;//RGB arry
 using Microsoft.Office.Core;
 using Microsoft.Office.Tools.Ribbon;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 namespace OneKeyToolsPlus
 {
     /// <summary>

@@ -26,6 +26,18 @@ namespace OneKeyToolsPlus
             InitializeComponent();
         }
 
+        // Load settings and apply themes, follow the slide shows, and disable the ribbon button
+        // while the window is open
+        private void RandShow_Load(object sender, EventArgs e)
+        {
+            DarkModeChange dk = new DarkModeChange();
+            dk.DarkThemeForm(this, Properties.Settings.Default.DarkMode);
+            dk.DarkTheme(this, Properties.Settings.Default.DarkMode);
+            app.SlideShowBegin += App_SlideShowBegin;
+            app.SlideShowEnd += App_SlideShowEnd;
+            Globals.Ribbons.Ribbon1.button11.Enabled = false;
+        }
+
         // Event handler for the button click to start random show
         private void ButtonDark1_Click(object sender, EventArgs e)
         {
@@ -127,7 +139,7 @@ namespace OneKeyToolsPlus
             if (WindowState == FormWindowState.Minimized) WindowState = FormWindowState.Normal;
             frombutton = false;
             // The ribbon button is enabled again so the window can be reopened.
-            Globals.Ribbons.Ribbon1.button1.Enabled = true;
+            Globals.Ribbons.Ribbon1.button11.Enabled = true;
         }
 
         protected override void Dispose(bool disposing)

@@ -11,15 +11,6 @@ namespace OneKeyToolsPlus
     public partial class Ribbon1 : RibbonBase
     {
         /// <summary>
-        /// Pairs a selected shape with its sort key, the position measured along the scroll
-        /// direction so sorting puts shapes in travel order.
-        /// </summary>
-        class Shapex
-        {
-            public PowerPoint.Shape shape;
-            public float x;
-        }
-        /// <summary>
         /// Builds the looping strip. Ctrl+Alt scrolls up, Ctrl scrolls right, Shift scrolls down,
         /// and no modifier scrolls left. It needs at least two shapes, because the gap is read from
         /// the first two after sorting.

@@ -17,7 +17,6 @@ namespace OneKeyToolsPlus
         int connectType;
         Shape oselshp;
         bool isCustumerClick;
-        SelectEx se;
         List<int> osl;
         private System.ComponentModel.IContainer components;
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;

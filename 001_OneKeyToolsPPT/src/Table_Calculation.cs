@@ -1,0 +1,81 @@
+using System;
+using System.Windows.Forms;
+
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+
+namespace OneKeyTools_PPT
+{
+    // 表格计算窗体：把所选表格每行的和写入行末单元格，每列的和写入最后一行
+    public class Table_Calculation : Form
+    {
+        private readonly Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
+
+        public Table_Calculation()
+        {
+            Label label1 = new Label();
+            label1.Name = "label1";
+            label1.Text = "选中表格，点击求和：每行的和写入行末单元格，每列的和写入最后一行";
+            label1.Location = new System.Drawing.Point(12, 12);
+            label1.Size = new System.Drawing.Size(200, 36);
+            Button button1 = new Button();
+            button1.Name = "button1";
+            button1.Text = "求和";
+            button1.Location = new System.Drawing.Point(12, 54);
+            button1.Size = new System.Drawing.Size(84, 26);
+            button1.Click += button1_Click;
+            Controls.Add(label1);
+            Controls.Add(button1);
+            ClientSize = new System.Drawing.Size(224, 92);
+            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            Name = "Table_Calculation";
+            Text = "表格计算";
+            FormClosed += Table_Calculation_FormClosed;
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            Selection sel = app.ActiveWindow.Selection;
+            if ((sel.Type != PpSelectionType.ppSelectionShapes && sel.Type != PpSelectionType.ppSelectionText) || sel.ShapeRange[1].HasTable != MsoTriState.msoTrue)
+            {
+                MessageBox.Show("请先选中一个表格");
+                return;
+            }
+            Table table = sel.ShapeRange[1].Table;
+            int rows = table.Rows.Count;
+            int cols = table.Columns.Count;
+            if (rows < 2 || cols < 2)
+            {
+                MessageBox.Show("表格至少要有2行2列");
+                return;
+            }
+            for (int r = 1; r < rows; r++)
+            {
+                double sum = 0;
+                for (int c = 1; c < cols; c++)
+                    sum += Number(table, r, c);
+                table.Cell(r, cols).Shape.TextFrame.TextRange.Text = sum.ToString();
+            }
+            // The last column is summed too, so the last cell gets the total of the row sums.
+            for (int c = 1; c <= cols; c++)
+            {
+                double sum = 0;
+                for (int r = 1; r < rows; r++)
+                    sum += Number(table, r, c);
+                table.Cell(rows, c).Shape.TextFrame.TextRange.Text = sum.ToString();
+            }
+        }
+
+        // A cell without a number counts 0.
+        private static double Number(Table table, int r, int c)
+        {
+            double value;
+            return double.TryParse(table.Cell(r, c).Shape.TextFrame.TextRange.Text.Trim(), out value) ? value : 0;
+        }
+
+        private void Table_Calculation_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Globals.Ribbons.Ribbon1.button74.Enabled = true;
+        }
+    }
+}

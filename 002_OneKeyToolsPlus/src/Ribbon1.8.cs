@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Office.Tools;
+using Microsoft.Office.Tools.Ribbon;
+
+namespace OneKeyToolsPlus
+{
+    public partial class Ribbon1
+    {
+        // One pane per document window, keyed by the window handle.
+        Dictionary<int, CustomTaskPane> TaskPanels = new Dictionary<int, CustomTaskPane>();
+        internal CustomTaskPane PPane;
+        CustomTaskPane oldPPane;
+
+        /// <summary>
+        /// Takes the Application from the add-in, follows its selection and window changes, and
+        /// restores the saved connector style and merge mode.
+        /// </summary>
+        private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
+        {
+            app = Globals.ThisAddIn.Application;
+            app.WindowSelectionChange += App_WindowSelectionChange;
+            app.WindowActivate += App_WindowActivate;
+
+            connectType = Properties.Settings.Default.connectType;
+            if (connectType == 2)
+            {
+                button5.Label = "直线连接符";
+            }
+            else if (connectType == 3)
+            {
+                button5.Label = "曲线连接符";
+            }
+            else
+            {
+                button5.Label = "肘形连接符";
+            }
+
+            bullmode = Properties.Settings.Default.bullMode;
+            SetBullMode();
+        }
+
+        /// <summary>
+        /// The merge mode buttons work as one choice: the one clicked becomes bullmode 0–4 and is
+        /// saved at once.
+        /// </summary>
+        private void BullMode_Click(object sender, RibbonControlEventArgs e)
+        {
+            RibbonToggleButton[] modes = { toggleButton2, toggleButton3, toggleButton4, toggleButton5, toggleButton6 };
+            bullmode = Array.IndexOf(modes, sender);
+            SetBullMode();
+            Properties.Settings.Default.bullMode = bullmode;
+            Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// Checks only the button of the current bullmode; a value outside 0–4 falls back to 0.
+        /// </summary>
+        private void SetBullMode()
+        {
+            RibbonToggleButton[] modes = { toggleButton2, toggleButton3, toggleButton4, toggleButton5, toggleButton6 };
+            if (bullmode < 0 || bullmode >= modes.Length)
+            {
+                bullmode = 0;
+            }
+            for (int i = 0; i < modes.Length; i++)
+            {
+                modes[i].Checked = i == bullmode;
+            }
+        }
+
+        /// <summary>
+        /// Runs PowerPoint's merge command on the current selection: 1 union, 2 combine, 3
+        /// fragment, 4 intersect, 5 subtract.
+        /// </summary>
+        private void BullBat(int op)
+        {
+            string[] commands = { "ShapesUnion", "ShapesCombine", "ShapesFragment", "ShapesIntersect", "ShapesSubtract" };
+            app.CommandBars.ExecuteMso(commands[op - 1]);
+        }
+
+        private void Button6_Click(object sender, RibbonControlEventArgs e)
+        {
+            PicTransparent pt = null;
+            if (pt == null || pt.IsDisposed)
+            {
+                pt = new PicTransparent();
+                pt.Show();
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+/*
+ * Stand-in for the Windows user32 library, for running the add-ins under Mono on Linux.
+ * It is not user32: it exports only the functions the add-ins import with
+ * DllImport("user32.dll") and does nothing in them.
+ *
+ *   TextBoxPlus.cs    GetWindowDC, ReleaseDC, SendMessage
+ *   PicTransparent.cs OpenClipboard, EmptyClipboard, GetClipboardData, SetClipboardData,
+ *                     CloseClipboard, EnumClipboardFormats, GetClipboardFormatName,
+ *                     RegisterClipboardFormat
+ *
+ * Every function answers 0 (NULL, FALSE), which is what user32 answers on failure:
+ * - GetWindowDC: TextBoxPlus skips its border and hint painting when the DC is 0.
+ * - SendMessage: EM_SETRECT is only sent; its answer is not read.
+ * - The clipboard calls: there is no Win32 clipboard here. PicTransparent ignores the answers
+ *   of OpenClipboard, CloseClipboard and RegisterClipboardFormat; GetClipboardData(14) gives 0,
+ *   which PicTransparent passes to new Metafile(...), and that throws ArgumentException.
+ *
+ * Build: gcc -shared -fPIC -o libuser32.so user32.c
+ * Mono finds libuser32.so for DllImport("user32.dll") when it lies beside the assembly that
+ * imports it, or in a folder on LD_LIBRARY_PATH.
+ */
+
+#include <stddef.h>
+
+void *GetWindowDC(void *hWnd)
+{
+    return NULL;
+}
+
+int ReleaseDC(void *hWnd, void *hDC)
+{
+    return 0;
+}
+
+/* Both overloads of TextBoxPlus (string and ref Rectangle lParam) pass a pointer. */
+long SendMessage(void *hWnd, int msg, void *wParam, void *lParam)
+{
+    return 0;
+}
+
+int OpenClipboard(void *hWndNewOwner)
+{
+    return 0;
+}
+
+int EmptyClipboard(void)
+{
+    return 0;
+}
+
+void *GetClipboardData(unsigned int format)
+{
+    return NULL;
+}
+
+void *SetClipboardData(unsigned int format, void *hMem)
+{
+    return NULL;
+}
+
+int CloseClipboard(void)
+{
+    return 0;
+}
+
+unsigned int EnumClipboardFormats(unsigned int format)
+{
+    return 0;
+}
+
+int GetClipboardFormatName(unsigned int format, char *name, int maxCount)
+{
+    return 0;
+}
+
+unsigned int RegisterClipboardFormat(const char *format)
+{
+    return 0;
+}
