@@ -49,8 +49,8 @@ namespace OneKeyTools_PPT
                     }
                 }
                 //用最简单的方式选反向
-                currentslide.Shapes.Range
-                    (objectList.ToArray()).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                (sel.HasChildShapeRange ? shpRng[1].ParentGroup.GroupItems.Range(objectList.ToArray()) : currentslide.Shapes.Range
+                    (objectList.ToArray())).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
             }
             else if (sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)//还可以选幻灯片
             {
@@ -76,7 +76,7 @@ namespace OneKeyTools_PPT
 
                 int fanxiang = 0;//用于记录反向
                 //先得到选中的对象
-                PowerPoint.ShapeRange shpRng = sel.ShapeRange;
+                PowerPoint.ShapeRange shpRng = null;
                 //判断选中对象所在组
                 if (sel.HasChildShapeRange)
                 {
@@ -101,8 +101,8 @@ namespace OneKeyTools_PPT
                     }
                 }
                 //用最简单的方式选反向
-                currentslide.Shapes.Range
-                    (objectList.ToArray()).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                (sel.HasChildShapeRange ? shpRng[1].ParentGroup.GroupItems.Range(objectList.ToArray()) : currentslide.Shapes.Range
+                    (objectList.ToArray())).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
             }
         }
 

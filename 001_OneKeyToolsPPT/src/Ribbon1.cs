@@ -35,7 +35,7 @@ namespace OneKeyTools_PPT
                 widtht, selection.ShapeRange[1].Top, selection.ShapeRange[1].Width * selection.ShapeRange.Count / 2, selection.ShapeRange[1].Height);
             var tf2 = newTextFrame.TextFrame2;
             //以此复制文本框的内容
-            for (int i = selection.ShapeRange.Count, j = 1; j <= i; j++)
+            for (int i = shaperange.Count, j = 1; j <= i; j++)
             {
                 // The texts are joined directly with no separator, in selection order.
                 tf2.TextRange.Text += shaperange[j].TextFrame2.TextRange.Text;
