@@ -248,7 +248,7 @@ namespace OneKeyTools_PPT
 			{
 				shr = sel.ChildShapeRange;
 			}
-			int sldnum = sel.SlideRange.SlideNumber;         //获取当前选中的幻灯片
+			int sldnum = sel.SlideRange.SlideIndex;          //获取当前选中的幻灯片
 			int shrnum = shr.Count;
 
 			List<string> sname_new = new List<string>();    //存放svr选中的图形的新名字

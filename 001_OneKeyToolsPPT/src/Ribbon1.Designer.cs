@@ -125,7 +125,7 @@ namespace OneKeyTools_PPT
                 if (pptname.Contains(".ppt"))
                     pptname = pptname.Replace(".ppt", "");
                 //保存文件的路径
-                string path = app.ActivePresentation.Path + "\\" + pptname + " 的幻灯片\\";
+                string path = app.ActivePresentation.Path + System.IO.Path.DirectorySeparatorChar + pptname + " 的幻灯片" + System.IO.Path.DirectorySeparatorChar;
                 float pptw = app.ActivePresentation.PageSetup.SlideWidth;
                 float ppth = app.ActivePresentation.PageSetup.SlideHeight;
                 //取得要导出的宽度与清晰度

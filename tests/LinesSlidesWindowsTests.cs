@@ -1,0 +1,130 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Part 001: line weights and transparency, slide export and spreading, the eight windows, the home page.</summary>
+    public class LinesSlidesWindowsTests
+    {
+        private static readonly string[] ThreeLines = { "line L1 10 10 200 10", "line L2 10 40 200 40", "line L3 10 70 200 70",
+            "outline L1 0 0 0 1", "outline L2 0 0 0 2", "outline L3 0 0 0 5" };
+        private static float[] Weights(params string[] names) { return PPT.On(() => names.Select(n => PPT.Host.Find(n).Line.Weight).ToArray()); }
+        private static string Run(string[] first, params string[] more) { return PPT.Run(first.Concat(more).ToArray()); }
+        private static string[] Slides()
+        {
+            return PPT.On(() => PPT.Host.Presentation.Slides.Cast<Microsoft.Office.Interop.PowerPoint.Slide>()
+                .Select(s => string.Join(",", s.Shapes.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Select(x => x.Name))).ToArray());
+        }
+        private static bool Enabled(string button) { return PPT.On(() => PPT.Host.Ribbon(button).Enabled); }
+        private static string Text(string control) { return PPT.On(() => PPT.Host.Control(control).Text); }
+
+        // ---------------------------------------------------------------- lines
+        [Fact]
+        public void RandomWeightsStayWithinTheSelectedRange()
+        {
+            Run(ThreeLines, "select L1 L2 L3", "click button197");
+            Assert.All(Weights("L1", "L2", "L3"), w => Assert.InRange(w, 1f, 4.99f));
+        }
+
+        [Fact]
+        public void RandomTransparencyOfFillsStaysWithinTheirRange()
+        {
+            PPT.Run("rect A 10 10 50 50", "rect B 70 10 50 50", "rect C 130 10 50 50", "fill A 255 0 0 0.1", "fill B 0 255 0 0.5",
+                    "fill C 0 0 255 0.3", "select A B C", "click button198");
+            Assert.All(PPT.On(() => new[] { "A", "B", "C" }.Select(n => PPT.Host.Find(n).Fill.Transparency).ToArray()), t => Assert.InRange(t, 0.1f, 0.49f));
+        }
+
+        [Fact]
+        public void RandomTransparencyOfTextGivesEachCharacterItsOwn()
+        {
+            PPT.Run("textbox T 10 10 300 40 abcdefghij", "select T", "click button198");
+            var t = PPT.On(() => Enumerable.Range(1, 10).Select(i => PPT.Host.Find("T").TextFrame2.TextRange.get_Characters(i, 1).Font.Fill.Transparency).ToArray());
+            Assert.All(t, x => Assert.InRange(x, 0f, 0.99f));
+            Assert.True(t.Distinct().Count() > 1);
+        }
+
+        [Fact]
+        public void EqualWeightsInAGroupTakeTheFirstItems()
+        {
+            Run(ThreeLines, "group G L1 L2 L3", "select G", "click button200");
+            Assert.Equal(new[] { 1f, 1f, 1f }, Weights("G/L1", "G/L2", "G/L3"));
+        }
+
+        [Fact]
+        public void RisingWeightsFollowTheSelectionOrder()
+        {
+            Run(ThreeLines, "select L3 L1 L2", "click button201");
+            Assert.Equal(new[] { 1f, 3f, 5f }, Weights("L3", "L1", "L2"));
+        }
+
+        [Fact]
+        public void FallingWeightsFollowTheSelectionOrder()
+        {
+            Run(ThreeLines, "select L1 L2 L3", "click button199");
+            Assert.Equal(new[] { 5f, 3f, 1f }, Weights("L1", "L2", "L3"));
+        }
+
+        [Fact]
+        public void LinesJobWithNothingSelectedSaysSoOnce()
+        {
+            Run(ThreeLines, "click button197");
+            Assert.Equal(new[] { "请选择至少2个不同宽度的线条" }, PPT.Host.Messages);
+            Assert.Equal(new[] { 1f, 2f, 5f }, Weights("L1", "L2", "L3"));
+        }
+
+        // ---------------------------------------------------------------- slides
+        [Fact]
+        public void LongImageStacksTheSelectedSlidesAndOpensItsFolder()
+        {
+            string folder = Path.Combine(PPT.Folder, "测试 的幻灯片"), log = Path.Combine(PPT.Folder, "opened.log");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("OPENED_LOG", log);
+            try
+            {
+                PPT.Run("background 255 255 255", "rect A 100 100 200 100", "fill A 255 0 0", "slide", "background 255 255 255",
+                        "oval B 300 200 200 100", "fill B 0 0 255", "selectslides 1 2", "click button163");
+            }
+            finally { Environment.SetEnvironmentVariable("OPENED_LOG", null); }
+            Assert.Equal(new[] { "测试_1.jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName));
+            using (var jpg = new Bitmap(Path.Combine(folder, "测试_1.jpg")))
+            {
+                Assert.Equal(new Size(1280, 1440), jpg.Size);
+                Assert.True(jpg.GetPixel(266, 200).R > 200 && jpg.GetPixel(266, 200).B < 60);         // slide 1: red box
+                Assert.True(jpg.GetPixel(533, 720 + 333).B > 200 && jpg.GetPixel(533, 720 + 333).R < 60); // slide 2: blue oval
+            }
+            Assert.Contains("打开: " + folder + Path.DirectorySeparatorChar, File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void LongImageWithNothingSelectedSaysSoOnce()
+        {
+            PPT.Run("select", "click button163");
+            Assert.Equal(new[] { "请选中要导出的幻灯片" }, PPT.Host.Messages);
+        }
+
+        [Fact]
+        public void SpreadPutsEachShapeOnItsOwnNextSlide()
+        {
+            PPT.Run("rect A 10 10 50 50", "oval B 70 10 50 50", "slide", "textbox T 10 100 100 30 two", "goto 1",
+                    "select A B", "click button196");
+            Assert.Equal(new[] { "A,B", "T,A_1", "B_2" }, Slides());
+        }
+
+        [Fact]
+        public void SpreadCountsFromTheSelectedSlideWhenNumberingStartsLater()
+        {
+            PPT.Run("slide", "rect A 10 10 50 50");
+            PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 5);
+            try
+            {
+                Assert.DoesNotContain("出错", PPT.More("select A", "click button196"));
+                Assert.Equal(new[] { "", "A", "A_1" }, Slides());
+            }
+            finally { PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 1); }
+        }
+    }
+}
