@@ -19,6 +19,12 @@ namespace Tests
                 .Select(s => string.Join(",", s.Shapes.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Select(x => x.Name))).ToArray());
         }
         private static bool Enabled(string button) { return PPT.On(() => PPT.Host.Ribbon(button).Enabled); }
+        /// <summary>What the shell's stand-ins were asked to open (they run beside the host, so wait a little for them).</summary>
+        private static string Opened(string log)
+        {
+            for (int i = 0; i < 200 && !File.Exists(log); i++) System.Threading.Thread.Sleep(10);
+            return File.ReadAllText(log);
+        }
         private static string Text(string control) { return PPT.On(() => PPT.Host.Control(control).Text); }
 
         // ---------------------------------------------------------------- lines
@@ -96,7 +102,7 @@ namespace Tests
                 Assert.True(jpg.GetPixel(266, 200).R > 200 && jpg.GetPixel(266, 200).B < 60);         // slide 1: red box
                 Assert.True(jpg.GetPixel(533, 720 + 333).B > 200 && jpg.GetPixel(533, 720 + 333).R < 60); // slide 2: blue oval
             }
-            Assert.Contains("打开: " + folder + Path.DirectorySeparatorChar, File.ReadAllText(log));
+            Assert.Contains("打开: " + folder + Path.DirectorySeparatorChar, Opened(log));
         }
 
         [Fact]
@@ -125,6 +131,117 @@ namespace Tests
                 Assert.Equal(new[] { "", "A", "A_1" }, Slides());
             }
             finally { PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 1); }
+        }
+
+        // ---------------------------------------------------------------- windows
+        private static readonly string[] Windows = { "button80 Color_Picker", "button27 Teachers", "button73 Align_Classics", "button74 Table_Calculation",
+            "button85 Text_Unity", "button25 Time_Clock", "button26 Time_Count", "button90 OK_Fast" };
+
+        [Fact]
+        public void EachWindowDisablesItsButtonUntilItCloses()
+        {
+            var o = PPT.Run(Windows.Select(w => "click " + w.Split(' ')[0]).Concat(new[] { "windows" }).ToArray());
+            Assert.All(Windows, w => Assert.Contains("窗口 " + w.Split(' ')[1] + " ", o));
+            Assert.All(Windows, w => Assert.False(Enabled(w.Split(' ')[0])));
+            PPT.More(Windows.Select(w => "close " + w.Split(' ')[1]).ToArray());
+            Assert.All(Windows, w => Assert.True(Enabled(w.Split(' ')[0])));
+        }
+
+        [Fact]
+        public void ColourPickerShowsTheFillAndRecoloursItByCommand()
+        {
+            PPT.Run("rect A 10 10 100 50", "fill A 200 100 50", "select A", "click button80");
+            Assert.StartsWith("RGB: 200,100,50" + Environment.NewLine + "HSL: ", Text("label1"));
+            PPT.More("type textBox1 rgb 10", "enter textBox1");
+            Assert.Equal(210 + 110 * 256 + 60 * 65536, PPT.On(() => PPT.Host.Find("A").Fill.ForeColor.RGB));
+            Assert.StartsWith("RGB: 210,110,60", Text("label1"));
+        }
+
+        [Fact]
+        public void TeachersListsTheEnglishWordsAndSpeaksThem()
+        {
+            var said = new StringWriter(); var console = Console.Out;
+            Console.SetOut(said);
+            try
+            {
+                PPT.Run("textbox T 10 10 400 40 \"Hello world, 你好 it's fine.\"", "click button27");
+                Assert.Equal(new[] { "Hello", "world", "it's", "fine" }, PPT.On(() => ((System.Windows.Forms.ListBox)PPT.Host.Control("listBox1")).Items.Cast<string>().ToArray()));
+                PPT.More("choose listBox1 world", "press button1");
+            }
+            finally { Console.SetOut(console); }
+            Assert.Equal("语音: world\n语音: Hello world it's fine\n", said.ToString().Replace("\r", ""));
+        }
+
+        [Fact]
+        public void AlignLinesShapesUpOrPutsOneAtTheSlidesEdge()
+        {
+            PPT.Run("rect A 10 10 100 50", "rect B 200 100 50 80", "select A B", "click button73", "press button1", "select A", "press button6");
+            Assert.Equal(new[] { 10f, 10f, 490f }, PPT.On(() => new[] { PPT.Host.Find("A").Left, PPT.Host.Find("B").Left, PPT.Host.Find("A").Top }));
+        }
+
+        [Fact]
+        public void TableSumFillsTheLastColumnAndRow()
+        {
+            var o = PPT.Run("table Tb 3 3 10 10 300 120", "cell Tb 1 1 1", "cell Tb 1 2 2.5", "cell Tb 2 1 x", "cell Tb 2 2 4",
+                            "select Tb", "click button74", "press button1", "print");
+            Assert.Contains("| 1 | 2.5 | 3.5\n    | x | 4 | 4\n    | 1 | 6.5 | 7.5", o.Replace("\r", ""));
+        }
+
+        [Fact]
+        public void TextSettingsApplyToTheSelectedShapesOrToWholeSlides()
+        {
+            PPT.Run("textbox T 10 10 300 40 abc", "textbox U 10 100 300 40 def", "select T", "click button85",
+                    "type textBox1 宋体", "type textBox2 30", "press button1");
+            Func<string, string> font = n => PPT.On(() => PPT.Host.Find(n).TextFrame2.TextRange.Font.Name + " " + PPT.Host.Find(n).TextFrame2.TextRange.Font.Size);
+            Assert.Equal("宋体 30", font("T"));
+            Assert.NotEqual("宋体 30", font("U"));
+            PPT.More("selectslides 1", "type textBox1 黑体", "type textBox2 12", "press button1");
+            Assert.Equal(new[] { "黑体 12", "黑体 12" }, new[] { font("T"), font("U") });
+        }
+
+        [Fact]
+        public void ClockShowsTheTimeEverySecond()
+        {
+            PPT.Run("click button25");
+            var first = Text("label1");
+            Assert.Matches(@"^\d\d:\d\d:\d\d$", first);
+            PPT.More("wait 1100");
+            Assert.NotEqual(first, Text("label1"));
+        }
+
+        [Fact]
+        public void CountdownShowsTimeLeftAndSaysWhenItIsUp()
+        {
+            PPT.Run("click button26", "type textBox1 0.02", "press button1");
+            Assert.Equal("00:02", Text("label1"));
+            PPT.More("wait 2300");
+            Assert.Equal("00:00", Text("label1"));
+            Assert.Equal(new[] { "时间到" }, PPT.Host.Messages);
+        }
+
+        [Fact]
+        public void QuickToolsRunAToolByItsLabel()
+        {
+            var o = PPT.Run("rect A 10 10 100 50", "fill A 255 0 0", "select A", "click button90", "choose listBox1 颜色转文本", "print");
+            Assert.Contains("文字 \"255,0,0\"", o);
+        }
+
+        [Fact]
+        public void WindowJobWithNothingSelectedSaysSoOnce()
+        {
+            PPT.Run("click button74", "select", "press button1");
+            Assert.Equal(new[] { "请先选中一个表格" }, PPT.Host.Messages);
+        }
+
+        [Fact]
+        public void HomePageOpensInTheBrowser()
+        {
+            string log = Path.Combine(PPT.Folder, "home.log");
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("OPENED_LOG", log);
+            try { PPT.Run("click button79"); }
+            finally { Environment.SetEnvironmentVariable("OPENED_LOG", null); }
+            Assert.Equal("打开: http://addin-home.example\n", Opened(log));
         }
     }
 }
