@@ -36,6 +36,14 @@ namespace Tests
         }
 
         [Fact]
+        public void RandomWeightsGiveAZeroWidthLineAWidthEvenBelowHalfAPoint()
+        {
+            var o = PPT.Run("line L1 10 10 200 10", "line L2 10 40 200 40", "outline L1 0 0 0 0", "outline L2 0 0 0 0.25", "select L1 L2", "click button197");
+            Assert.DoesNotContain("出错", o);
+            Assert.Equal(new[] { 0.25f, 0.25f }, Weights("L1", "L2"));
+        }
+
+        [Fact]
         public void RandomTransparencyOfFillsStaysWithinTheirRange()
         {
             PPT.Run("rect A 10 10 50 50", "rect B 70 10 50 50", "rect C 130 10 50 50", "fill A 255 0 0 0.1", "fill B 0 255 0 0.5",

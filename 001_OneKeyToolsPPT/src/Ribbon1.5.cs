@@ -330,8 +330,8 @@ namespace OneKeyTools_PPT
 					}
 					System.Random r = new System.Random();
 
-					// A zero minimum is raised to 0.5 pt so no line comes out with zero width.
-					if (min == 0) min = 0.5f;
+					// A zero minimum is raised to 0.5 pt (or to the maximum when that is thinner) so no line comes out with zero width.
+					if (min == 0) min = System.Math.Min(0.5f, max);
 					for (int i = 1; i <= shr[1].GroupItems.Count; i++)
 					{
 						// Random.Next excludes its upper bound and works in hundredths of a point.
@@ -367,7 +367,7 @@ namespace OneKeyTools_PPT
 				}
 				System.Random r = new System.Random();
 
-				if (min == 0) min = 0.5f;
+				if (min == 0) min = System.Math.Min(0.5f, max);
 				for (int i = 1; i <= shr_cnt; i++)
 				{
 					float rndWidth = r.Next((int)(min * 100), (int)(max * 100));
