@@ -810,7 +810,7 @@ namespace OneKeyToolsPlus
                         if (n == 1)
                         {
                             // A single shape goes straight to the end angle, not the start.
-                            angle = end;//度数相加(默认对象按顺序排列布局)
+                            start = end;//度数相加(默认对象按顺序排列布局)
                         }
                         else if (n > 1)
                         {

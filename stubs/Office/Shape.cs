@@ -47,7 +47,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         public string Name { get; set; }
         public int Id { get; }
         public MsoShapeType Type { get; internal set; }
-        public MsoAutoShapeType AutoShapeType { get; set; } = MsoAutoShapeType.msoShapeNotPrimitive;
+        private MsoAutoShapeType autoShapeType = MsoAutoShapeType.msoShapeNotPrimitive;
+        /// <summary>Changing the kind gives the shape that kind's default adjustments.</summary>
+        public MsoAutoShapeType AutoShapeType { get => autoShapeType; set { if (autoShapeType != value) Adjustments = Adjustments.For(value); autoShapeType = value; } }
         public Shape ParentGroup { get; internal set; }
         public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
         public MsoTriState LockAspectRatio { get; set; } = MsoTriState.msoFalse;

@@ -124,6 +124,20 @@ namespace Microsoft.Office.Interop.PowerPoint
             set { while (Values.Count < index) Values.Add(0); Values[index - 1] = value; }
         }
         internal Adjustments Clone() { var a = new Adjustments(); a.Values.AddRange(Values); return a; }
+        /// <summary>A kind's default adjustments, as PowerPoint gives them.</summary>
+        internal static Adjustments For(MsoAutoShapeType kind)
+        {
+            var a = new Adjustments();
+            switch (kind)
+            {
+                case MsoAutoShapeType.msoShapeRoundedRectangle: a.Values.Add(0.16667f); break;
+                case MsoAutoShapeType.msoShapeParallelogram: case MsoAutoShapeType.msoShapeTrapezoid: case MsoAutoShapeType.msoShapeHexagon: a.Values.Add(0.25f); break;
+                case MsoAutoShapeType.msoShapeOctagon: a.Values.Add(0.29289f); break;
+                case MsoAutoShapeType.msoShapeIsoscelesTriangle: a.Values.Add(0.5f); break;
+                case MsoAutoShapeType.msoShapePie: a.Values.Add(0); a.Values.Add(270); break;
+            }
+            return a;
+        }
     }
 
     public class Crop
@@ -132,8 +146,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Crop(Shape s) { this.s = s; }
         public float ShapeLeft { get => s.Left; set => s.Left = value; }
         public float ShapeTop { get => s.Top; set => s.Top = value; }
-        public float ShapeWidth { get => s.Width; set => s.Width = value; }
-        public float ShapeHeight { get => s.Height; set => s.Height = value; }
+        /// <summary>The frame's size: setting it crops (the picture stays where it is).</summary>
+        public float ShapeWidth { get => s.Width; set => s.SetFrame(s.Left, s.Top, value, s.Height); }
+        public float ShapeHeight { get => s.Height; set => s.SetFrame(s.Left, s.Top, s.Width, value); }
         public float PictureWidth { get => s.PicW; set => s.PicW = value; }
         public float PictureHeight { get => s.PicH; set => s.PicH = value; }
         /// <summary>Offset of the picture's centre from the shape's centre.</summary>

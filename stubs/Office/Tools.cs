@@ -53,7 +53,13 @@ namespace Microsoft.Office.Tools
         public string Title { get; }
         public int Width { get { return Control.Width; } set { Control.Width = value; } }
         public int Height { get { return Control.Height; } set { Control.Height = value; } }
-        public MsoCTPDockPosition DockPosition { get; set; } = MsoCTPDockPosition.msoCTPDockPositionRight;
+        private MsoCTPDockPosition dock = MsoCTPDockPosition.msoCTPDockPositionRight;
+        public MsoCTPDockPosition DockPosition
+        {
+            get { return dock; }
+            set { if (dock == value) return; dock = value; DockPositionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+        public event EventHandler DockPositionChanged;
         /// <summary>The window the pane belongs to (set by the collection from the active window).</summary>
         public object Window { get; set; }
         public bool Visible

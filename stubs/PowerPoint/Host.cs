@@ -173,21 +173,27 @@ namespace PowerPointHost
         /// <summary>A task pane is docked in the window while it is visible.</summary>
         private void Dock(CustomTaskPane pane)
         {
+            pane.DockPositionChanged += (s, e) => { if (pane.Visible && Window != null) Place(pane); };
             pane.VisibleChanged += (s, e) =>
             {
                 if (Window == null) return;
                 if (!pane.Visible) { Window.Controls.Remove(pane.Control); return; }
-                switch (pane.DockPosition)
-                {
-                    case MsoCTPDockPosition.msoCTPDockPositionLeft: pane.Control.Dock = DockStyle.Left; break;
-                    case MsoCTPDockPosition.msoCTPDockPositionTop: pane.Control.Dock = DockStyle.Top; break;
-                    case MsoCTPDockPosition.msoCTPDockPositionBottom: pane.Control.Dock = DockStyle.Bottom; break;
-                    default: pane.Control.Dock = DockStyle.Right; break;
-                }
-                Window.Controls.Add(pane.Control);
-                pane.Control.BringToFront();
-                shapeList.BringToFront();
+                Place(pane);
             };
+        }
+        /// <summary>Docks the pane at its DockPosition (again when that changes).</summary>
+        private void Place(CustomTaskPane pane)
+        {
+            switch (pane.DockPosition)
+            {
+                case MsoCTPDockPosition.msoCTPDockPositionLeft: pane.Control.Dock = DockStyle.Left; break;
+                case MsoCTPDockPosition.msoCTPDockPositionTop: pane.Control.Dock = DockStyle.Top; break;
+                case MsoCTPDockPosition.msoCTPDockPositionBottom: pane.Control.Dock = DockStyle.Bottom; break;
+                default: pane.Control.Dock = DockStyle.Right; break;
+            }
+            Window.Controls.Add(pane.Control);
+            pane.Control.BringToFront();
+            shapeList.BringToFront();
         }
 
         // ---------------------------------------------------------------- message boxes
@@ -269,7 +275,7 @@ namespace PowerPointHost
                     s = slide.Shapes.AddPicture(Path.Combine(Presentation.Path, a[6]), MsoTriState.msoFalse, MsoTriState.msoTrue, F(a[2]), F(a[3]), F(a[4]), F(a[5]));
                     s.Name = a[1]; break;
                 case "table": slide.Shapes.AddTable(int.Parse(a[2]), int.Parse(a[3]), F(a[4]), F(a[5]), F(a[6]), F(a[7])).Name = a[1]; break;
-                case "cell": Find(a[1]).Table.Cell(int.Parse(a[2]), int.Parse(a[3])).Shape.TextFrame.TextRange.Text = string.Join(" ", a.Skip(4)); break;
+                case "cell": Find(a[1]).Table.Cell(int.Parse(a[2]), int.Parse(a[3])).Shape.TextFrame.TextRange.Text = Unescape(string.Join(" ", a.Skip(4))); break;
                 case "line": slide.Shapes.AddLine(F(a[2]), F(a[3]), F(a[4]), F(a[5])).Name = a[1]; break;
                 case "group": slide.Shapes.Range(a.Skip(2).ToArray()).Group().Name = a[1]; break;
                 case "fill": s = Find(a[1]); s.Fill.Visible = MsoTriState.msoTrue; s.Fill.Solid(); s.Fill.ForeColor.RGB = Rgb(a[2], a[3], a[4]); if (a.Count > 5) s.Fill.Transparency = F(a[5]); break;
@@ -463,7 +469,7 @@ namespace PowerPointHost
             foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != Window))
                 output.WriteLine("窗口 " + f.GetType().Name + " \"" + f.Text + "\"");
             foreach (var p in AddIns.SelectMany(x => x.CustomTaskPanes).Where(p => p.Visible))
-                output.WriteLine("任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", ""));
+                output.WriteLine("任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", "") + " " + p.Width + "x" + p.Height);
         }
     }
 
