@@ -37,11 +37,15 @@ namespace Tests
         /// <summary>A 40x20 px picture (30x15 pt): left half red, right half blue.</summary>
         private static void Picture()
         {
-            using (var b = new Bitmap(40, 20))
+            PPT.On(() =>
             {
-                using (var g = Graphics.FromImage(b)) { g.Clear(Color.Red); g.FillRectangle(Brushes.Blue, 20, 0, 20, 20); }
-                b.Save(Path.Combine(PPT.Folder, "p.png"), ImageFormat.Png);
-            }
+                using (var b = new Bitmap(40, 20))
+                {
+                    using (var g = Graphics.FromImage(b)) { g.Clear(Color.Red); g.FillRectangle(Brushes.Blue, 20, 0, 20, 20); }
+                    b.Save(Path.Combine(PPT.Folder, "p.png"), ImageFormat.Png);
+                }
+                return 0;
+            });
         }
 
         [Fact]
@@ -87,6 +91,78 @@ namespace Tests
             Assert.Matches("任务窗格 \"便捷\" Left " + w + "x", o);
             Assert.Equal(0, Saved("PPanelLocation"));
             Assert.Equal(w, Saved("ppWidth"));
+        }
+
+        [Fact]
+        public void CornerRadiusReadThenApplied()
+        {
+            // R: 100x50 with 0.2, a 10-point radius; R2 takes 10/100, Q (a rectangle) becomes rounded with 10/80.
+            PPT.Run(Pane("roundrect R 10 10 100 50", "adjust R 1 0.2", "roundrect R2 200 10 200 100", "rect Q 10 200 80 80",
+                "select R", "hold ctrl", "press buttonLight1", "select R2 Q", "press buttonLight1"));
+            Assert.Equal(0.1f, Adj("R2"), 4);
+            Assert.Equal(0.125f, Adj("Q"), 4);
+            Assert.Equal(MsoAutoShapeType.msoShapeRoundedRectangle, PPT.Shape("Q").AutoShapeType);
+            // On slides: the rounded rectangles only, inside groups too; other kinds stay as they are.
+            PPT.More("slide", "roundrect S 0 0 40 40", "roundrect U 100 0 20 50", "rect V 200 0 50 50", "roundrect W 300 0 50 50", "group G V W",
+                "selectslides 2", "press buttonLight1");
+            Assert.Equal(0.25f, Adj("S"), 4);
+            Assert.Equal(0.5f, Adj("U"), 4);
+            Assert.Equal(0.2f, Adj("G/W"), 4);
+            Assert.Equal(MsoAutoShapeType.msoShapeRectangle, PPT.Shape("G/V").AutoShapeType);
+        }
+
+        [Fact]
+        public void FormatReadThenApplied()
+        {
+            var o = PPT.Run(Pane("rect A 10 10 100 50", "fill A 255 0 0", "outline A 0 255 0 3", "oval B 200 10 50 50",
+                "select A", "hold ctrl", "press buttonLight2", "select B", "press buttonLight2",
+                "slide", "rect C 0 0 50 50", "textbox T 100 0 50 20 字", "selectslides 2", "press buttonLight2", "print"));
+            Assert.Contains("B [AutoShape Oval] 200,10 50x50 填充 #FF0000 线条 #00FF00 3", o);
+            Assert.Contains("C [AutoShape Rectangle] 0,0 50x50 填充 #FF0000 线条 #00FF00 3", o);
+            Assert.Contains("T [TextBox] 100,0 50x20 填充 #FF0000 线条 #00FF00 3", o);
+        }
+
+        [Fact]
+        public void SizeReadThenApplied()
+        {
+            // B (40x40) is the source: Shift gives widths, Alt heights, each about its centre.
+            var o = PPT.Run(Pane("rect A 10 10 100 50", "rect B 200 100 40 40", "rect C 300 300 60 20",
+                "select B", "hold ctrl", "press buttonLight3", "select A C", "hold shift", "press buttonLight3", "print",
+                "hold alt", "press buttonLight3", "print"));
+            Assert.Contains("A [AutoShape Rectangle] 40,10 40x50", o);
+            Assert.Contains("C [AutoShape Rectangle] 310,300 40x20", o);
+            Assert.Contains("A [AutoShape Rectangle] 40,15 40x40", o);
+            Assert.Contains("C [AutoShape Rectangle] 310,290 40x40", o);
+            // Two sources give the first and second targets their sizes; a third target is one too many.
+            o = PPT.More("rect D 0 400 30 60", "select B D", "hold ctrl", "press buttonLight3", "rect E 500 400 10 10", "rect F 600 400 10 10",
+                "select E F", "press buttonLight3", "select A E F", "press buttonLight3", "print");
+            Assert.Contains("E [AutoShape Rectangle] 485,385 40x40", o);
+            Assert.Contains("F [AutoShape Rectangle] 590,375 30x60", o);
+            Assert.Equal(1, Count(o, "消息: 所选对象数量不能超过初始对象的数量"));
+        }
+
+        [Fact]
+        public void SizeOnPicturesCoversAndOnSlides()
+        {
+            // The 30x15 picture covers the 100x100 source: scaled to 200x100, cropped 50 a side (7.5 of its own 30 points).
+            Picture();
+            var o = PPT.Run(Pane("rect A 10 10 100 100", "picture P 200 100 -1 -1 p.png", "select A", "hold ctrl", "press buttonLight3",
+                "select P", "press buttonLight3", "slide", "rect U 0 0 10 10", "oval V 100 100 20 30", "selectslides 2", "press buttonLight3", "print"));
+            Assert.Contains("P [Picture] 165,57.5 100x100 图片", o);
+            var crop = PPT.On(() => { var f = PPT.Host.Presentation.Slides[1].Shapes["P"].PictureFormat; return new[] { f.CropLeft, f.CropRight, f.CropTop, f.CropBottom }; });
+            Assert.Equal(new[] { 7.5f, 7.5f, 0f, 0f }, crop.Select(c => (float)Math.Round(c, 1)));
+            Assert.Contains("U [AutoShape Rectangle] -45,-45 100x100", o);
+            Assert.Contains("V [AutoShape Oval] 60,65 100x100", o);
+        }
+
+        [Fact]
+        public void CopyPastedInPlaceOnSlides()
+        {
+            var o = PPT.Run(Pane("rect A 10 10 100 50", "oval B 200 100 40 40", "select A B", "hold ctrl", "press buttonLight4",
+                "rotate A 30", "slide", "slide", "goto 2", "press buttonLight4", "selectslides 3", "press buttonLight4", "print"));
+            Assert.Contains("幻灯片 2: 2 个形状\n  A [AutoShape Rectangle] 10,10 100x50 旋转 30", o);
+            Assert.Contains("幻灯片 3 (当前): 2 个形状\n  A [AutoShape Rectangle] 10,10 100x50 旋转 30", o);
+            Assert.Equal(3, Count(o, "B [AutoShape Oval] 200,100 40x40"));
         }
     }
 }
