@@ -62,7 +62,7 @@ namespace OneKeyTools_PPT
                     // to its native pixel size, so its Width and Height reflect the rendered
                     // bounds.
                     imgshape.ScaleHeight(1, MsoTriState.msoFalse, MsoScaleFrom.msoScaleFromTopLeft);
-                    Microsoft.Office.Interop.PowerPoint.Shape rectshape = pptslide.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, Temp2ExpShape.Left + Temp2ExpShape.Width - imgshape.Width / 2, Temp2ExpShape.Top + Temp2ExpShape.Height / 2 - imgshape.Height / 2, imgshape.Width, imgshape.Height);
+                    Microsoft.Office.Interop.PowerPoint.Shape rectshape = pptslide.Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, Temp2ExpShape.Left + Temp2ExpShape.Width / 2 - imgshape.Width / 2, Temp2ExpShape.Top + Temp2ExpShape.Height / 2 - imgshape.Height / 2, imgshape.Width, imgshape.Height);
                     rectshape.Fill.Visible = MsoTriState.msoTrue;
                     rectshape.Fill.UserPicture(paths + @"xshape.png");
                     rectshape.Line.Visible = MsoTriState.msoFalse;

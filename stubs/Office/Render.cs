@@ -1,5 +1,5 @@
 // Stand-in for PowerPoint's rendering (export, paste as picture) and shape merging, drawn with System.Drawing:
-// the outline filled with its colour, gradient or picture, the line, the text, turned by the rotation.
+// the outline filled with its colour, gradient or picture, the line, the text, turned by the rotation, an oblique 3-D depth.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -65,10 +65,18 @@ namespace Microsoft.Office.Interop.PowerPoint
                 var pts = new[] { new PointF(s.Left, s.Top), new PointF(s.Left + s.Width, s.Top), new PointF(s.Left, s.Top + s.Height), new PointF(s.Left + s.Width, s.Top + s.Height) };
                 Turn(s).TransformPoints(pts);
                 float grow = s.Line.Visible != MsoTriState.msoFalse ? s.Line.Weight / 2 : 0;
-                if (s.ThreeD.Visible != MsoTriState.msoFalse) grow += s.ThreeD.Depth;
-                return RectangleF.FromLTRB(pts.Min(p => p.X) - grow, pts.Min(p => p.Y) - grow, pts.Max(p => p.X) + grow, pts.Max(p => p.Y) + grow);
+                var ex = Extrusion(s);
+                if (ex.IsEmpty && s.ThreeD.Visible != MsoTriState.msoFalse) grow += s.ThreeD.Depth;
+                return RectangleF.FromLTRB(pts.Min(p => p.X) - grow, pts.Min(p => p.Y) - grow, pts.Max(p => p.X) + grow + ex.Width, pts.Max(p => p.Y) + grow + ex.Height);
             }).ToList();
             return RectangleF.FromLTRB(boxes.Min(b => b.Left), boxes.Min(b => b.Top), boxes.Max(b => b.Right), boxes.Max(b => b.Bottom));
+        }
+        /// <summary>Where an oblique camera draws the 3-D depth: towards its corner, at half its length (45°).</summary>
+        internal static SizeF Extrusion(Shape s)
+        {
+            if (s.ThreeD.Visible == MsoTriState.msoFalse || s.ThreeD.PresetCamera != MsoPresetCamera.msoCameraObliqueBottomRight) return SizeF.Empty;
+            float d = s.ThreeD.Depth / 2 * (float)Math.Sqrt(0.5);
+            return new SizeF(d, d);
         }
         internal static IEnumerable<Shape> Leaves(Shape s) { return s.Type == MsoShapeType.msoGroup ? s.Items.SelectMany(Leaves) : new[] { s }; }
 
@@ -91,19 +99,46 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (s.Visible == MsoTriState.msoFalse) return;
             if (s.Type == MsoShapeType.msoGroup) { foreach (var c in s.Items) DrawShape(g, c); return; }
             var state = g.Save();
+            var ex = Extrusion(s);
+            if (!ex.IsEmpty) // the depth: the outline drawn along it, in shade
+            {
+                var shade = ToColor(s.Fill.ForeColor.RGB, s.Fill.Transparency);
+                using (var side = Outline(s))
+                using (var br = new SolidBrush(Color.FromArgb(shade.A, shade.R / 2, shade.G / 2, shade.B / 2)))
+                {
+                    side.Transform(Turn(s));
+                    int n = (int)Math.Ceiling(Math.Max(ex.Width, ex.Height));
+                    for (int i = n; i > 0; i--)
+                    {
+                        g.TranslateTransform(ex.Width * i / n, ex.Height * i / n);
+                        g.FillPath(br, side);
+                        g.TranslateTransform(-ex.Width * i / n, -ex.Height * i / n);
+                    }
+                }
+            }
             g.MultiplyTransform(Turn(s));
             using (var path = Outline(s))
             {
                 var f = s.Fill;
                 if (s.Type == MsoShapeType.msoPicture || (f.Type == MsoFillType.msoFillPicture && f.Visible != MsoTriState.msoFalse))
                 {
+                    if (s.Type == MsoShapeType.msoPicture && f.Visible != MsoTriState.msoFalse && f.Type == MsoFillType.msoFillSolid)
+                        using (var br = new SolidBrush(ToColor(f.ForeColor.RGB, f.Transparency))) g.FillPath(br, path);
                     if (s.Picture != null)
                     {
                         var clip = g.Clip; g.SetClip(path, CombineMode.Intersect);
                         var ia = new ImageAttributes();
-                        ia.SetColorMatrix(new ColorMatrix { Matrix33 = 1 - f.Transparency * (s.Type == MsoShapeType.msoPicture ? 0 : 1) });
-                        var rect = new RectangleF(s.Left + s.Width / 2 + s.PicX - s.PicW / 2, s.Top + s.Height / 2 + s.PicY - s.PicH / 2, s.PicW, s.PicH);
-                        g.DrawImage(s.Picture, new[] { rect.Location, new PointF(rect.Right, rect.Top), new PointF(rect.Left, rect.Bottom) }, new RectangleF(0, 0, s.Picture.Width, s.Picture.Height), GraphicsUnit.Pixel, ia);
+                        float dim = Math.Min(1, s.Brightness * 2); // a brightness under 0.5 darkens
+                        ia.SetColorMatrix(new ColorMatrix { Matrix00 = dim, Matrix11 = dim, Matrix22 = dim, Matrix33 = 1 - f.Transparency * (s.Type == MsoShapeType.msoPicture ? 0 : 1) });
+                        var box = s.FillBox;
+                        var rect = new RectangleF(s.Left + s.Width / 2 + (s.PicX - s.PicW / 2) * box.Width, s.Top + s.Height / 2 + (s.PicY - s.PicH / 2) * box.Height, s.PicW * box.Width, s.PicH * box.Height);
+                        var pic = g.Save();
+                        if (s.FillUpright) { var upright = Turn(s); upright.Invert(); g.MultiplyTransform(upright); } // it does not turn with the shape
+                        // (libgdiplus misplaces DrawImage to points under a moved transform: place it by the transform)
+                        g.TranslateTransform(rect.X, rect.Y);
+                        g.ScaleTransform(rect.Width / s.Picture.Width, rect.Height / s.Picture.Height);
+                        g.DrawImage(s.Picture, new Rectangle(0, 0, s.Picture.Width, s.Picture.Height), 0, 0, s.Picture.Width, s.Picture.Height, GraphicsUnit.Pixel, ia);
+                        g.Restore(pic);
                         g.Clip = clip;
                     }
                 }

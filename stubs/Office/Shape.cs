@@ -20,7 +20,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal MsoTriState WordWrapValue = MsoTriState.msoTrue;
         internal bool HasTextFrameValue, LineFlip, Deleted;
         internal Bitmap Picture;
-        internal float NaturalW = 1, NaturalH = 1, PicW, PicH, PicX, PicY;
+        internal float NaturalW = 1, NaturalH = 1, PicW, PicH, PicX, PicY, Brightness = 0.5f, Contrast = 0.5f;
         /// <summary>A freeform's outline, in units of its own frame (0..1).</summary>
         internal GraphicsPath FreePath;
         internal Table TableValue;
@@ -133,6 +133,18 @@ namespace Microsoft.Office.Interop.PowerPoint
             float px = left + width / 2 + PicX, py = top + height / 2 + PicY;
             left = l; top = t; width = w; height = h;
             PicX = px - (l + w / 2); PicY = py - (t + h / 2);
+        }
+        /// <summary>A picture fill that does not turn with its shape stays upright and stretches over the shape's turned bounds.</summary>
+        internal bool FillUpright => Type != MsoShapeType.msoPicture && Fill.Type == MsoFillType.msoFillPicture && Fill.RotateWithObject == MsoTriState.msoFalse;
+        /// <summary>The size of the box the picture fills, in frames (1 × 1 unless the fill stays upright).</summary>
+        internal SizeF FillBox
+        {
+            get
+            {
+                if (!FillUpright) return new SizeF(1, 1);
+                double a = rotation * Math.PI / 180, c = Math.Abs(Math.Cos(a)), n = Math.Abs(Math.Sin(a));
+                return new SizeF((float)((width * c + height * n) / width), (float)((width * n + height * c) / height));
+            }
         }
         public int ZOrderPosition => ParentGroup != null ? ParentGroup.ZOrderPosition + ParentGroup.Items.IndexOf(this) + 1 : Slide.Shapes.List.IndexOf(this) + 1;
         internal List<Shape> Siblings => ParentGroup != null ? ParentGroup.Items : Slide.Shapes.List;

@@ -104,6 +104,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             var box = Render.Bounds(app.Clipboard);
             var bmp = Render.Draw(app.Clipboard, box, 96f / 72f, DataType == PpPasteDataType.ppPasteJPG || DataType == PpPasteDataType.ppPasteBitmap ? Color.White : Color.Transparent);
             var s = AddPictureBitmap(bmp, box.Left, box.Top, box.Width, box.Height);
+            s.NaturalW = box.Width; s.NaturalH = box.Height; // its own size is the bounds it was drawn from
             var r = new ShapeRange(new[] { s });
             r.Select();
             return r;
@@ -149,11 +150,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>The frame's size: setting it crops (the picture stays where it is).</summary>
         public float ShapeWidth { get => s.Width; set => s.SetFrame(s.Left, s.Top, value, s.Height); }
         public float ShapeHeight { get => s.Height; set => s.SetFrame(s.Left, s.Top, s.Width, value); }
-        public float PictureWidth { get => s.PicW; set => s.PicW = value; }
-        public float PictureHeight { get => s.PicH; set => s.PicH = value; }
+        public float PictureWidth { get => s.PicW * s.FillBox.Width; set => s.PicW = value / s.FillBox.Width; }
+        public float PictureHeight { get => s.PicH * s.FillBox.Height; set => s.PicH = value / s.FillBox.Height; }
         /// <summary>Offset of the picture's centre from the shape's centre.</summary>
-        public float PictureOffsetX { get => s.PicX; set => s.PicX = value; }
-        public float PictureOffsetY { get => s.PicY; set => s.PicY = value; }
+        public float PictureOffsetX { get => s.PicX * s.FillBox.Width; set => s.PicX = value / s.FillBox.Width; }
+        public float PictureOffsetY { get => s.PicY * s.FillBox.Height; set => s.PicY = value / s.FillBox.Height; }
     }
 
     /// <summary>A picture's crop; CropLeft etc. are in points of the picture's original size.</summary>
@@ -162,8 +163,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         private readonly Shape s;
         internal PictureFormat(Shape s) { this.s = s; }
         public Crop Crop => new Crop(s);
-        public float Brightness { get; set; } = 0.5f;
-        public float Contrast { get; set; } = 0.5f;
+        public float Brightness { get => s.Brightness; set => s.Brightness = value; }
+        public float Contrast { get => s.Contrast; set => s.Contrast = value; }
         public int TransparentBackground { get; set; }
         private float Sx => s.PicW / s.NaturalW;
         private float Sy => s.PicH / s.NaturalH;
