@@ -164,5 +164,43 @@ namespace Tests
             Assert.Contains("幻灯片 3 (当前): 2 个形状\n  A [AutoShape Rectangle] 10,10 100x50 旋转 30", o);
             Assert.Equal(3, Count(o, "B [AutoShape Oval] 200,100 40x40"));
         }
+
+        /// <summary>Line spacing of T1, T2 and the table's cells (1,1) and (1,2); 0 points shows as -0.</summary>
+        private static float[] Spacing()
+        {
+            return PPT.On(() =>
+            {
+                var t = PPT.Host.Find("Tb").Table;
+                return new[] { PPT.Host.Find("T1"), PPT.Host.Find("T2"), t.Cell(1, 1).Shape, t.Cell(1, 2).Shape }
+                    .Select(s => s.TextFrame2.TextRange.ParagraphFormat)
+                    .Select(f => f.LineRuleWithin == MsoTriState.msoTrue ? f.SpaceWithin : -f.SpaceWithin).ToArray();
+            });
+        }
+
+        [Fact]
+        public void LineSpacingSavedSetAndSingle()
+        {
+            var old = Saved("ppSpacing").ToString();
+            try
+            {
+                // Ctrl sets every text on the selected slide, table cells too; the typed value is saved on Enter.
+                PPT.Run(Pane("textbox T1 0 0 100 30 一行", "textbox T2 0 50 100 60 两\\n行", "table Tb 1 2 200 0 200 50", "cell Tb 1 1 a", "cell Tb 1 2 b\\nc",
+                    "type textBoxPlus1 1.5", "enter textBoxPlus1", "selectslides 1", "hold ctrl", "press buttonLight5"));
+                Assert.Equal(1.5f, Saved("ppSpacing"));
+                Assert.Equal(new[] { 1.5f, 1.5f, 1.5f, 1.5f }, Spacing());
+                // 1x without a key: single-line text only, in shapes and in table cells alike.
+                PPT.More("press buttonLight6");
+                Assert.Equal(new[] { 1f, 1.5f, 1f, 1.5f }, Spacing());
+                // Without Ctrl the set value goes to text of several lines only.
+                PPT.More("type textBoxPlus1 2", "select T1 T2 Tb", "press buttonLight5");
+                Assert.Equal(new[] { 1f, 2f, 1f, 2f }, Spacing());
+                // Shift: 0 points; Ctrl with nothing selected: 1x on every slide.
+                PPT.More("select T2", "hold shift", "press buttonLight6");
+                Assert.Equal(new[] { 1f, -0f, 1f, 2f }, Spacing());
+                PPT.More("select", "hold ctrl", "press buttonLight6");
+                Assert.Equal(new[] { 1f, 1f, 1f, 1f }, Spacing());
+            }
+            finally { PPT.More("type textBoxPlus1 " + old, "enter textBoxPlus1"); }
+        }
     }
 }

@@ -104,9 +104,7 @@ namespace OneKeyToolsPlus
                                     }
                                     else
                                     {
-                                        // In this branch only cells with more than one line are
-                                        // changed, which differs from the other table branches.
-                                        if (shp.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.Lines[-1, -1].Count > 1) 
+                                        if (shp.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.Lines[-1, -1].Count == 1) 
                                         {
                                             shp.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoTrue;
                                             shp.Table.Rows[i].Cells[j].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = 1f;
