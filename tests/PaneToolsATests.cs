@@ -202,5 +202,149 @@ namespace Tests
             }
             finally { PPT.More("type textBoxPlus1 " + old, "enter textBoxPlus1"); }
         }
+
+        /// <summary>Runs a command of the command box on the lines before it.</summary>
+        private static string[] Command(string command, params string[] lines)
+        {
+            return Pane(new[] { "choose comboBoxPlus2 " + command }.Concat(lines).ToArray());
+        }
+        private static float Z(string shape) { return PPT.On(() => PPT.Host.Find(shape).ThreeD.Z); }
+
+        [Fact]
+        public void AddOrChangeText()
+        {
+            var o = PPT.Run(Command("增改文字", "rect A 10 10 100 50", "textbox T 200 10 100 30 原文", "oval C 0 200 50 50", "oval D 100 200 50 50",
+                "text C 有", "group G C D", "select A T G", "type textBoxPlus2 新", "enter textBoxPlus2", "type textBoxPlus2 尾",
+                "hold shift", "enter textBoxPlus2", "type textBoxPlus2 头", "hold ctrl", "enter textBoxPlus2", "print"));
+            Assert.Contains("A [AutoShape Rectangle] 10,10 100x50 填充 #4472C4 线条 #2F4F7F 1 文字 \"头新尾\"", o);
+            Assert.Contains("T [TextBox] 200,10 100x30 无填充 文字 \"头新尾\"", o);
+            Assert.Contains("C [AutoShape Oval] 0,200 50x50 填充 #4472C4 线条 #2F4F7F 1 文字 \"头新尾\"", o);
+            Assert.Contains("D [AutoShape Oval] 100,200 50x50 填充 #4472C4 线条 #2F4F7F 1\n", o);
+        }
+
+        [Fact]
+        public void DuplicateInPlaceNTimes()
+        {
+            var o = PPT.Run(Command("批量原位复制", "rect A 10 10 100 50", "rotate A 20", "select A", "type textBoxPlus2 2", "enter textBoxPlus2", "print"));
+            Assert.Equal(3, Count(o, "A [AutoShape Rectangle] 10,10 100x50 旋转 20"));
+            Assert.Contains("选中: ppSelectionShapes A, A", o);
+            o = PPT.More("selectslides 1", "type textBoxPlus2 1", "enter textBoxPlus2", "print");
+            Assert.Contains("幻灯片 2: 3 个形状", o);
+        }
+
+        [Fact]
+        public void RenameShapesGroupsAndSlides()
+        {
+            var o = PPT.Run(Command("批量改名", "rect A 10 10 100 50", "rect B 200 10 100 50", "oval C 10 200 50 50", "oval D 100 200 50 50",
+                "group G C D", "select A B G", "type textBoxPlus2 块", "enter textBoxPlus2", "print"));
+            Assert.Contains("  块1 [AutoShape Rectangle] 10,10", o);
+            Assert.Contains("  块2 [AutoShape Rectangle] 200,10", o);
+            Assert.Contains("  块3 [Group]", o);
+            Assert.Contains("    块3-1 [AutoShape Oval] 10,200", o);
+            Assert.Contains("    块3-2 [AutoShape Oval] 100,200", o);
+            o = PPT.More("type textBoxPlus2 名,y", "enter textBoxPlus2", "print");
+            Assert.Equal(3, Count(o, "  名 ["));
+            o = PPT.More("selectslides 1", "type textBoxPlus2 页", "enter textBoxPlus2", "print");
+            Assert.Contains("  页3 [Group]", o);
+            Assert.Contains("    页3-2 [AutoShape Oval]", o);
+        }
+
+        [Fact]
+        public void NumbersStepWithPrefixAndSuffix()
+        {
+            var o = PPT.Run(Command("数字递进", "rect A 10 10 100 50", "rect B 200 10 100 50", "rect C 400 10 100 50",
+                "select A B C", "type textBoxPlus2 1 2", "enter textBoxPlus2", "print"));
+            Assert.Contains("文字 \"1\"\n  B [AutoShape Rectangle] 200,10 100x50 填充 #4472C4 线条 #2F4F7F 1 文字 \"3\"\n  C [AutoShape Rectangle] 400,10 100x50 填充 #4472C4 线条 #2F4F7F 1 文字 \"5\"", o);
+            o = PPT.More("type textBoxPlus2 第，10，-1，号", "enter textBoxPlus2", "print");
+            Assert.Contains("文字 \"第10号\"\n  B [AutoShape Rectangle] 200,10 100x50 填充 #4472C4 线条 #2F4F7F 1 文字 \"第9号\"", o);
+        }
+
+        [Fact]
+        public void RatioCropsPicturesAndSizesShapes()
+        {
+            Picture();
+            var o = PPT.Run(Command("图形比例裁剪", "picture P 10 10 -1 -1 p.png", "rect A 200 10 100 50", "select P A",
+                "type textBoxPlus2 1:1", "enter textBoxPlus2", "print"));
+            Assert.Contains("P [Picture] 17.5,10 15x15 图片", o);
+            Assert.Contains("A [AutoShape Rectangle] 225,10 50x50", o);
+            Assert.Equal(new[] { 7.5f, 7.5f }, PPT.On(() => { var f = PPT.Host.Find("P").PictureFormat; return new[] { f.CropLeft, f.CropRight }; }).Select(c => (float)Math.Round(c, 1)));
+            // 0 uncrops the picture and tells each ratio.
+            o = PPT.More("type textBoxPlus2 0", "enter textBoxPlus2", "print");
+            Assert.Contains("消息: 2 : 1\n消息: 1 : 1", o);
+            Assert.Contains("P [Picture] 10,10 30x15 图片", o);
+        }
+
+        [Fact]
+        public void SplitPicturesAndShapesIntoTiles()
+        {
+            Picture();
+            var o = PPT.Run(Command("图形分割", "picture P 10 10 -1 -1 p.png", "oval O 200 200 100 100", "select P",
+                "type textBoxPlus2 1 2", "enter textBoxPlus2", "select O", "type textBoxPlus2 2 2 1 1", "enter textBoxPlus2", "print"));
+            Assert.Contains("幻灯片 1 (当前): 6 个形状", o);
+            var crops = PPT.On(() => PPT.Slide.Shapes.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Take(2)
+                .Select(s => s.Left + ":" + Math.Round(s.PictureFormat.CropLeft, 1) + "/" + Math.Round(s.PictureFormat.CropRight, 1)).ToArray());
+            Assert.Equal(new[] { "10:0/15", "25:15/0" }, crops);
+            // A shape is cut with rectangles; 1 cm (28.35 pt) gaps between the four quarters.
+            Assert.Contains("[Freeform] 200,200 50x50", o);
+            Assert.Contains("[Freeform] 278.35,278.35 50x50", o);
+        }
+
+        [Fact]
+        public void PieSlicesAroundTheCentre()
+        {
+            var o = PPT.Run(Command("饼形分割", "rect A 100 100 100 100", "fill A 255 0 0", "select A", "type textBoxPlus2 4", "enter textBoxPlus2", "print"));
+            Assert.Contains("A [AutoShape Rectangle] 0,100 100x100", o);
+            Assert.Matches("\\[Freeform\\] 100,100 50x50 填充 #FF0000.*\\n.*\\[Freeform\\] 150,100 50x50.*\\n.*\\[Freeform\\] 150,150 50x50.*\\n.*\\[Freeform\\] 100,150 50x50", o);
+        }
+
+        [Fact]
+        public void SizeStepsAboutCentres()
+        {
+            var o = PPT.Run(Command("尺寸比例递进", "rect A 100 100 100 100", "rect B 300 100 100 100", "rect C 500 100 100 100", "group G B C",
+                "select A", "type textBoxPlus2 50", "enter textBoxPlus2", "select G", "type textBoxPlus2 50 100", "enter textBoxPlus2", "print"));
+            Assert.Contains("A [AutoShape Rectangle] 125,125 50x50", o);
+            Assert.Contains("B [AutoShape Rectangle] 325,125 50x50", o);
+            Assert.Contains("C [AutoShape Rectangle] 500,100 100x100", o);
+        }
+
+        [Fact]
+        public void ThreeDRotationSteps()
+        {
+            // One shape takes the end angle; several go from start to end; two values turn further.
+            var o = PPT.Run(Command("三维旋转递进", "rect A 100 100 50 50", "rect B 200 100 50 50", "rect C 300 100 50 50",
+                "select A", "type textBoxPlus2 y 10 40", "enter textBoxPlus2", "print"));
+            Assert.Contains("A [AutoShape Rectangle] 100,100 50x50 填充 #4472C4 线条 #2F4F7F 1 三维 0/40/0", o);
+            o = PPT.More("select A B C", "type textBoxPlus2 X 10 40", "enter textBoxPlus2", "type textBoxPlus2 z 30", "enter textBoxPlus2", "print");
+            Assert.Contains("1 三维 350/40/330\n", o);
+            Assert.Contains("1 三维 335/0/330\n", o);
+            Assert.Contains("1 三维 320/0/330\n", o);
+        }
+
+        [Fact]
+        public void RotationAndDepthStepAsTyped()
+        {
+            var o = PPT.Run(Command("旋转递进", "rect A 100 100 100 50", "rect B 300 100 100 50", "rect C 500 100 100 50", "select A B C",
+                "type textBoxPlus2 30", "print", "type textBoxPlus2 0 90 100", "print"));
+            Assert.Equal(3, Count(o, "100x50 旋转 30 "));
+            Assert.Contains("B [AutoShape Rectangle] 29.29,29.29 100x50 旋转 45", o);
+            Assert.Contains("C [AutoShape Rectangle] 100,-100 100x50 旋转 90", o);
+            PPT.More("choose comboBoxPlus2 底边递进", "type textBoxPlus2 10 30");
+            Assert.Equal(new[] { 10f, 20f, 30f }, new[] { Z("A"), Z("B"), Z("C") });
+            PPT.More("group G B C", "select G", "type textBoxPlus2 5");
+            Assert.Equal(new[] { 5f, 5f }, new[] { Z("G/B"), Z("G/C") });
+        }
+
+        [Fact]
+        public void MistakesShowTheirMessageOnce()
+        {
+            var o = PPT.Run(Pane("hold ctrl", "press buttonLight3", "textbox T 0 0 100 30 字", "select T", "type textBoxPlus1 abc", "press buttonLight5",
+                "choose comboBoxPlus2 增改文字", "select", "enter textBoxPlus2", "choose comboBoxPlus2 饼形分割", "select T", "type textBoxPlus2 x", "enter textBoxPlus2",
+                "type textBoxPlus1 " + Saved("ppSpacing")));
+            Assert.Equal(1, Count(o, "消息: 请选中一个对象，按Ctrl进行读取\n"));
+            Assert.Equal(1, Count(o, "消息: 行距值无法转换，请重新输入\n"));
+            Assert.Equal(1, Count(o, "消息: 请选中带文字的形状\n"));
+            Assert.Equal(1, Count(o, "消息: 发生错误，可能是上一次操作后进行了撤销或者对象不支持布尔运算，请选择新的图形尝试\n"));
+            Assert.Equal(4, Count(o, "消息: "));
+        }
     }
 }
