@@ -39,6 +39,7 @@ namespace OneKeyToolsPlus
             if (selection.Type == PPT.PpSelectionType.ppSelectionShapes) //判断是否为形状
             {
                 DefaultSetting();
+                this.checkBoxPlus1.Checked = false;
                 PPT.ShapeRange shapeRng = selection.ShapeRange;
                 if (selection.HasChildShapeRange)
                 {
@@ -56,7 +57,11 @@ namespace OneKeyToolsPlus
                     // enhanced metafile and cloned, then saved as PNG so the bitmap keeps
                     // transparency. The clipboard has to be open before GetClipboardData and
                     // closed afterwards so other programs can use it.
-                    var metaFile = new Metafile(Win32ClipboardAPI.GetClipboardData(14), false).Clone() as Metafile; //解决图片有黑边的问题
+                    var emf = Win32ClipboardAPI.GetClipboardData(14);
+                    // With no EMF there (Mono has no Win32 clipboard, and its GDI+ cannot save an EMF
+                    // as PNG), the PNG that PowerPoint puts on the clipboard beside it is read.
+                    if (emf == IntPtr.Zero) (Clipboard.GetData("PNG") as System.IO.MemoryStream)?.WriteTo(ms);
+                    var metaFile = emf == IntPtr.Zero ? null : new Metafile(emf, false).Clone() as Metafile; //解决图片有黑边的问题
                     metaFile?.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
                     // The stream stays open while the image is in use, as Image.FromStream
                     // requires. Here it is disposed at the end of the using block.
@@ -67,7 +72,6 @@ namespace OneKeyToolsPlus
 
                 if (this.img != null)
                 {
-                    this.checkBoxPlus1.Checked = false;
                     this.pictureBox1.Image = this.img;
                     // The source shape is remembered so export can replace it in place with the
                     // same size and position.
@@ -158,11 +162,11 @@ namespace OneKeyToolsPlus
                 if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     DefaultSetting();
+                    this.checkBoxPlus1.Checked = false;
                     // Image.FromFile keeps the file locked while the image is alive.
                     img = Image.FromFile(openFileDialog.FileName);
                     this.pictureBox1.Image = img;
                     this.oshp = null;
-                    this.checkBoxPlus1.Checked = false;
                 }
             }
             if (e.Button == MouseButtons.Right)//判断事件触发者   
@@ -226,6 +230,8 @@ namespace OneKeyToolsPlus
         {
             if(this.img != null)
             {
+                // Mono's GDI+ loses a flip made on a picture it has already drawn; a copy flips.
+                this.pictureBox1.Image = (Image)this.pictureBox1.Image.Clone();
                 if (this.hradioButtonPlus.Checked)
                 {
                     // RotateFlip changes the displayed image in place. That image is then taken as

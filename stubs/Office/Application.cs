@@ -22,6 +22,27 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         internal readonly List<Shape> Clipboard = new List<Shape>();
         internal Shape FormatClipboard;
+        private byte[] clipboardPng;
+        /// <summary>Copies the shapes to the clipboard; as PowerPoint does, their picture also goes on the system clipboard as "PNG".</summary>
+        internal void CopyToClipboard(IEnumerable<Shape> shapes)
+        {
+            Clipboard.Clear();
+            Clipboard.AddRange(shapes.Select(s => s.CloneTo(null, null)));
+            using (var bmp = Render.Draw(Clipboard, Render.Bounds(Clipboard), 96f / 72f, System.Drawing.Color.Transparent))
+            using (var ms = new System.IO.MemoryStream())
+            {
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                clipboardPng = ms.ToArray();
+            }
+            System.Windows.Forms.Clipboard.SetData("PNG", new System.IO.MemoryStream(clipboardPng));
+        }
+        /// <summary>A "PNG" picture that a program put on the system clipboard after the last copy, or null.</summary>
+        internal System.Drawing.Bitmap ForeignPicture()
+        {
+            var png = (System.Windows.Forms.Clipboard.GetData("PNG") as System.IO.MemoryStream)?.ToArray();
+            if (png == null || clipboardPng != null && png.SequenceEqual(clipboardPng)) return null;
+            using (var b = new System.Drawing.Bitmap(new System.IO.MemoryStream(png))) return new System.Drawing.Bitmap(b);
+        }
         public Application()
         {
             CommandBars = new CommandBars { Execute = cmd => Merge.Execute(this, cmd) };

@@ -172,7 +172,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             }
         }
         public ShapeRange Duplicate() { return new ShapeRange(new[] { Slide.Shapes.Append(CloneTo(Slide, null)) }); }
-        public void Copy() { Slide.Application.Clipboard.Clear(); Slide.Application.Clipboard.Add(CloneTo(null, null)); }
+        public void Copy() { Slide.Application.CopyToClipboard(new[] { this }); }
         public void Cut() { Copy(); Delete(); }
         public void PickUp() { Slide.Application.FormatClipboard = CloneTo(null, null); }
         /// <summary>Gives this shape the picked-up formats: fill, line, effects and the font's format.</summary>
@@ -310,9 +310,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Delete() { foreach (var s in List.ToList()) s.Delete(); }
         public void Copy()
         {
-            var app = First.Slide.Application;
-            app.Clipboard.Clear();
-            app.Clipboard.AddRange(List.OrderBy(s => s.ZOrderPosition).Select(s => s.CloneTo(null, null)));
+            First.Slide.Application.CopyToClipboard(List.OrderBy(s => s.ZOrderPosition));
         }
         public void Cut() { Copy(); Delete(); }
         public ShapeRange Duplicate() { return new ShapeRange(List.Select(s => s.Duplicate()[1]).ToList()); }

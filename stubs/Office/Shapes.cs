@@ -86,10 +86,19 @@ namespace Microsoft.Office.Interop.PowerPoint
             return new ShapeRange(((IEnumerable)Index).Cast<object>().Select(Item).ToList());
         }
         public void SelectAll() { new ShapeRange(List).Select(); }
-        /// <summary>Appends copies of the clipboard's shapes, in order.</summary>
+        /// <summary>Appends copies of the clipboard's shapes, in order; a picture put on the system clipboard after them comes in centred.</summary>
         public ShapeRange Paste()
         {
             var app = slide.Application;
+            var pic = app.ForeignPicture();
+            if (pic != null)
+            {
+                var p = AddPictureBitmap(pic, 0, 0);
+                p.Left = (slide.Presentation.PageSetup.SlideWidth - p.Width) / 2; p.Top = (slide.Presentation.PageSetup.SlideHeight - p.Height) / 2;
+                var pr = new ShapeRange(new[] { p });
+                pr.Select();
+                return pr;
+            }
             if (app.Clipboard.Count == 0) throw new System.Runtime.InteropServices.COMException("Shapes.Paste : Invalid request.  Clipboard is empty or contains data which may not be pasted here.");
             var r = new ShapeRange(app.Clipboard.Select(c => Append(c.CloneTo(slide, null))).ToList());
             r.Select();

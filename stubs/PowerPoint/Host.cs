@@ -42,7 +42,7 @@ namespace PowerPointHost
         private readonly TextWriter output;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 30 };
         private readonly Keys[] noKeys = new Keys[0];
-        private string holding;
+        private string holding, answer;
         private bool refreshing;
         private ListBox slideList, shapeList;
         private TabControl ribbonTabs;
@@ -201,12 +201,45 @@ namespace PowerPointHost
         {
             foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
             {
+                if (f.GetType().Name == "DialogForm") { AnswerFileDialog(f); continue; }
                 if (f.GetType().Name != "MessageBoxForm") continue;
                 var text = (string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) ?? f.Text;
                 Messages.Add(text);
                 output.WriteLine("消息: " + text.Replace("\r", "").Replace("\n", " / "));
                 f.Close();
             }
+        }
+
+        /// <summary>A file dialog gets the file named by the last "answer" (else it is cancelled) and is printed.</summary>
+        private void AnswerFileDialog(Form f)
+        {
+            if (!(Field(f, "owner") is FileDialog d)) return;
+            // Mono's dialog makes thumbnails on a thread that hands each to the dialog under a lock, and closing waits
+            // for that lock: the thread is stopped first, and the dialog answered on a later tick, holding the lock.
+            var thumbs = Field(Field(d, "mwfFileView"), "thumbCreator");
+            if (thumbs == null) return;
+            var stopped = thumbs.GetType().GetField("stopped", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (!(bool)stopped.GetValue(thumbs)) { stopped.SetValue(thumbs, true); return; }
+            var gate = Field(thumbs, "lockobject");
+            if (!System.Threading.Monitor.TryEnter(gate)) return;
+            try
+            {
+                var file = answer; answer = null;
+                output.WriteLine((d is SaveFileDialog ? "保存文件: " : "打开文件: ") + (file == null ? "取消" : Path.GetFileName(file)));
+                if (file == null) { f.Close(); return; }
+                ((ComboBox)Field(d, "fileNameComboBox")).Text = file;
+                ((Button)Field(d, "openSaveButton")).PerformClick();
+            }
+            finally { System.Threading.Monitor.Exit(gate); }
+        }
+        private static object Field(object o, string name)
+        {
+            for (var t = o?.GetType(); t != null; t = t.BaseType)
+            {
+                var fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (fi != null) return fi.GetValue(o);
+            }
+            return null;
         }
 
         // ---------------------------------------------------------------- the script
@@ -285,6 +318,7 @@ namespace PowerPointHost
                 case "noline": Find(a[1]).Line.Visible = MsoTriState.msoFalse; break;
                 case "rotate": Find(a[1]).Rotation = F(a[2]); break;
                 case "adjust": Find(a[1]).Adjustments[int.Parse(a[2])] = F(a[3]); break;
+                case "prop": SetPath(Find(a[1]), a[2], string.Join(" ", a.Skip(3))); break;
                 case "background": slide.Background.Fill.ForeColor.RGB = Rgb(a[1], a[2], a[3]); break;
                 case "select":
                     if (a.Count == 1) { App.ActiveWindow.Selection.Unselect(); break; }
@@ -293,8 +327,10 @@ namespace PowerPointHost
                 case "selectslides": Presentation.Slides.Range(a.Skip(1).Select(int.Parse).ToArray()).Select(); break;
                 case "selecttext": App.ActiveWindow.SelectText(Find(a[1]), int.Parse(a[2]), int.Parse(a[3])); break;
                 case "hold": holding = a[1].ToLowerInvariant(); return;
+                case "answer": answer = Path.Combine(Presentation.Path, string.Join(" ", a.Skip(1))); return;
                 case "newwindow": App.NewPresentation(Presentation.Path, a.Count > 1 ? a[1] : "演示文稿" + (App.Windows.Count + 1) + ".pptx"); break;
                 case "activate": App.Windows[int.Parse(a[1]) - 1].Activate(); break;
+                case "show": Presentation.SlideShowSettings.Run(); break;
                 case "endshow": App.SlideShowWindows[1].View.Exit(); break;
                 case "wait": Pump(int.Parse(a[1])); break;
                 case "print": Print(); break;
@@ -312,7 +348,10 @@ namespace PowerPointHost
             {
                 case "click": ((RibbonButton)Ribbon(a[1])).PerformClick(); break;
                 case "edit": ((RibbonEditBox)Ribbon(a[1])).Type(string.Join(" ", a.Skip(2))); break;
-                case "press": Invoke(Control(a[1]), "OnClick", EventArgs.Empty); break;
+                case "press":
+                    if (a.Count < 3) { Invoke(Control(a[1]), "OnClick", EventArgs.Empty); break; }
+                    Invoke(Control(a[1]), "OnMouseClick", new MouseEventArgs(a[2] == "right" ? MouseButtons.Right : MouseButtons.Left, 1, 0, 0, 0));
+                    break;
                 case "type": Control(a[1]).Text = Unescape(string.Join(" ", a.Skip(2))); break;
                 case "enter":
                     var c = Control(a[1]);
@@ -337,6 +376,15 @@ namespace PowerPointHost
                 case "close": Form(a[1]).Close(); break;
                 default: throw new ArgumentException("不认识的动作: " + a[0]);
             }
+        }
+
+        /// <summary>Sets a property found by a dotted path from the shape, e.g. "Glow.Radius" or "TextFrame2.TextRange.Font.Bold".</summary>
+        private static void SetPath(object target, string path, string value)
+        {
+            var names = path.Split('.');
+            foreach (var n in names.Take(names.Length - 1)) target = target.GetType().GetProperty(n).GetValue(target);
+            var prop = target.GetType().GetProperty(names.Last());
+            prop.SetValue(target, System.ComponentModel.TypeDescriptor.GetConverter(prop.PropertyType).ConvertFromInvariantString(value));
         }
 
         private static void Invoke(object target, string method, object arg)
@@ -446,8 +494,18 @@ namespace PowerPointHost
                 if (s.Line.Visible != MsoTriState.msoFalse) sb.Append(" 线条 " + Hex(s.Line.ForeColor.RGB) + " " + N(s.Line.Weight) + (s.Line.Transparency != 0 ? " 透明 " + N(s.Line.Transparency) : "") + (s.Line.DashStyle != MsoLineDashStyle.msoLineSolid ? " " + s.Line.DashStyle.ToString().Substring(7) : ""));
                 if (s.ThreeD.Visible != MsoTriState.msoFalse) sb.Append(" 三维 " + N(s.ThreeD.RotationX) + "/" + N(s.ThreeD.RotationY) + "/" + N(s.ThreeD.RotationZ));
                 if (s.Shadow.Visible != MsoTriState.msoFalse) sb.Append(" 阴影");
+                if (s.Glow.Radius != 0) sb.Append(" 发光");
+                if (s.SoftEdge.Type != MsoSoftEdgeType.msoSoftEdgeTypeNone) sb.Append(" 柔边");
+                if (s.Reflection.Type != MsoReflectionType.msoReflectionTypeNone) sb.Append(" 映像");
                 if (s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame2.HasText == MsoTriState.msoTrue)
+                {
+                    var font = s.TextFrame2.TextRange.Font;
                     sb.Append(" 文字 \"" + s.TextFrame2.TextRange.Text.Replace("\r", "\\n") + "\"");
+                    var marks = new[] { font.Bold == MsoTriState.msoTrue ? "粗体" : null, font.Italic == MsoTriState.msoTrue ? "斜体" : null, font.Shadow.Visible == MsoTriState.msoTrue ? "阴影" : null,
+                        font.Glow.Radius != 0 ? "发光" : null, font.SoftEdgeFormat != MsoSoftEdgeType.msoSoftEdgeTypeNone ? "柔边" : null,
+                        font.Reflection.Type != MsoReflectionType.msoReflectionTypeNone ? "映像" : null, s.TextFrame2.ThreeD.Visible == MsoTriState.msoTrue ? "三维" : null }.Where(m => m != null).ToList();
+                    if (marks.Count > 0) sb.Append(" (" + string.Join(" ", marks) + ")");
+                }
             }
             output.WriteLine(sb.ToString());
             if (s.HasTable == MsoTriState.msoTrue)
@@ -467,7 +525,12 @@ namespace PowerPointHost
         private void PrintWindows()
         {
             foreach (Form f in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != Window))
-                output.WriteLine("窗口 " + f.GetType().Name + " \"" + f.Text + "\"");
+                output.WriteLine("窗口 " + f.GetType().Name + " \"" + f.Text + "\"" + (f.WindowState == FormWindowState.Minimized ? " (最小化)" : ""));
+            foreach (SlideShowWindow w in App.SlideShowWindows)
+                output.WriteLine("放映: 幻灯片 " + string.Join(", ", w.View.SlideIDs.Select(id => Presentation.Slides.FindBySlideID(id).SlideIndex)));
+            var show = Presentation.SlideShowSettings;
+            if (show.RangeType != PpSlideShowRangeType.ppShowAll || show.NamedSlideShows.Count > 0)
+                output.WriteLine("放映设置: " + show.RangeType + " " + show.SlideShowName + " (自定义放映: " + string.Join(", ", show.NamedSlideShows.Cast<NamedSlideShow>().Select(n => n.Name)) + ")");
             foreach (var p in AddIns.SelectMany(x => x.CustomTaskPanes).Where(p => p.Visible))
                 output.WriteLine("任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", "") + " " + p.Width + "x" + p.Height);
         }

@@ -12,8 +12,9 @@
  * - GetWindowDC: TextBoxPlus skips its border and hint painting when the DC is 0.
  * - SendMessage: EM_SETRECT is only sent; its answer is not read.
  * - The clipboard calls: there is no Win32 clipboard here. PicTransparent ignores the answers
- *   of OpenClipboard, CloseClipboard and RegisterClipboardFormat; GetClipboardData(14) gives 0,
- *   which PicTransparent passes to new Metafile(...), and that throws ArgumentException.
+ *   of OpenClipboard, CloseClipboard and RegisterClipboardFormat; GetClipboardData(14) gives 0
+ *   (no EMF), and PicTransparent then reads the "PNG" that the Office stand-in's Copy puts on
+ *   the WinForms clipboard (Mono's GDI+ could not save an EMF as PNG anyway).
  *
  * Build: gcc -shared -fPIC -o libuser32.so user32.c
  * Mono finds libuser32.so for DllImport("user32.dll") when it lies beside the assembly that
