@@ -88,7 +88,7 @@ namespace Tests
         [Fact]
         public void PicTransparentImportsFadesAndExportsInPlaceOfTheShape()
         {
-            var o = PPT.Run("rect A 100 100 200 100", "fill A 255 0 0", "click 002:button6", "select A", "press buttonDark1",
+            var o = PPT.Run("rect A 100 100 200 100", "fill A 255 0 0", "click 002:button6", "check checkBoxPlus1", "select A", "press buttonDark1",
                             "set TtrackBarPlus Value 50", "press TtrackBarPlus", "answer pt-h.png", "press pictureBox1 right",
                             "press vradioButtonPlus", "type TtextBoxPlus 100", "enter TtextBoxPlus", "answer pt-v.png", "press pictureBox1 right",
                             "press buttonLight1", "print");
