@@ -44,16 +44,16 @@ namespace OneKeyToolsPlus
                     {
                         // The first slide has no previous slide, so one is inserted at index 1
                         // with the same layout, and the current slide moves to 2. Later shapes
-                        // that cross the left or top edge also insert a slide when SlideNumber is
+                        // that cross the left or top edge also insert a slide when SlideIndex is
                         // still 1.
-                        if (slide.SlideNumber == 1)
+                        if (slide.SlideIndex == 1)
                         {
-                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideNumber, slide.CustomLayout);
+                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideIndex, slide.CustomLayout);
                             isAddNewSlide = 1;
                         }
                         else
                         {
-                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideNumber - 1];
+                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideIndex - 1];
                         }
 
                         // Copy and Paste go through the clipboard. The pasted shape is taken as
@@ -72,14 +72,14 @@ namespace OneKeyToolsPlus
 
                     if (shp.Top < 0)
                     {
-                        if (slide.SlideNumber == 1)
+                        if (slide.SlideIndex == 1)
                         {
-                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideNumber, slide.CustomLayout);
+                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideIndex, slide.CustomLayout);
                             isAddNewSlide = 1;
                         }
                         else
                         {
-                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideNumber - 1];
+                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideIndex - 1];
                         }
 
                         shp.Copy();
@@ -97,14 +97,14 @@ namespace OneKeyToolsPlus
                     {
                         // Overflow at the bottom or right goes to the next slide. When the current
                         // slide is the last one, a new slide is appended after it.
-                        if (slide.SlideNumber == app.ActivePresentation.Slides.Count)
+                        if (slide.SlideIndex == app.ActivePresentation.Slides.Count)
                         {
-                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideNumber + 1, slide.CustomLayout);
+                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideIndex + 1, slide.CustomLayout);
                             isAddNewSlide = 1;
                         }
                         else
                         {
-                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideNumber + 1];
+                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideIndex + 1];
                         }
 
                         shp.Copy();
@@ -120,14 +120,14 @@ namespace OneKeyToolsPlus
 
                     if (shp.Left + shp.Width > width)
                     {
-                        if (slide.SlideNumber == app.ActivePresentation.Slides.Count)
+                        if (slide.SlideIndex == app.ActivePresentation.Slides.Count)
                         {
-                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideNumber + 1, slide.CustomLayout);
+                            AddNewSlide = app.ActivePresentation.Slides.AddSlide(slide.SlideIndex + 1, slide.CustomLayout);
                             isAddNewSlide = 1;
                         }
                         else
                         {
-                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideNumber + 1];
+                            AddNewSlide = app.ActivePresentation.Slides[slide.SlideIndex + 1];
                         }
 
                         shp.Copy();
@@ -247,10 +247,10 @@ namespace OneKeyToolsPlus
                                 newShape.Delete();
                             }
                         }
-                    }
 
-                    // The original shape is replaced by its pieces.
-                    shape.Delete();
+                        // The original shape is replaced by its pieces.
+                        shape.Delete();
+                    }
                 }
             }
         }
@@ -369,9 +369,7 @@ namespace OneKeyToolsPlus
             Selection selection = app.ActiveWindow.Selection;
             if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
-                // The edit box's own text is not used. Every matching shape has its text set to
-                // this empty string, which clears it.
-                var ss = "";
+                var ss = editBox1.Text;
                 var isNotValid = 0;
 
                 var shpList = selection.ShapeRange;
@@ -385,8 +383,8 @@ namespace OneKeyToolsPlus
                     if (shape.Type == MsoShapeType.msoAutoShape || shape.Type == MsoShapeType.msoFreeform ||
                         shape.Type == MsoShapeType.msoTextBox || shape.Type == MsoShapeType.msoPlaceholder)
                     {
-                        // Top-level shapes are cleared whenever they have a text frame. Group
-                        // members are cleared only when they actually hold text.
+                        // Top-level shapes get the typed text whenever they have a text frame.
+                        // Group members get it only when they already hold text.
                         if (shape.HasTextFrame == MsoTriState.msoTrue)
                         {
                             shape.TextFrame2.TextRange.Text = ss;

@@ -219,9 +219,9 @@ namespace OneKeyToolsPlus
                 ShapeRange NSR = Sel.ShapeRange;
                 List<Shapec> ls = new List<Shapec>();
                 float xmax = 0.0f;//宽度
-                float xmin = NSR[1].Width;//宽度
+                float xmin = float.MaxValue;//宽度
                 float ymax = 0.0f;//高度
-                float ymin = NSR[1].Height;//高度
+                float ymin = float.MaxValue;//高度
                 Shapec nss;
                 foreach(Shape ns in NSR)
                 {

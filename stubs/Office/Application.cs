@@ -75,7 +75,19 @@ namespace Microsoft.Office.Interop.PowerPoint
             ActiveWindow = w;
             WindowActivate?.Invoke(w.Presentation, w);
         }
-        internal void RaiseSelectionChange(DocumentWindow w) { if (w == ActiveWindow) WindowSelectionChange?.Invoke(w.Selection); }
+        private DocumentWindow selectionChanged;
+        /// <summary>Notes a change of the active window's selection; WindowSelectionChange follows in RaiseSelectionEvents.</summary>
+        internal void RaiseSelectionChange(DocumentWindow w) { if (w == ActiveWindow) selectionChanged = w; }
+        /// <summary>
+        /// Raises WindowSelectionChange once for the changes made since the last call, as PowerPoint's window does after
+        /// the action that made them (the host calls it after each user action). Changes the handlers make raise none.
+        /// </summary>
+        public void RaiseSelectionEvents()
+        {
+            var w = selectionChanged;
+            if (w == null) return;
+            try { WindowSelectionChange?.Invoke(w.Selection); } finally { selectionChanged = null; }
+        }
         internal void RaiseShowBegin(SlideShowWindow w) { SlideShowBegin?.Invoke(w); }
         internal void RaiseShowEnd(Presentation p) { SlideShowEnd?.Invoke(p); }
     }
@@ -292,7 +304,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Delete()
         {
             LastIndex = SlideIndex; Presentation.Slides.List.Remove((Slide)this); Deleted = true;
-            foreach (var w in Presentation.Windows) w.SelSlides.Remove((Slide)this);
+            foreach (var w in Presentation.Windows) { w.SelSlides.Remove((Slide)this); foreach (var s in Shapes.List) w.Forget(s); }
         }
         public void Select()
         {

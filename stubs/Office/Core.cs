@@ -122,12 +122,12 @@ namespace Microsoft.Office.Core
         private MsoTriState visible = MsoTriState.msoTrue;
         public FillFormat() { }
         public virtual MsoTriState Visible { get { return visible; } set { visible = value; } }
-        public MsoFillType Type { get; set; } = MsoFillType.msoFillSolid;
+        public virtual MsoFillType Type { get; set; } = MsoFillType.msoFillSolid;
         public ColorFormat ForeColor { get; internal set; } = new ColorFormat();
         public ColorFormat BackColor { get; internal set; } = new ColorFormat { RGB = 0xFFFFFF };
         public virtual float Transparency { get; set; }
-        public GradientStops GradientStops { get; internal set; } = new GradientStops();
-        public float GradientAngle { get; set; }
+        public virtual GradientStops GradientStops { get; internal set; } = new GradientStops();
+        public virtual float GradientAngle { get; set; }
         public MsoGradientStyle GradientStyle { get; set; } = MsoGradientStyle.msoGradientHorizontal;
         public MsoTriState TextureTile { get; set; }
         public MsoTriState RotateWithObject { get; set; } = MsoTriState.msoTrue;

@@ -257,8 +257,9 @@ namespace Microsoft.Office.Interop.PowerPoint
                 case "ShapesFragment":
                     for (int mask = 1; mask < 1 << regions.Count; mask++)
                     {
-                        var p = new Region(); p.MakeInfinite();
-                        for (int i = 0; i < regions.Count; i++) if ((mask & 1 << i) != 0) p.Intersect(regions[i]); else p.Exclude(regions[i]);
+                        Region p = null; // from a region in the piece: an infinite region cannot be scanned
+                        for (int i = 0; i < regions.Count; i++) if ((mask & 1 << i) != 0) { if (p == null) p = regions[i].Clone(); else p.Intersect(regions[i]); }
+                        for (int i = 0; i < regions.Count; i++) if ((mask & 1 << i) == 0) p.Exclude(regions[i]);
                         pieces.Add(p);
                     }
                     break;

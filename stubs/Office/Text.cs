@@ -14,7 +14,10 @@ namespace Microsoft.Office.Core
         public bool Bold, Italic;
         public int Color;
         public float Transparency;
-        public CharFormat Clone() { return (CharFormat)MemberwiseClone(); }
+        public MsoFillType FillType = MsoFillType.msoFillSolid;
+        public GradientStops Stops = new GradientStops();
+        public float Angle;
+        public CharFormat Clone() { var c = (CharFormat)MemberwiseClone(); c.Stops = new GradientStops { List = Stops.List.Select(g => g.Clone()).ToList() }; return c; }
     }
 
     /// <summary>One shape's text: the characters (paragraphs end with "\r") and a format per character.</summary>
@@ -90,6 +93,9 @@ namespace Microsoft.Office.Core
                 ForeColor = new ColorFormat { Getter = () => font.First.Color, Setter = v => font.Set(f => f.Color = v) };
             }
             public override float Transparency { get => font.First.Transparency; set => font.Set(f => f.Transparency = value); }
+            public override MsoFillType Type { get => font.First.FillType; set => font.Set(f => f.FillType = value); }
+            public override GradientStops GradientStops { get => font.First.Stops; internal set => font.Set(f => f.Stops = value); }
+            public override float GradientAngle { get => font.First.Angle; set => font.Set(f => f.Angle = value); }
         }
     }
 

@@ -119,6 +119,7 @@ namespace PowerPointHost
             {
                 if (refreshing || slideList.SelectedIndex < 0) return;
                 Presentation.Slides[slideList.SelectedIndex + 1].Select();
+                App.RaiseSelectionEvents();
             };
             shapeList.SelectedIndexChanged += (s, e) =>
             {
@@ -126,11 +127,13 @@ namespace PowerPointHost
                 var shapes = shapeList.SelectedIndices.Cast<int>().Select(i => App.ActiveWindow.View.Slide.Shapes[i + 1]).ToList();
                 if (shapes.Count == 0) App.ActiveWindow.Selection.Unselect();
                 else for (int i = 0; i < shapes.Count; i++) shapes[i].Select(i == 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+                App.RaiseSelectionEvents();
             };
             Window.Controls.Add(shapeList);
             Window.Controls.Add(slideList);
             Window.Controls.Add(ribbonTabs);
             App.WindowSelectionChange += sel => Refresh();
+            App.WindowActivate += (p, w) => ShowPanes();
             Refresh();
             Window.Show();
         }
@@ -152,6 +155,7 @@ namespace PowerPointHost
         private void Refresh()
         {
             if (slideList == null || refreshing) return;
+            ShowPanes();
             refreshing = true;
             try
             {
@@ -170,30 +174,33 @@ namespace PowerPointHost
             finally { refreshing = false; }
         }
 
-        /// <summary>A task pane is docked in the window while it is visible.</summary>
+        /// <summary>A task pane belongs to the window active when it was added; it is docked while visible there.</summary>
         private void Dock(CustomTaskPane pane)
         {
-            pane.DockPositionChanged += (s, e) => { if (pane.Visible && Window != null) Place(pane); };
-            pane.VisibleChanged += (s, e) =>
-            {
-                if (Window == null) return;
-                if (!pane.Visible) { Window.Controls.Remove(pane.Control); return; }
-                Place(pane);
-            };
+            pane.Window = App.ActiveWindow;
+            pane.VisibleChanged += (s, e) => ShowPanes();
+            pane.DockPositionChanged += (s, e) => ShowPanes();
         }
-        /// <summary>Docks the pane at its DockPosition (again when that changes).</summary>
-        private void Place(CustomTaskPane pane)
+        private bool Shown(CustomTaskPane pane) { return pane.Visible && (pane.Window == null || pane.Window == App.ActiveWindow); }
+        /// <summary>Docks the visible panes of the active window at their DockPosition and takes away the others.</summary>
+        private void ShowPanes()
         {
-            switch (pane.DockPosition)
+            if (Window == null) return;
+            foreach (var pane in AddIns.SelectMany(x => x.CustomTaskPanes))
             {
-                case MsoCTPDockPosition.msoCTPDockPositionLeft: pane.Control.Dock = DockStyle.Left; break;
-                case MsoCTPDockPosition.msoCTPDockPositionTop: pane.Control.Dock = DockStyle.Top; break;
-                case MsoCTPDockPosition.msoCTPDockPositionBottom: pane.Control.Dock = DockStyle.Bottom; break;
-                default: pane.Control.Dock = DockStyle.Right; break;
+                if (!Shown(pane)) { Window.Controls.Remove(pane.Control); continue; }
+                switch (pane.DockPosition)
+                {
+                    case MsoCTPDockPosition.msoCTPDockPositionLeft: pane.Control.Dock = DockStyle.Left; break;
+                    case MsoCTPDockPosition.msoCTPDockPositionTop: pane.Control.Dock = DockStyle.Top; break;
+                    case MsoCTPDockPosition.msoCTPDockPositionBottom: pane.Control.Dock = DockStyle.Bottom; break;
+                    default: pane.Control.Dock = DockStyle.Right; break;
+                }
+                if (Window.Controls.Contains(pane.Control)) continue;
+                Window.Controls.Add(pane.Control);
+                pane.Control.BringToFront();
+                shapeList.BringToFront();
             }
-            Window.Controls.Add(pane.Control);
-            pane.Control.BringToFront();
-            shapeList.BringToFront();
         }
 
         // ---------------------------------------------------------------- message boxes
@@ -251,7 +258,7 @@ namespace PowerPointHost
                 var line = raw.Trim();
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 output.WriteLine("> " + line);
-                try { Do(Split(line)); }
+                try { Do(Split(line)); App.RaiseSelectionEvents(); }
                 catch (Exception ex)
                 {
                     while (ex is TargetInvocationException && ex.InnerException != null) ex = ex.InnerException;
@@ -322,7 +329,7 @@ namespace PowerPointHost
                 case "background": slide.Background.Fill.ForeColor.RGB = Rgb(a[1], a[2], a[3]); break;
                 case "select":
                     if (a.Count == 1) { App.ActiveWindow.Selection.Unselect(); break; }
-                    for (int i = 1; i < a.Count; i++) Find(a[i]).Select(i == 1 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+                    WithKeys(() => { for (int i = 1; i < a.Count; i++) Find(a[i]).Select(i == 1 ? MsoTriState.msoTrue : MsoTriState.msoFalse); });
                     break;
                 case "selectslides": Presentation.Slides.Range(a.Skip(1).Select(int.Parse).ToArray()).Select(); break;
                 case "selecttext": App.ActiveWindow.SelectText(Find(a[1]), int.Parse(a[2]), int.Parse(a[3])); break;
@@ -408,7 +415,7 @@ namespace PowerPointHost
         /// <summary>Where a user can reach controls: the open windows and the visible task panes.</summary>
         private IEnumerable<Control> Roots()
         {
-            var panes = AddIns.SelectMany(x => x.CustomTaskPanes).Where(p => p.Visible).Select(p => (Control)p.Control);
+            var panes = AddIns.SelectMany(x => x.CustomTaskPanes).Where(Shown).Select(p => (Control)p.Control);
             var forms = System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != Window).Reverse();
             return forms.Cast<Control>().Concat(panes);
         }
@@ -440,6 +447,7 @@ namespace PowerPointHost
             {
                 if (keys.Length > 0) WaitFor(() => System.Windows.Forms.Control.ModifierKeys != Keys.None);
                 action();
+                App.RaiseSelectionEvents();
             }
             finally
             {
@@ -474,6 +482,10 @@ namespace PowerPointHost
             {
                 output.WriteLine("幻灯片 " + slide.SlideIndex + (slide == Current ? " (当前)" : "") + ": " + slide.Shapes.Count + " 个形状");
                 foreach (Shape s in slide.Shapes) PrintShape(s, "  ");
+                foreach (Effect ef in slide.TimeLine.MainSequence)
+                    output.WriteLine("  动画 " + ef.Shape.Name + " " + ef.EffectType.ToString().Replace("msoAnimEffect", "") + string.Concat(ef.Behaviors.Cast<AnimationBehavior>().Where(b => b.PropertyEffect.Points.Count > 0)
+                        .Select(b => " " + b.PropertyEffect.Property.ToString().Substring(7) + " " + string.Join("→", b.PropertyEffect.Points.Cast<AnimationPoint>().Select(p => N(Convert.ToSingle((object)p.Value))))))
+                        + " " + N(ef.Timing.Duration) + "秒 延迟 " + N(ef.Timing.TriggerDelayTime) + (ef.Timing.RepeatCount > 0 ? " 重复 " + ef.Timing.RepeatCount : ""));
             }
             var sel = App.ActiveWindow.Selection;
             output.WriteLine("选中: " + sel.Type + (sel.Type == PpSelectionType.ppSelectionShapes ? " " + string.Join(", ", (sel.HasChildShapeRange ? sel.ChildShapeRange : sel.ShapeRange).Cast<Shape>().Select(x => x.Name)) : sel.Type == PpSelectionType.ppSelectionSlides ? " " + string.Join(", ", sel.SlideRange.Cast<Slide>().Select(x => x.SlideIndex)) : ""));
@@ -493,6 +505,7 @@ namespace PowerPointHost
                 else sb.Append(" 填充 " + Hex(s.Fill.ForeColor.RGB) + (s.Fill.Transparency != 0 ? " 透明 " + N(s.Fill.Transparency) : ""));
                 if (s.Line.Visible != MsoTriState.msoFalse) sb.Append(" 线条 " + Hex(s.Line.ForeColor.RGB) + " " + N(s.Line.Weight) + (s.Line.Transparency != 0 ? " 透明 " + N(s.Line.Transparency) : "") + (s.Line.DashStyle != MsoLineDashStyle.msoLineSolid ? " " + s.Line.DashStyle.ToString().Substring(7) : ""));
                 if (s.ThreeD.Visible != MsoTriState.msoFalse) sb.Append(" 三维 " + N(s.ThreeD.RotationX) + "/" + N(s.ThreeD.RotationY) + "/" + N(s.ThreeD.RotationZ));
+                if (s.ThreeD.Z != 0) sb.Append(" 深度 " + N(s.ThreeD.Z));
                 if (s.Shadow.Visible != MsoTriState.msoFalse) sb.Append(" 阴影");
                 if (s.Glow.Radius != 0) sb.Append(" 发光");
                 if (s.SoftEdge.Type != MsoSoftEdgeType.msoSoftEdgeTypeNone) sb.Append(" 柔边");
@@ -506,6 +519,11 @@ namespace PowerPointHost
                         font.Reflection.Type != MsoReflectionType.msoReflectionTypeNone ? "映像" : null, s.TextFrame2.ThreeD.Visible == MsoTriState.msoTrue ? "三维" : null }.Where(m => m != null).ToList();
                     if (marks.Count > 0) sb.Append(" (" + string.Join(" ", marks) + ")");
                 }
+            }
+            else
+            {
+                if (s.ThreeD.Visible != MsoTriState.msoFalse) sb.Append(" 三维 " + N(s.ThreeD.RotationX) + "/" + N(s.ThreeD.RotationY) + "/" + N(s.ThreeD.RotationZ));
+                if (s.Shadow.Visible != MsoTriState.msoFalse) sb.Append(" 阴影");
             }
             output.WriteLine(sb.ToString());
             if (s.HasTable == MsoTriState.msoTrue)
@@ -532,7 +550,7 @@ namespace PowerPointHost
             if (show.RangeType != PpSlideShowRangeType.ppShowAll || show.NamedSlideShows.Count > 0)
                 output.WriteLine("放映设置: " + show.RangeType + " " + show.SlideShowName + " (自定义放映: " + string.Join(", ", show.NamedSlideShows.Cast<NamedSlideShow>().Select(n => n.Name)) + ")");
             foreach (var p in AddIns.SelectMany(x => x.CustomTaskPanes).Where(p => p.Visible))
-                output.WriteLine("任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", "") + " " + p.Width + "x" + p.Height);
+                output.WriteLine("任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", "") + " " + p.Width + "x" + p.Height + " 窗口 " + (App.Windows.IndexOf((DocumentWindow)p.Window) + 1) + (p.Window == App.ActiveWindow ? " (当前)" : ""));
         }
     }
 
