@@ -196,6 +196,9 @@ namespace PowerPointHost
                     case MsoCTPDockPosition.msoCTPDockPositionBottom: pane.Control.Dock = DockStyle.Bottom; break;
                     default: pane.Control.Dock = DockStyle.Right; break;
                 }
+                // As in PowerPoint, a docked pane takes at most half of the window's room.
+                if (pane.Control.Dock == DockStyle.Left || pane.Control.Dock == DockStyle.Right) pane.Width = Math.Min(pane.Width, Window.ClientSize.Width / 2);
+                else pane.Height = Math.Min(pane.Height, (Window.ClientSize.Height - ribbonTabs.Height) / 2);
                 if (Window.Controls.Contains(pane.Control)) continue;
                 Window.Controls.Add(pane.Control);
                 pane.Control.BringToFront();
@@ -550,7 +553,7 @@ namespace PowerPointHost
             if (show.RangeType != PpSlideShowRangeType.ppShowAll || show.NamedSlideShows.Count > 0)
                 output.WriteLine("放映设置: " + show.RangeType + " " + show.SlideShowName + " (自定义放映: " + string.Join(", ", show.NamedSlideShows.Cast<NamedSlideShow>().Select(n => n.Name)) + ")");
             foreach (var p in AddIns.SelectMany(x => x.CustomTaskPanes).Where(p => p.Visible))
-                output.WriteLine("任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", "") + " " + p.Width + "x" + p.Height + " 窗口 " + (App.Windows.IndexOf((DocumentWindow)p.Window) + 1) + (p.Window == App.ActiveWindow ? " (当前)" : ""));
+                output.WriteLine("文档窗口 " + (App.Windows.IndexOf((DocumentWindow)p.Window) + 1) + (p.Window == App.ActiveWindow ? " (当前)" : "") + ": 任务窗格 \"" + p.Title + "\" " + p.DockPosition.ToString().Replace("msoCTPDockPosition", "") + " " + p.Width + "x" + p.Height);
         }
     }
 
