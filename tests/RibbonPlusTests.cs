@@ -267,7 +267,7 @@ namespace Tests
             if (Toggle("toggleButton1").Checked) PPT.Run("click 002:toggleButton1");
             int a = PPT.On(() => PPT.Host.App.Windows.IndexOf(PPT.Host.App.ActiveWindow) + 1), n = PPT.On(() => PPT.Host.App.Windows.Count + 1);
             var o = PPT.Run("click 002:toggleButton1", "menu moveToTop", "click 002:toggleButton1", "windows", "click 002:toggleButton1", "windows",
-                "newwindow", "windows", $"activate {a}", "windows", "click 002:toggleButton1", "windows", $"activate {n}", "windows");
+                "newwindow", "windows", $"activate {a}", "windows", "click 002:toggleButton1", "windows", $"activate {n}", "windows", "activate 1");
             Assert.Equal($"> windows|> windows|{a}* Top|> windows|{n}* Top|> windows|{a}* Top|{n} Top|> windows|{n} Top|> windows", Panes(o));
             Assert.Equal(2, Saved("PPanelLocation"));
         }
@@ -286,7 +286,7 @@ namespace Tests
             PPT.On(() => { foreach (var p in PPT.Host.AddIns.SelectMany(x => x.CustomTaskPanes)) p.Visible = false; return 0; });
             Assert.False(toggle.Checked);
             int n = PPT.On(() => PPT.Host.App.Windows.Count) + 2;
-            o = PPT.Run("newwindow", "newwindow", "windows", "hold ctrl", "click 002:toggleButton1", "windows");
+            o = PPT.Run("newwindow", "newwindow", "windows", "hold ctrl", "click 002:toggleButton1", "windows", "activate 1");
             Assert.Equal($"> windows|{n}* Right|> windows", Panes(o));
             Assert.Equal(false, Saved("PPane"));
         }
