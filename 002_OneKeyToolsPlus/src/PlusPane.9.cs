@@ -227,20 +227,20 @@ namespace OneKeyToolsPlus
                         }
                         else
                         {
-                            if (u <= shpr[1].GroupItems[shpr[1].GroupItems.Count].Top + shpr[1].GroupItems[shpr[1].GroupItems.Count].Height - shpr[1].GroupItems[1].Top)
+                            if (u <= shpr[1].GroupItems[1].Top - shpr[1].GroupItems[shpr[1].GroupItems.Count].Top - shpr[1].GroupItems[shpr[1].GroupItems.Count].Height)
                             {
                                 E = (shpr[1].GroupItems[1].Top - shpr[1].GroupItems[shpr[1].GroupItems.Count].Top - shpr[1].GroupItems[shpr[1].GroupItems.Count].Height - u) / (shpr[1].GroupItems.Count - 1);
                                 for (int i = shpr[1].GroupItems.Count - 1; i > 1; i--)
                                 {
-                                    shpr[1].GroupItems[i].Top = shpr[1].GroupItems[i - 1].Top + shpr[1].GroupItems[i - 1].Height + E;
+                                    shpr[1].GroupItems[i].Top = shpr[1].GroupItems[i + 1].Top + shpr[1].GroupItems[i + 1].Height + E;
                                 }
                             }
                             else
                             {
-                                E = (shpr[1].GroupItems[1].Top + shpr[1].GroupItems[1].Height - shpr[1].GroupItems[shpr[1].GroupItems.Count].Top - shpr[1].GroupItems[shpr[1].GroupItems.Count].Height) / (shpr[1].GroupItems.Count - 1);
+                                E = (shpr[1].GroupItems[1].Top - shpr[1].GroupItems[shpr[1].GroupItems.Count].Top) / (shpr[1].GroupItems.Count - 1);
                                 for (int i = shpr[1].GroupItems.Count - 1; i > 1; i--)
                                 {
-                                    shpr[1].GroupItems[i].Top = shpr[1].GroupItems[i - 1].Top - E;
+                                    shpr[1].GroupItems[i].Top = shpr[1].GroupItems[i + 1].Top + E;
                                 }
                             }
                         }
@@ -291,20 +291,20 @@ namespace OneKeyToolsPlus
                     }
                     else
                     {
-                        if (u <= shpr[shpr.Count].Top + shpr[shpr.Count].Height - shpr[1].Top)
+                        if (u <= shpr[1].Top - shpr[shpr.Count].Top - shpr[shpr.Count].Height)
                         {
                             E = (shpr[1].Top - shpr[shpr.Count].Top - shpr[shpr.Count].Height - u) / (shpr.Count - 1);
                             for (int i = shpr.Count - 1; i > 1; i--)
                             {
-                                shpr[i].Top = shpr[i - 1].Top + shpr[i - 1].Height + E;
+                                shpr[i].Top = shpr[i + 1].Top + shpr[i + 1].Height + E;
                             }
                         }
                         else
                         {
-                            E = (shpr[1].Top + shpr[1].Height - shpr[shpr.Count].Top - shpr[shpr.Count].Height) / (shpr.Count - 1);
+                            E = (shpr[1].Top - shpr[shpr.Count].Top) / (shpr.Count - 1);
                             for (int i = shpr.Count - 1; i > 1; i--)
                             {
-                                shpr[i].Top = shpr[i - 1].Top - E;
+                                shpr[i].Top = shpr[i + 1].Top + E;
                             }
                         }
                     }
