@@ -86,7 +86,10 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             var w = selectionChanged;
             if (w == null) return;
-            try { WindowSelectionChange?.Invoke(w.Selection); } finally { selectionChanged = null; }
+            // As with a COM event, what a handler throws goes back to PowerPoint, which drops it; the next handler still runs.
+            foreach (EApplication_WindowSelectionChangeEventHandler h in WindowSelectionChange?.GetInvocationList() ?? new Delegate[0])
+                try { h(w.Selection); } catch (Exception e) { Console.Error.WriteLine("事件出错: " + e.GetType().Name + ": " + e.Message); }
+            selectionChanged = null;
         }
         internal void RaiseShowBegin(SlideShowWindow w) { SlideShowBegin?.Invoke(w); }
         internal void RaiseShowEnd(Presentation p) { SlideShowEnd?.Invoke(p); }

@@ -237,7 +237,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     /// <summary>Merge shapes (CommandBars.ExecuteMso "Shapes…"): regions of the selected shapes' outlines.</summary>
     internal static class Merge
     {
-        private const float Fine = 4; // region cells a point
+        private const float Fine = 4; // region cells a point, fewer where a shape is large (GDI+ builds a region of at most 2M cells)
 
         internal static void Execute(Application app, string cmd)
         {
@@ -245,7 +245,8 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (!cmd.StartsWith("Shapes")) throw new System.Runtime.InteropServices.COMException("ExecuteMso: " + cmd + " is not known.");
             var shapes = w.Selection.ShapeRange.List;
             if (shapes.Count < 2) throw new System.Runtime.InteropServices.COMException("ExecuteMso: " + cmd + " needs two shapes.");
-            var regions = shapes.Select(RegionOf).ToList();
+            float fine = Math.Min(Fine, (float)Math.Sqrt(2000000 / shapes.Max(x => { var b = Render.Bounds(new[] { x }); return Math.Max(1, (b.Width + 1) * (b.Height + 1)); })));
+            var regions = shapes.Select(x => RegionOf(x, fine)).ToList();
             var pieces = new List<Region>();
             var r = regions[0].Clone();
             switch (cmd)
@@ -283,7 +284,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                     s.Items = new List<Shape>(); s.TableValue = null; s.Text = new TextStore(); s.HasTextFrameValue = true;
                     s.Name = "Freeform " + s.Id; s.FreePath = path;
                     s.LockAspectRatio = MsoTriState.msoFalse;
-                    s.SetFrame(b.X / Fine, b.Y / Fine, b.Width / Fine, b.Height / Fine);
+                    s.SetFrame(b.X / fine, b.Y / fine, b.Width / fine, b.Height / fine);
                     if (first.Picture != null) { s.Fill.Type = MsoFillType.msoFillPicture; s.Fill.Visible = MsoTriState.msoTrue; }
                     made.Add(slide.Shapes.Append(s));
                 }
@@ -291,7 +292,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             foreach (var s in shapes) s.Delete();
             new ShapeRange(made).Select();
         }
-        private static Region RegionOf(Shape s)
+        private static Region RegionOf(Shape s, float fine)
         {
             var path = new GraphicsPath();
             foreach (var leaf in Render.Leaves(s))
@@ -301,7 +302,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 p.Transform(Render.Turn(leaf));
                 path.AddPath(p, false);
             }
-            path.Transform(new Matrix(Fine, 0, 0, Fine, 0, 0));
+            path.Transform(new Matrix(fine, 0, 0, fine, 0, 0));
             return new Region(path);
         }
     }

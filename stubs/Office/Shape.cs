@@ -151,6 +151,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
         public void Select(MsoTriState Replace = MsoTriState.msoTrue)
         {
+            if (Deleted) throw new System.Runtime.InteropServices.COMException("Shape.Select : Invalid request.  The object does not exist.");
             var w = Slide.Application.ActiveWindow;
             if (w.CurrentSlide != Slide) { w.CurrentSlide = Slide; Replace = MsoTriState.msoTrue; }
             w.Select(PpSelectionType.ppSelectionShapes, new[] { this }, add: Replace == MsoTriState.msoFalse);

@@ -490,8 +490,17 @@ namespace PowerPointHost
                         .Select(b => " " + b.PropertyEffect.Property.ToString().Substring(7) + " " + string.Join("→", b.PropertyEffect.Points.Cast<AnimationPoint>().Select(p => N(Convert.ToSingle((object)p.Value))))))
                         + " " + N(ef.Timing.Duration) + "秒 延迟 " + N(ef.Timing.TriggerDelayTime) + (ef.Timing.RepeatCount > 0 ? " 重复 " + ef.Timing.RepeatCount : ""));
             }
+            PrintGuides("参考线", Presentation.Guides);
+            PrintGuides("版式参考线", Current.CustomLayout.Guides);
             var sel = App.ActiveWindow.Selection;
             output.WriteLine("选中: " + sel.Type + (sel.Type == PpSelectionType.ppSelectionShapes ? " " + string.Join(", ", (sel.HasChildShapeRange ? sel.ChildShapeRange : sel.ShapeRange).Cast<Shape>().Select(x => x.Name)) : sel.Type == PpSelectionType.ppSelectionSlides ? " " + string.Join(", ", sel.SlideRange.Cast<Slide>().Select(x => x.SlideIndex)) : ""));
+        }
+        private void PrintGuides(string title, Guides guides)
+        {
+            if (guides.Count == 0) return;
+            var all = guides.Cast<Guide>().ToList();
+            output.WriteLine(title + ": 竖 " + string.Join(" ", all.Where(g => g.Orientation == PpGuideOrientation.ppVerticalGuide).Select(g => N(g.Position)))
+                + " 横 " + string.Join(" ", all.Where(g => g.Orientation == PpGuideOrientation.ppHorizontalGuide).Select(g => N(g.Position))));
         }
         private void PrintShape(Shape s, string indent)
         {
