@@ -245,8 +245,9 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (!cmd.StartsWith("Shapes")) throw new System.Runtime.InteropServices.COMException("ExecuteMso: " + cmd + " is not known.");
             var shapes = w.Selection.ShapeRange.List;
             if (shapes.Count < 2) throw new System.Runtime.InteropServices.COMException("ExecuteMso: " + cmd + " needs two shapes.");
-            float fine = Math.Min(Fine, (float)Math.Sqrt(2000000 / shapes.Max(x => { var b = Render.Bounds(new[] { x }); return Math.Max(1, (b.Width + 1) * (b.Height + 1)); })));
-            var regions = shapes.Select(x => RegionOf(x, fine)).ToList();
+            var paths = shapes.Select(PathOf).ToList();
+            float fine = Math.Min(Fine, (float)Math.Sqrt(2000000 / paths.Max(x => { var b = x.GetBounds(); return (b.Width + 1) * (b.Height + 1); })));
+            var regions = paths.Select(x => { x.Transform(new Matrix(fine, 0, 0, fine, 0, 0)); return new Region(x); }).ToList();
             var pieces = new List<Region>();
             var r = regions[0].Clone();
             switch (cmd)
@@ -292,7 +293,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             foreach (var s in shapes) s.Delete();
             new ShapeRange(made).Select();
         }
-        private static Region RegionOf(Shape s, float fine)
+        private static GraphicsPath PathOf(Shape s)
         {
             var path = new GraphicsPath();
             foreach (var leaf in Render.Leaves(s))
@@ -302,8 +303,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 p.Transform(Render.Turn(leaf));
                 path.AddPath(p, false);
             }
-            path.Transform(new Matrix(fine, 0, 0, fine, 0, 0));
-            return new Region(path);
+            return path;
         }
     }
 }
