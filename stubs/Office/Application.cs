@@ -9,9 +9,8 @@ using Microsoft.Office.Core;
 namespace Microsoft.Office.Interop.PowerPoint
 {
     public enum PpSelectionType { ppSelectionNone = 0, ppSelectionSlides = 1, ppSelectionShapes = 2, ppSelectionText = 3 }
-    public enum PpWindowState { ppWindowNormal = 1, ppWindowMinimized = 2, ppWindowMaximized = 3 }
-    public enum PpSlideShowRangeType { ppShowAll = 1, ppShowSlideRange = 2, ppShowNamedSlideShow = 3 }
-    public enum PpSlideLayout { ppLayoutBlank = 12 }
+    public enum PpWindowState { ppWindowMinimized = 2, ppWindowMaximized = 3 }
+    public enum PpSlideShowRangeType { ppShowAll = 1, ppShowNamedSlideShow = 3 }
 
     public delegate void EApplication_WindowSelectionChangeEventHandler(Selection Sel);
     public delegate void EApplication_WindowActivateEventHandler(Presentation Pres, DocumentWindow Wn);
@@ -221,11 +220,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public IEnumerator GetEnumerator() { return List.ToList().GetEnumerator(); }
     }
 
-    public class CustomLayout
-    {
-        public string Name { get; set; } = "空白";
-        public Guides Guides { get; } = new Guides();
-    }
+    public class CustomLayout { public Guides Guides { get; } = new Guides(); }
     public class CustomLayouts : List<CustomLayout> { public new CustomLayout this[int index] => base[index - 1]; }
     public class Master { public CustomLayouts CustomLayouts { get; } = new CustomLayouts { new CustomLayout() }; }
 
@@ -240,7 +235,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public Application Application { get; }
         public string Name { get; set; }
         public string Path { get; set; }
-        public string FullName => System.IO.Path.Combine(Path, Name);
         public PageSetup PageSetup { get; } = new PageSetup();
         public Slides Slides { get; }
         public Master SlideMaster { get; } = new Master();
@@ -289,9 +283,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public CustomLayout CustomLayout { get; set; }
         public Background Background { get; } = new Background();
         public TimeLine TimeLine { get; } = new TimeLine();
-        public Tags Tags { get; } = new Tags();
         public int SlideIndex => Deleted ? LastIndex : (LastIndex = Presentation.Slides.List.IndexOf((Slide)this) + 1);
-        public int SlideNumber => SlideIndex + Presentation.PageSetup.FirstSlideNumber - 1;
         public SlideRange Duplicate()
         {
             var s = new Slide(Presentation) { CustomLayout = CustomLayout };
@@ -321,14 +313,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
     }
     public class Background { public FillFormat Fill { get; } = new FillFormat { ForeColor = { RGB = 0xFFFFFF } }; }
-    public class Tags
-    {
-        private readonly Dictionary<string, string> d = new Dictionary<string, string>();
-        public void Add(string Name, string Value) { d[Name.ToUpperInvariant()] = Value; }
-        public string this[string Name] => d.TryGetValue(Name.ToUpperInvariant(), out var v) ? v : "";
-        public int Count => d.Count;
-        public void Delete(string Name) { d.Remove(Name.ToUpperInvariant()); }
-    }
 
     public class SlideRange : IEnumerable
     {
@@ -336,19 +320,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal SlideRange(IEnumerable<Slide> slides) { List = slides.ToList(); }
         public int Count => List.Count;
         [System.Runtime.CompilerServices.IndexerName("ItemOf")] public Slide this[int index] => List[index - 1];
-        public Slide Item(int index) { return this[index]; }
         public int SlideIndex => List[0].SlideIndex;
-        public int SlideNumber => List[0].SlideNumber;
-        public int SlideID => List[0].SlideID;
-        public Shapes Shapes => List[0].Shapes;
-        public CustomLayout CustomLayout => List[0].CustomLayout;
         public void Select()
         {
             var w = List[0].Presentation.Application.ActiveWindow;
             w.Select(PpSelectionType.ppSelectionSlides, slides: List);
         }
-        public SlideRange Duplicate() { return new SlideRange(List.Select(s => s.Duplicate()[1]).ToList()); }
-        public void Delete() { foreach (var s in List) s.Delete(); }
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
     }
 
@@ -380,8 +357,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal SlideShowSettings(Presentation p) { this.p = p; }
         public PpSlideShowRangeType RangeType { get; set; } = PpSlideShowRangeType.ppShowAll;
         public string SlideShowName { get; set; }
-        public int StartingSlide { get; set; } = 1;
-        public int EndingSlide { get; set; }
         public NamedSlideShows NamedSlideShows { get; } = new NamedSlideShows();
         /// <summary>Starts the show: a show window whose slides follow the range type.</summary>
         public SlideShowWindow Run()
@@ -396,7 +371,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     public class SlideShowWindows : IEnumerable
     {
         internal List<SlideShowWindow> List = new List<SlideShowWindow>();
-        public int Count => List.Count;
         public SlideShowWindow this[int index] => List[index - 1];
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
     }
@@ -412,7 +386,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal SlideShowView(SlideShowWindow w, int[] ids) { this.w = w; SlideIDs = ids; }
         /// <summary>The slides of the running show, by id, in showing order.</summary>
         public int[] SlideIDs { get; private set; }
-        public Slide Slide => SlideIDs.Length > 0 ? w.Presentation.Slides.FindBySlideID(SlideIDs[0]) : null;
         public void GotoNamedShow(string SlideShowName) { SlideIDs = w.Presentation.SlideShowSettings.NamedSlideShows[SlideShowName].SlideIDs; }
         public void Exit()
         {
@@ -422,17 +395,15 @@ namespace Microsoft.Office.Interop.PowerPoint
     }
 
     // Animation: stored and read back.
-    public enum MsoAnimEffect { msoAnimEffectCustom = 0, msoAnimEffectAppear = 1, msoAnimEffectFade = 10 }
+    public enum MsoAnimEffect { msoAnimEffectFade = 10 }
     public enum MsoAnimateByLevel { msoAnimateLevelNone = 0 }
-    public enum MsoAnimTriggerType { msoAnimTriggerOnPageClick = 1, msoAnimTriggerWithPrevious = 2, msoAnimTriggerAfterPrevious = 3 }
-    public enum MsoAnimType { msoAnimTypeMotion = 1, msoAnimTypeColor = 2, msoAnimTypeScale = 3, msoAnimTypeRotation = 4, msoAnimTypeProperty = 5 }
-    public enum MsoAnimProperty { msoAnimNone = 0, msoAnimX = 1, msoAnimY = 2, msoAnimWidth = 3, msoAnimHeight = 4, msoAnimOpacity = 5 }
+    public enum MsoAnimTriggerType { msoAnimTriggerOnPageClick = 1, msoAnimTriggerWithPrevious = 2 }
+    public enum MsoAnimType { msoAnimTypeProperty = 5 }
+    public enum MsoAnimProperty { msoAnimX = 1, msoAnimY = 2, msoAnimOpacity = 5 }
     public class TimeLine { public Sequence MainSequence { get; } = new Sequence(); }
     public class Sequence : IEnumerable
     {
         internal List<Effect> List = new List<Effect>();
-        public int Count => List.Count;
-        public Effect this[int index] => List[index - 1];
         public Effect AddEffect(Shape Shape, MsoAnimEffect effectId, MsoAnimateByLevel Level = MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType trigger = MsoAnimTriggerType.msoAnimTriggerOnPageClick, int Index = -1)
         {
             var e = new Effect { Shape = Shape, EffectType = effectId };
@@ -464,7 +435,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     public class AnimationBehaviors : IEnumerable
     {
         internal List<AnimationBehavior> List = new List<AnimationBehavior>();
-        public int Count => List.Count;
         public AnimationBehavior this[int index] => List[index - 1];
         public AnimationBehavior Add(MsoAnimType Type, int Index = -1)
         {
@@ -489,7 +459,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         internal List<AnimationPoint> List = new List<AnimationPoint>();
         public int Count => List.Count;
-        public AnimationPoint this[int index] => List[index - 1];
         public AnimationPoint Add(int Index = -1) { var p = new AnimationPoint(); List.Add(p); return p; }
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
     }

@@ -7,36 +7,36 @@ using System.Linq;
 
 namespace Microsoft.Office.Core
 {
-    public enum MsoTriState { msoTrue = -1, msoFalse = 0, msoCTrue = 1, msoTriStateToggle = -3, msoTriStateMixed = -2 }
-    public enum MsoShapeType { msoShapeTypeMixed = -2, msoAutoShape = 1, msoCallout = 2, msoChart = 3, msoComment = 4, msoFreeform = 5, msoGroup = 6, msoEmbeddedOLEObject = 7, msoFormControl = 8, msoLine = 9, msoLinkedOLEObject = 10, msoLinkedPicture = 11, msoOLEControlObject = 12, msoPicture = 13, msoPlaceholder = 14, msoTextEffect = 15, msoMedia = 16, msoTextBox = 17, msoScriptAnchor = 18, msoTable = 19, msoCanvas = 20, msoDiagram = 21, msoInk = 22, msoInkComment = 23, msoSmartArt = 24 }
-    public enum MsoAutoShapeType { msoShapeMixed = -2, msoShapeNotPrimitive = 138, msoShapeRectangle = 1, msoShapeParallelogram = 2, msoShapeTrapezoid = 3, msoShapeDiamond = 4, msoShapeRoundedRectangle = 5, msoShapeOctagon = 6, msoShapeIsoscelesTriangle = 7, msoShapeRightTriangle = 8, msoShapeOval = 9, msoShapeHexagon = 10, msoShapePie = 142 }
-    public enum MsoFillType { msoFillMixed = -2, msoFillSolid = 1, msoFillPatterned = 2, msoFillGradient = 3, msoFillTextured = 4, msoFillBackground = 5, msoFillPicture = 6 }
-    public enum MsoGradientStyle { msoGradientMixed = -2, msoGradientHorizontal = 1, msoGradientVertical = 2, msoGradientDiagonalUp = 3, msoGradientDiagonalDown = 4, msoGradientFromCorner = 5, msoGradientFromTitle = 6, msoGradientFromCenter = 7 }
-    public enum MsoLineDashStyle { msoLineDashStyleMixed = -2, msoLineSolid = 1, msoLineSquareDot = 2, msoLineRoundDot = 3, msoLineDash = 4, msoLineDashDot = 5, msoLineDashDotDot = 6, msoLineLongDash = 7, msoLineLongDashDot = 8 }
-    public enum MsoLineStyle { msoLineStyleMixed = -2, msoLineSingle = 1 }
-    public enum MsoPatternType { msoPatternMixed = -2 }
-    public enum MsoArrowheadStyle { msoArrowheadStyleMixed = -2, msoArrowheadNone = 1 }
-    public enum MsoArrowheadLength { msoArrowheadLengthMixed = -2, msoArrowheadShort = 1, msoArrowheadLengthMedium = 2 }
-    public enum MsoArrowheadWidth { msoArrowheadWidthMixed = -2, msoArrowheadNarrow = 1, msoArrowheadWidthMedium = 2 }
-    public enum MsoZOrderCmd { msoBringToFront = 0, msoSendToBack = 1, msoBringForward = 2, msoSendBackward = 3 }
-    public enum MsoScaleFrom { msoScaleFromTopLeft = 0, msoScaleFromMiddle = 1, msoScaleFromBottomRight = 2 }
+    public enum MsoTriState { msoTrue = -1, msoFalse = 0 }
+    public enum MsoShapeType { msoAutoShape = 1, msoChart = 3, msoFreeform = 5, msoGroup = 6, msoLine = 9, msoPicture = 13, msoPlaceholder = 14, msoMedia = 16, msoTextBox = 17, msoTable = 19, msoSmartArt = 24 }
+    public enum MsoAutoShapeType { msoShapeNotPrimitive = 138, msoShapeRectangle = 1, msoShapeParallelogram = 2, msoShapeTrapezoid = 3, msoShapeDiamond = 4, msoShapeRoundedRectangle = 5, msoShapeOctagon = 6, msoShapeIsoscelesTriangle = 7, msoShapeOval = 9, msoShapeHexagon = 10, msoShapePie = 142 }
+    public enum MsoFillType { msoFillMixed = -2, msoFillSolid = 1, msoFillGradient = 3, msoFillTextured = 4, msoFillPicture = 6 }
+    public enum MsoGradientStyle { msoGradientHorizontal = 1 }
+    public enum MsoLineDashStyle { msoLineSolid = 1, msoLineDash = 4 }
+    public enum MsoLineStyle { msoLineSingle = 1 }
+    public enum MsoPatternType { }
+    public enum MsoArrowheadStyle { msoArrowheadNone = 1 }
+    public enum MsoArrowheadLength { msoArrowheadLengthMedium = 2 }
+    public enum MsoArrowheadWidth { msoArrowheadWidthMedium = 2 }
+    public enum MsoZOrderCmd { msoBringToFront = 0, msoSendToBack = 1, msoBringForward = 2 }
+    public enum MsoScaleFrom { msoScaleFromTopLeft = 0, msoScaleFromMiddle = 1 }
     public enum MsoAlignCmd { msoAlignLefts = 0, msoAlignCenters = 1, msoAlignRights = 2, msoAlignTops = 3, msoAlignMiddles = 4, msoAlignBottoms = 5 }
     public enum MsoDistributeCmd { msoDistributeHorizontally = 0, msoDistributeVertically = 1 }
-    public enum MsoPresetMaterial { msoPresetMaterialMixed = -2, msoMaterialMatte = 1, msoMaterialPlastic = 2, msoMaterialMetal = 3, msoMaterialWireFrame = 4, msoMaterialMatte2 = 5, msoMaterialFlat = 14 }
-    public enum MsoPresetCamera { msoPresetCameraMixed = -2, msoCameraPerspectiveFront = 26, msoCameraObliqueBottomRight = 9 }
-    public enum MsoPresetLightingRig { msoPresetLightingRigMixed = -2, msoLightRigThreePoint = 15 }
-    public enum MsoBevelType { msoBevelTypeMixed = -2, msoBevelNone = 1, msoBevelCircle = 3 }
-    public enum MsoTextOrientation { msoTextOrientationMixed = -2, msoTextOrientationHorizontal = 1, msoTextOrientationVertical = 5 }
-    public enum MsoAutoSize { msoAutoSizeMixed = -2, msoAutoSizeNone = 0, msoAutoSizeShapeToFitText = 1, msoAutoSizeTextToFitShape = 2 }
-    public enum MsoThemeColorIndex { msoThemeColorMixed = -2, msoNotThemeColor = 0, msoThemeColorDark1 = 1, msoThemeColorLight1 = 2, msoThemeColorDark2 = 3, msoThemeColorLight2 = 4, msoThemeColorAccent1 = 5, msoThemeColorAccent2 = 6, msoThemeColorAccent3 = 7, msoThemeColorAccent4 = 8, msoThemeColorAccent5 = 9, msoThemeColorAccent6 = 10, msoThemeColorHyperlink = 11, msoThemeColorFollowedHyperlink = 12, msoThemeColorText1 = 13, msoThemeColorBackground1 = 14, msoThemeColorText2 = 15, msoThemeColorBackground2 = 16 }
-    public enum MsoSoftEdgeType { msoSoftEdgeTypeMixed = -2, msoSoftEdgeTypeNone = 0, msoSoftEdgeType1 = 1 }
+    public enum MsoPresetMaterial { msoMaterialMatte2 = 5, msoMaterialFlat = 14 }
+    public enum MsoPresetCamera { msoCameraPerspectiveFront = 26, msoCameraObliqueBottomRight = 9 }
+    public enum MsoPresetLightingRig { msoLightRigThreePoint = 15 }
+    public enum MsoBevelType { msoBevelNone = 1 }
+    public enum MsoTextOrientation { msoTextOrientationHorizontal = 1 }
+    public enum MsoAutoSize { msoAutoSizeShapeToFitText = 1 }
+    public enum MsoThemeColorIndex { msoNotThemeColor = 0, msoThemeColorAccent1 = 5, msoThemeColorAccent2 = 6, msoThemeColorAccent3 = 7, msoThemeColorAccent4 = 8, msoThemeColorAccent5 = 9, msoThemeColorAccent6 = 10, msoThemeColorText1 = 13, msoThemeColorBackground1 = 14, msoThemeColorText2 = 15, msoThemeColorBackground2 = 16 }
+    public enum MsoSoftEdgeType { msoSoftEdgeTypeNone = 0 }
     public enum MsoReflectionType { msoReflectionTypeMixed = -2, msoReflectionTypeNone = 0, msoReflectionType1 = 1 }
-    public enum MsoShadowType { msoShadowMixed = -2 }
-    public enum MsoCTPDockPosition { msoCTPDockPositionLeft = 0, msoCTPDockPositionTop = 1, msoCTPDockPositionRight = 2, msoCTPDockPositionBottom = 3, msoCTPDockPositionFloating = 4 }
+    public enum MsoShadowType { }
+    public enum MsoCTPDockPosition { msoCTPDockPositionLeft = 0, msoCTPDockPositionTop = 1, msoCTPDockPositionRight = 2, msoCTPDockPositionBottom = 3 }
     public enum MsoPictureEffectType { msoEffectBrightnessContrast = 1 }
-    public enum MsoParagraphAlignment { msoAlignMixed = -2, msoAlignLeft = 1, msoAlignCenter = 2, msoAlignRight = 3, msoAlignJustify = 4 }
-    public enum MsoTextDirection { msoTextDirectionMixed = -2, msoTextDirectionLeftToRight = 1 }
-    public enum MsoVerticalAnchor { msoVerticalAnchorMixed = -2, msoAnchorTop = 1, msoAnchorMiddle = 3, msoAnchorBottom = 4 }
+    public enum MsoParagraphAlignment { msoAlignLeft = 1 }
+    public enum MsoTextDirection { msoTextDirectionLeftToRight = 1 }
+    public enum MsoVerticalAnchor { msoAnchorTop = 1 }
 
     /// <summary>A colour: RGB packed R + G·256 + B·65536. Where a callback is given, it reads and writes its owner (text).</summary>
     public class ColorFormat
@@ -57,8 +57,6 @@ namespace Microsoft.Office.Core
             set { RGB = ThemeColors.TryGetValue(value, out var c) ? c : 0; ObjectThemeColorValue = value; }
         }
         public float Brightness { get; set; }
-        public float TintAndShade { get; set; }
-        public int Type { get; set; } = 1;
         internal static readonly Dictionary<MsoThemeColorIndex, int> ThemeColors = new Dictionary<MsoThemeColorIndex, int>
         {
             { MsoThemeColorIndex.msoThemeColorText1, 0 }, { MsoThemeColorIndex.msoThemeColorBackground1, 0xFFFFFF },
@@ -83,7 +81,6 @@ namespace Microsoft.Office.Core
         internal List<GradientStop> List = new List<GradientStop>();
         public int Count => List.Count;
         public GradientStop this[int index] => List[index - 1];
-        public void Insert(int RGB, float Position, float Transparency = 0, int Index = -1) { Insert2(RGB, Position, Transparency, Index, 0); }
         public void Insert2(int RGB, float Position, float Transparency = 0, int Index = -1, float Brightness = 0)
         {
             var s = new GradientStop { Position = Position, Transparency = Transparency };
@@ -98,7 +95,6 @@ namespace Microsoft.Office.Core
     public class EffectParameters : IEnumerable
     {
         internal List<EffectParameter> List = new List<EffectParameter>();
-        public int Count => List.Count;
         public EffectParameter this[object index] => index is string n ? List.First(p => p.Name == n) : List[Convert.ToInt32(index) - 1];
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
     }
@@ -106,7 +102,6 @@ namespace Microsoft.Office.Core
     {
         public MsoPictureEffectType Type { get; set; }
         public EffectParameters EffectParameters { get; } = new EffectParameters();
-        public MsoTriState Visible { get; set; } = MsoTriState.msoTrue;
     }
     public class PictureEffects : IEnumerable
     {

@@ -20,7 +20,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal MsoTriState WordWrapValue = MsoTriState.msoTrue;
         internal bool HasTextFrameValue, LineFlip, Deleted;
         internal Bitmap Picture;
-        internal float NaturalW = 1, NaturalH = 1, PicW, PicH, PicX, PicY, Brightness = 0.5f, Contrast = 0.5f;
+        internal float NaturalW = 1, NaturalH = 1, PicW, PicH, PicX, PicY, Brightness = 0.5f;
         /// <summary>A freeform's outline, in units of its own frame (0..1).</summary>
         internal GraphicsPath FreePath;
         internal Table TableValue;
@@ -42,8 +42,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             Picture = bmp; NaturalW = naturalW; NaturalH = naturalH; PicW = Width; PicH = Height; PicX = PicY = 0;
         }
 
-        public Application Application => Slide.Application;
-        public object Parent => (object)ParentGroup ?? Slide;
         public string Name { get; set; }
         public int Id { get; }
         public MsoShapeType Type { get; internal set; }
@@ -61,7 +59,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public ReflectionFormat Reflection { get; private set; } = new ReflectionFormat();
         public ThreeDFormat ThreeD { get; private set; } = new ThreeDFormat();
         public Adjustments Adjustments { get; private set; } = new Adjustments();
-        public Tags Tags { get; } = new Tags();
         public PictureFormat PictureFormat => new PictureFormat(this);
         public GroupShapes GroupItems => Type == MsoShapeType.msoGroup ? new GroupShapes(this) : throw new UnauthorizedAccessException("This member can only be accessed for a group.");
         public MsoTriState HasTextFrame => HasTextFrameValue ? MsoTriState.msoTrue : MsoTriState.msoFalse;
@@ -69,10 +66,8 @@ namespace Microsoft.Office.Interop.PowerPoint
         public TextFrame TextFrame => HasTextFrameValue ? new TextFrame(this) : throw new ArgumentException("This shape does not have a text frame.");
         public MsoTriState HasTable => TableValue != null ? MsoTriState.msoTrue : MsoTriState.msoFalse;
         public Table Table => TableValue ?? throw new ArgumentException("This shape does not have a table.");
-        public MsoTriState HasChart => MsoTriState.msoFalse;
         public Chart Chart { get; } = new Chart();
         public SmartArt SmartArt { get; } = new SmartArt();
-        public MsoTriState HasSmartArt => MsoTriState.msoFalse;
         public PpMediaType MediaType => PpMediaType.ppMediaTypeOther;
         public PlaceholderFormat PlaceholderFormat { get; } = new PlaceholderFormat();
         public ShapeNodes Nodes => new ShapeNodes { count = FreePath?.PointCount ?? 0 };
@@ -174,7 +169,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
         public ShapeRange Duplicate() { return new ShapeRange(new[] { Slide.Shapes.Append(CloneTo(Slide, null)) }); }
         public void Copy() { Slide.Application.CopyToClipboard(new[] { this }); }
-        public void Cut() { Copy(); Delete(); }
         public void PickUp() { Slide.Application.FormatClipboard = CloneTo(null, null); }
         /// <summary>Gives this shape the picked-up formats: fill, line, effects and the font's format.</summary>
         public void Apply()
@@ -236,7 +230,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             float t = fScale == MsoScaleFrom.msoScaleFromTopLeft ? Top : fScale == MsoScaleFrom.msoScaleFromMiddle ? Top + (Height - h) / 2 : Top + Height - h;
             var lockA = LockAspectRatio; LockAspectRatio = MsoTriState.msoFalse; Height = h; LockAspectRatio = lockA; Top = t;
         }
-        public void Flip(MsoFlipCmd FlipCmd) { }
 
         /// <summary>Writes a picture of the shape as rendered (its rotated bounds, transparent around it).</summary>
         public void Export(string PathName, PpShapeFormat Filter, int ScaleWidth = 0, int ScaleHeight = 0, PpExportMode ExportMode = PpExportMode.ppRelativeToSlide)
@@ -263,7 +256,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             height = h + Margins[2] + Margins[3];
         }
     }
-    public enum MsoFlipCmd { msoFlipHorizontal = 0, msoFlipVertical = 1 }
 
     /// <summary>Some shapes, in the order given; read-only members answer for the first.</summary>
     public class ShapeRange : IEnumerable
@@ -276,30 +268,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
         private Shape First => List[0];
 
-        public string Name { get => First.Name; set => First.Name = value; }
         public MsoShapeType Type => First.Type;
-        public MsoAutoShapeType AutoShapeType { get => First.AutoShapeType; set { foreach (var s in List) s.AutoShapeType = value; } }
         public FillFormat Fill => First.Fill;
-        public LineFormat Line => First.Line;
-        public ThreeDFormat ThreeD => First.ThreeD;
-        public ShadowFormat Shadow => First.Shadow;
-        public PictureFormat PictureFormat => First.PictureFormat;
         public MsoTriState HasTextFrame => First.HasTextFrame;
         public TextFrame TextFrame => First.TextFrame;
-        public TextFrame2 TextFrame2 => First.TextFrame2;
         public GroupShapes GroupItems => First.GroupItems;
-        public Shape ParentGroup => First.ParentGroup;
-        public MsoTriState HasTable => First.HasTable;
-        public Table Table => First.Table;
-        public Adjustments Adjustments => First.Adjustments;
-        public int ZOrderPosition => First.ZOrderPosition;
-        public MsoTriState LockAspectRatio { get => First.LockAspectRatio; set { foreach (var s in List) s.LockAspectRatio = value; } }
-        public float Left { get => First.Left; set { foreach (var s in List) s.Left = value; } }
-        public float Top { get => First.Top; set { foreach (var s in List) s.Top = value; } }
-        public float Width { get => First.Width; set { foreach (var s in List) s.Width = value; } }
-        public float Height { get => First.Height; set { foreach (var s in List) s.Height = value; } }
-        public float Rotation { get => First.Rotation; set { foreach (var s in List) s.Rotation = value; } }
-        public MsoTriState Visible { get => First.Visible; set { foreach (var s in List) s.Visible = value; } }
 
         public void Select(MsoTriState Replace = MsoTriState.msoTrue)
         {
@@ -308,16 +281,10 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (w.CurrentSlide != First.Slide) { w.CurrentSlide = First.Slide; Replace = MsoTriState.msoTrue; }
             w.Select(PpSelectionType.ppSelectionShapes, List, add: Replace == MsoTriState.msoFalse);
         }
-        public void Delete() { foreach (var s in List.ToList()) s.Delete(); }
         public void Copy()
         {
             First.Slide.Application.CopyToClipboard(List.OrderBy(s => s.ZOrderPosition));
         }
-        public void Cut() { Copy(); Delete(); }
-        public ShapeRange Duplicate() { return new ShapeRange(List.Select(s => s.Duplicate()[1]).ToList()); }
-        public void ZOrder(MsoZOrderCmd ZOrderCmd) { foreach (var s in List) s.ZOrder(ZOrderCmd); }
-        public void PickUp() { First.PickUp(); }
-        public void Apply() { foreach (var s in List) s.Apply(); }
 
         /// <summary>Makes a group of the shapes, at the z-order place of the topmost; a selected member leaves the group selected.</summary>
         public Shape Group()
@@ -334,7 +301,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (members.Any(w.SelShapes.Contains)) g.Select();
             return g;
         }
-        public ShapeRange Ungroup() { return new ShapeRange(List.SelectMany(s => s.Ungroup().List).ToList()); }
 
         /// <summary>Aligns the shapes to their common bounds, or to the slide (RelativeTo true).</summary>
         public void Align(MsoAlignCmd AlignCmd, MsoTriState RelativeTo)

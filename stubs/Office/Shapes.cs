@@ -9,11 +9,11 @@ using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
-    public enum PpPasteDataType { ppPasteDefault = 0, ppPasteBitmap = 1, ppPasteEnhancedMetafile = 2, ppPasteMetafilePicture = 3, ppPasteGIF = 4, ppPasteJPG = 5, ppPastePNG = 6, ppPasteText = 7, ppPasteHTML = 8, ppPasteRTF = 9, ppPasteOLEObject = 10, ppPasteShape = 11 }
+    public enum PpPasteDataType { ppPasteDefault = 0, ppPasteBitmap = 1, ppPasteGIF = 4, ppPasteJPG = 5, ppPastePNG = 6 }
     public enum PpShapeFormat { ppShapeFormatGIF = 0, ppShapeFormatJPG = 1, ppShapeFormatPNG = 2, ppShapeFormatBMP = 3 }
-    public enum PpExportMode { ppRelativeToSlide = 1, ppClipRelativeToSlide = 2, ppScaleToFit = 3, ppScaleXY = 4 }
-    public enum PpMediaType { ppMediaTypeMixed = -2, ppMediaTypeOther = 1, ppMediaTypeSound = 2, ppMediaTypeMovie = 3 }
-    public enum PpPlaceholderType { ppPlaceholderMixed = -2, ppPlaceholderTitle = 1, ppPlaceholderBody = 2 }
+    public enum PpExportMode { ppRelativeToSlide = 1 }
+    public enum PpMediaType { ppMediaTypeOther = 1, ppMediaTypeMovie = 3 }
+    public enum PpPlaceholderType { ppPlaceholderBody = 2 }
 
     public class Shapes : IEnumerable
     {
@@ -85,7 +85,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             if (Index is string || Index is int) return new ShapeRange(new[] { Item(Index) });
             return new ShapeRange(((IEnumerable)Index).Cast<object>().Select(Item).ToList());
         }
-        public void SelectAll() { new ShapeRange(List).Select(); }
         /// <summary>Appends copies of the clipboard's shapes, in order; a picture put on the system clipboard after them comes in centred.</summary>
         public ShapeRange Paste()
         {
@@ -154,8 +153,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         private readonly Shape s;
         internal Crop(Shape s) { this.s = s; }
-        public float ShapeLeft { get => s.Left; set => s.Left = value; }
-        public float ShapeTop { get => s.Top; set => s.Top = value; }
         /// <summary>The frame's size: setting it crops (the picture stays where it is).</summary>
         public float ShapeWidth { get => s.Width; set => s.SetFrame(s.Left, s.Top, value, s.Height); }
         public float ShapeHeight { get => s.Height; set => s.SetFrame(s.Left, s.Top, s.Width, value); }
@@ -173,8 +170,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal PictureFormat(Shape s) { this.s = s; }
         public Crop Crop => new Crop(s);
         public float Brightness { get => s.Brightness; set => s.Brightness = value; }
-        public float Contrast { get => s.Contrast; set => s.Contrast = value; }
-        public int TransparentBackground { get; set; }
         private float Sx => s.PicW / s.NaturalW;
         private float Sy => s.PicH / s.NaturalH;
         private float PicLeft => s.Left + s.Width / 2 + s.PicX - s.PicW / 2;
@@ -194,12 +189,11 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         private readonly List<Cell> cells;
         internal CellRange(List<Cell> cells) { this.cells = cells; }
-        public int Count => cells.Count;
         public Cell this[int index] => cells[index - 1];
         public IEnumerator GetEnumerator() { return cells.GetEnumerator(); }
     }
     public class Row { internal List<Cell> List = new List<Cell>(); public CellRange Cells => new CellRange(List); public float Height { get; set; } }
-    public class Column { internal List<Cell> List = new List<Cell>(); public CellRange Cells => new CellRange(List); public float Width { get; set; } }
+    public class Column { public float Width { get; set; } }
     public class Rows : IEnumerable
     {
         internal List<Row> List = new List<Row>();
@@ -211,7 +205,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         internal List<Column> List = new List<Column>();
         public int Count => List.Count;
-        public Column this[int index] => List[index - 1];
         public IEnumerator GetEnumerator() { return List.GetEnumerator(); }
     }
     /// <summary>A table: rows × columns of cells, each cell a text shape.</summary>
@@ -225,7 +218,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 for (int c = 0; c < cols; c++)
                 {
                     var cell = new Cell(new Shape(owner.Slide, MsoShapeType.msoTextBox) { HasTextFrameValue = true, Name = "Cell" });
-                    Rows.List[r].List.Add(cell); Columns.List[c].List.Add(cell);
+                    Rows.List[r].List.Add(cell);
                 }
         }
         public Rows Rows { get; } = new Rows();

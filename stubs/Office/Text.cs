@@ -110,7 +110,6 @@ namespace Microsoft.Office.Core
             set => Store.Replace(Start, Len, value.Replace("\r\n", "\r").Replace('\n', '\r'));
         }
         public int Count => count;
-        public int Length => Len;
         public Font2 Font => new Font2(Store, Start, Len);
         public ParagraphFormat2 ParagraphFormat => Store.Paragraph;
         public TextRange2 this[int Start, int Length = -1] => get_Characters(Start, Length);
@@ -130,10 +129,7 @@ namespace Microsoft.Office.Core
             return new TextRange2(Store, pick[0][0], pick.Last()[0] + pick.Last()[1] - pick[0][0], pick.Count);
         }
         public Indexed Lines => new Indexed(get_Lines);
-        public TextRange2 get_Paragraphs(int Start = -1, int Length = -1) { return get_Lines(Start, Length); }
-        public Indexed Paragraphs => new Indexed(get_Paragraphs);
         public void Delete() { Store.Replace(Start, Len, ""); }
-        public TextRange2 InsertAfter(string NewText = "") { Store.Replace(Start + Len, 0, NewText); return new TextRange2(Store, Start + Len, NewText.Length); }
         public System.Collections.IEnumerator GetEnumerator()
         {
             for (int i = 0; i < Len; i++) yield return new TextRange2(Store, Start + i, 1);
@@ -163,13 +159,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         public float MarginTop { get => shape.Margins[2]; set => shape.Margins[2] = value; }
         public float MarginBottom { get => shape.Margins[3]; set => shape.Margins[3] = value; }
         public MsoAutoSize AutoSize { get => shape.AutoSizeValue; set { shape.AutoSizeValue = value; shape.FitText(); } }
-        public MsoTriState WordWrap { get => shape.WordWrapValue; set { shape.WordWrapValue = value; shape.FitText(); } }
         public MsoVerticalAnchor VerticalAnchor { get; set; } = MsoVerticalAnchor.msoAnchorTop;
         public ThreeDFormat ThreeD => shape.TextThreeD;
         public void DeleteText() { shape.Text.Replace(0, shape.Text.Text.Length, ""); }
     }
 
-    public enum PpAutoSize { ppAutoSizeMixed = -2, ppAutoSizeNone = 0, ppAutoSizeShapeToFitText = 1 }
+    public enum PpAutoSize { ppAutoSizeShapeToFitText = 1 }
 
     /// <summary>The older text frame of a shape.</summary>
     public class TextFrame
@@ -180,7 +175,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         public MsoTriState HasText => shape.Text.Text.Length > 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse;
         public PpAutoSize AutoSize { get => (PpAutoSize)shape.AutoSizeValue; set { shape.AutoSizeValue = (MsoAutoSize)value; shape.FitText(); } }
         public MsoTriState WordWrap { get => shape.WordWrapValue; set { shape.WordWrapValue = value; shape.FitText(); } }
-        public void DeleteText() { shape.Text.Replace(0, shape.Text.Text.Length, ""); }
     }
 
     public class Font
@@ -189,17 +183,12 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Font(TextStore store, int start, int length) { f = new Font2(store, start, length); }
         public ColorFormat Color => f.Fill.ForeColor;
         public float Size { get => f.Size; set => f.Size = value; }
-        public string Name { get => f.Name; set => f.Name = value; }
-        public string NameFarEast { get => f.NameFarEast; set => f.NameFarEast = value; }
-        public MsoTriState Bold { get => f.Bold; set => f.Bold = value; }
-        public MsoTriState Italic { get => f.Italic; set => f.Italic = value; }
     }
     public class ParagraphFormat
     {
         private readonly ParagraphFormat2 p;
         internal ParagraphFormat(ParagraphFormat2 p) { this.p = p; }
         public MsoTriState LineRuleWithin { get => p.LineRuleWithin; set => p.LineRuleWithin = value; }
-        public float SpaceWithin { get => p.SpaceWithin; set => p.SpaceWithin = value; }
     }
 
     /// <summary>A piece of text (older view). From a selection of several shapes it spans them all, one item each.</summary>
@@ -215,7 +204,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             set => store.Replace(start, length, value.Replace("\r\n", "\r").Replace('\n', '\r'));
         }
         public int Count => parts?.Count ?? 1;
-        public int Length => length;
         public Font Font => new Font(store, start, length);
         public ParagraphFormat ParagraphFormat => new ParagraphFormat(store.Paragraph);
         public TextRange Characters(int Start = -1, int Length = -1)
@@ -223,11 +211,5 @@ namespace Microsoft.Office.Interop.PowerPoint
             TextStore.Span(store.Text.Length, start, length, Start, Length, out var s, out var l);
             return new TextRange(store, s, l);
         }
-        public TextRange Paragraphs(int Start = -1, int Length = -1)
-        {
-            var r = new TextRange2(store, start, length).get_Lines(Start, Length);
-            return new TextRange(store, r.Start, r.Len);
-        }
-        public void Delete() { store.Replace(start, length, ""); }
     }
 }

@@ -28,7 +28,6 @@ namespace Microsoft.Office.Tools
         public CustomTaskPaneCollection CustomTaskPanes { get; } = new CustomTaskPaneCollection();
         public IList<RibbonBase> Ribbons { get; private set; } = new List<RibbonBase>();
         public event EventHandler Startup;
-        public event EventHandler Shutdown;
 
         protected T GetHostItem<T>(Type type, string name) { return (T)serviceProvider.GetService(type); }
         protected virtual void Initialize() { }
@@ -42,7 +41,6 @@ namespace Microsoft.Office.Tools
             foreach (var r in Ribbons) r.RaiseLoad();
             Startup?.Invoke(this, EventArgs.Empty);
         }
-        public void Stop() { Shutdown?.Invoke(this, EventArgs.Empty); }
     }
 
     public class CustomTaskPane
@@ -88,8 +86,8 @@ namespace Microsoft.Office.Tools.Ribbon
 {
     public interface IRibbonExtension { }
 
-    public enum RibbonControlIdType { Custom, Office }
-    public class RibbonControlId { public RibbonControlIdType ControlIdType { get; set; } public string OfficeId { get; set; } }
+    public enum RibbonControlIdType { Office = 1 }
+    public class RibbonControlId { public RibbonControlIdType ControlIdType { get; set; } }
 
     public class RibbonControlEventArgs : EventArgs
     {
@@ -104,26 +102,18 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public string Name { get; set; }
         public string Label { get; set; }
-        public object Tag { get; set; }
         public void SuspendLayout() { }
         public void ResumeLayout(bool performLayout) { }
-        public void ResumeLayout() { }
         public void PerformLayout() { }
     }
 
     public class RibbonControl : RibbonComponent
     {
         public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
         public string ScreenTip { get; set; }
         public string SuperTip { get; set; }
         public bool ShowImage { get; set; }
-        public bool ShowLabel { get; set; } = true;
-        public System.Drawing.Image Image { get; set; }
-        public RibbonControlSize ControlSize { get; set; }
-        public string KeyTip { get; set; }
     }
-    public enum RibbonControlSize { RibbonControlSizeRegular, RibbonControlSizeLarge }
 
     public class RibbonButton : RibbonControl
     {
