@@ -41,7 +41,6 @@ namespace PowerPointHost
         public static readonly string[] AddInNames = { "OneKeyToolsPPT", "OneKeyToolsPlus" };
         private readonly TextWriter output;
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 30 };
-        private readonly Keys[] noKeys = new Keys[0];
         private string holding, answer;
         private bool refreshing;
         private ListBox slideList, shapeList;
