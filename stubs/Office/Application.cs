@@ -301,11 +301,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             LastIndex = SlideIndex; Presentation.Slides.List.Remove((Slide)this); Deleted = true;
             foreach (var w in Presentation.Windows) { w.SelSlides.Remove((Slide)this); foreach (var s in Shapes.List) w.Forget(s); }
         }
-        public void Select()
-        {
-            var w = Presentation.Application.ActiveWindow;
-            w.CurrentSlide = (Slide)this; w.Select(PpSelectionType.ppSelectionSlides, slides: new[] { (Slide)this });
-        }
+        public void Select() { new SlideRange(new[] { (Slide)this }).Select(); }
         /// <summary>Writes a picture of the slide (w×h pixels) in the format its filter names.</summary>
         public void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0)
         {

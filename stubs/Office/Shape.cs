@@ -30,13 +30,11 @@ namespace Microsoft.Office.Interop.PowerPoint
         {
             Slide = slide; Type = type;
             if (slide != null) Id = slide.Presentation.NextId++;
-            Fill.OnUserPicture = file =>
-            {
-                Bitmap b;
-                using (var f = new Bitmap(file)) b = new Bitmap(f);
-                SetPicture(b, b.Width * 0.75f, b.Height * 0.75f);
-            };
+            Fill.OnUserPicture = UserPicture;
         }
+        private void UserPicture(string file) { var b = Load(file); SetPicture(b, b.Width * 0.75f, b.Height * 0.75f); }
+        /// <summary>A file's pixels, not holding the file open.</summary>
+        internal static Bitmap Load(string file) { using (var f = new Bitmap(file)) return new Bitmap(f); }
         internal void SetPicture(Bitmap bmp, float naturalW, float naturalH)
         {
             Picture = bmp; NaturalW = naturalW; NaturalH = naturalH; PicW = Width; PicH = Height; PicX = PicY = 0;
@@ -147,9 +145,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Select(MsoTriState Replace = MsoTriState.msoTrue)
         {
             if (Deleted) throw new System.Runtime.InteropServices.COMException("Shape.Select : Invalid request.  The object does not exist.");
-            var w = Slide.Application.ActiveWindow;
-            if (w.CurrentSlide != Slide) { w.CurrentSlide = Slide; Replace = MsoTriState.msoTrue; }
-            w.Select(PpSelectionType.ppSelectionShapes, new[] { this }, add: Replace == MsoTriState.msoFalse);
+            new ShapeRange(new[] { this }).Select(Replace);
         }
         public void Delete()
         {
@@ -193,7 +189,7 @@ namespace Microsoft.Office.Interop.PowerPoint
                 .SetValue(s, slide != null ? slide.Presentation.NextId++ : Id);
             s.Slide = slide ?? Slide; s.ParentGroup = group; s.Deleted = false;
             s.Fill = new FillFormat(); Fill.CopyTo(s.Fill);
-            s.Fill.OnUserPicture = file => { Bitmap b; using (var f = new Bitmap(file)) b = new Bitmap(f); s.SetPicture(b, b.Width * 0.75f, b.Height * 0.75f); };
+            s.Fill.OnUserPicture = s.UserPicture;
             s.Line = Line.Clone(); s.Shadow = Shadow.Clone(); s.Glow = Glow.Clone(); s.SoftEdge = SoftEdge.Clone();
             s.Reflection = Reflection.Clone(); s.ThreeD = ThreeD.Clone(); s.TextThreeD = TextThreeD.Clone(); s.Adjustments = Adjustments.Clone();
             s.Text = Text.Clone(); s.Margins = (float[])Margins.Clone();

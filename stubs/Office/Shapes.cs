@@ -55,9 +55,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>A picture from a file; its size is the file's at 96 dpi unless given.</summary>
         public Shape AddPicture(string FileName, MsoTriState LinkToFile, MsoTriState SaveWithDocument, float Left, float Top, float Width = -1, float Height = -1)
         {
-            Bitmap bmp;
-            using (var f = new Bitmap(FileName)) bmp = new Bitmap(f);
-            return AddPictureBitmap(bmp, Left, Top, Width, Height);
+            return AddPictureBitmap(Shape.Load(FileName), Left, Top, Width, Height);
         }
         internal Shape AddPictureBitmap(Bitmap bmp, float Left, float Top, float Width = -1, float Height = -1)
         {
@@ -94,15 +92,12 @@ namespace Microsoft.Office.Interop.PowerPoint
             {
                 var p = AddPictureBitmap(pic, 0, 0);
                 p.Left = (slide.Presentation.PageSetup.SlideWidth - p.Width) / 2; p.Top = (slide.Presentation.PageSetup.SlideHeight - p.Height) / 2;
-                var pr = new ShapeRange(new[] { p });
-                pr.Select();
-                return pr;
+                return Selected(p);
             }
             if (app.Clipboard.Count == 0) throw new System.Runtime.InteropServices.COMException("Shapes.Paste : Invalid request.  Clipboard is empty or contains data which may not be pasted here.");
-            var r = new ShapeRange(app.Clipboard.Select(c => Append(c.CloneTo(slide, null))).ToList());
-            r.Select();
-            return r;
+            return Selected(app.Clipboard.Select(c => Append(c.CloneTo(slide, null))).ToArray());
         }
+        private static ShapeRange Selected(params Shape[] shapes) { var r = new ShapeRange(shapes); r.Select(); return r; }
         /// <summary>As a picture format: one picture of the clipboard's shapes as rendered, sized to their rotated bounds.</summary>
         public ShapeRange PasteSpecial(PpPasteDataType DataType = PpPasteDataType.ppPasteDefault, MsoTriState DisplayAsIcon = MsoTriState.msoFalse, string IconFileName = "", int IconIndex = 0, string IconLabel = "", MsoTriState Link = MsoTriState.msoFalse)
         {
@@ -113,9 +108,7 @@ namespace Microsoft.Office.Interop.PowerPoint
             var bmp = Render.Draw(app.Clipboard, box, 96f / 72f, DataType == PpPasteDataType.ppPasteJPG || DataType == PpPasteDataType.ppPasteBitmap ? Color.White : Color.Transparent);
             var s = AddPictureBitmap(bmp, box.Left, box.Top, box.Width, box.Height);
             s.NaturalW = box.Width; s.NaturalH = box.Height; // its own size is the bounds it was drawn from
-            var r = new ShapeRange(new[] { s });
-            r.Select();
-            return r;
+            return Selected(s);
         }
         public ShapeRange PasteSpecial(PpPasteDataType DataType, int DisplayAsIcon, string IconFileName, int IconIndex, string IconLabel, int Link)
         {

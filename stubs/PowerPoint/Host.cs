@@ -377,17 +377,14 @@ namespace PowerPointHost
                     if (ctl is ComboBox cb) cb.SelectedIndex = index; else ((ListBox)ctl).SelectedIndex = index;
                     break;
                 case "check": var chk = (CheckBox)Control(a[1]); chk.Checked = !chk.Checked; break;
-                case "set":
-                    var target = Control(a[1]); var prop = target.GetType().GetProperty(a[2]);
-                    prop.SetValue(target, System.ComponentModel.TypeDescriptor.GetConverter(prop.PropertyType).ConvertFromInvariantString(string.Join(" ", a.Skip(3))));
-                    break;
+                case "set": SetPath(Control(a[1]), a[2], string.Join(" ", a.Skip(3))); break;
                 case "menu": ToolStripItemNamed(a[1]).PerformClick(); break;
                 case "close": Form(a[1]).Close(); break;
                 default: throw new ArgumentException("不认识的动作: " + a[0]);
             }
         }
 
-        /// <summary>Sets a property found by a dotted path from the shape, e.g. "Glow.Radius" or "TextFrame2.TextRange.Font.Bold".</summary>
+        /// <summary>Sets a property found by a dotted path from a shape or control, e.g. "Glow.Radius" or "TextFrame2.TextRange.Font.Bold".</summary>
         private static void SetPath(object target, string path, string value)
         {
             var names = path.Split('.');
