@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 
 namespace OneKeyTools_PPT
@@ -13,18 +12,13 @@ namespace OneKeyTools_PPT
         private readonly Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
         private readonly PicBlend pb = new PicBlend();
         private readonly Label label1 = new Label();
-        private readonly Label label2 = new Label();
         private readonly TextBox textBox1 = new TextBox();
 
         public Color_Picker()
         {
             label1.Name = "label1";
             label1.Location = new System.Drawing.Point(12, 12);
-            label1.Size = new System.Drawing.Size(150, 36);
-            label2.Name = "label2";
-            label2.BorderStyle = BorderStyle.FixedSingle;
-            label2.Location = new System.Drawing.Point(168, 12);
-            label2.Size = new System.Drawing.Size(36, 36);
+            label1.Size = new System.Drawing.Size(192, 36);
             Button button1 = new Button();
             button1.Name = "button1";
             button1.Text = "取色";
@@ -36,7 +30,6 @@ namespace OneKeyTools_PPT
             textBox1.Size = new System.Drawing.Size(126, 21);
             textBox1.KeyDown += textBox1_KeyDown;
             Controls.Add(label1);
-            Controls.Add(label2);
             Controls.Add(button1);
             Controls.Add(textBox1);
             ClientSize = new System.Drawing.Size(216, 92);
@@ -62,7 +55,6 @@ namespace OneKeyTools_PPT
             if (shapes == null)
             {
                 label1.Text = "请选中形状";
-                label2.BackColor = System.Drawing.SystemColors.Control;
                 return;
             }
             int rgb = shapes[1].Fill.ForeColor.RGB;
@@ -72,7 +64,6 @@ namespace OneKeyTools_PPT
             int hsl = pb.Rgb2Hsl(r, g, b);
             label1.Text = "RGB: " + r + "," + g + "," + b + Environment.NewLine
                 + "HSL: " + hsl % 256 + "," + hsl / 256 % 256 + "," + hsl / 256 / 256 % 256;
-            label2.BackColor = System.Drawing.Color.FromArgb(r, g, b);
         }
 
         private void button1_Click(object sender, EventArgs e)

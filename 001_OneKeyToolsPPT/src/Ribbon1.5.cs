@@ -330,7 +330,8 @@ namespace OneKeyTools_PPT
 					}
 					System.Random r = new System.Random();
 
-					// A zero minimum is raised to 0.5 pt (or to the maximum when that is thinner) so no line comes out with zero width.
+					// A zero minimum is raised to 0.5 pt (or to the maximum when that is thinner) so no
+					// line comes out with zero width.
 					if (min == 0) min = System.Math.Min(0.5f, max);
 					for (int i = 1; i <= shr[1].GroupItems.Count; i++)
 					{

@@ -13,20 +13,14 @@ namespace OneKeyTools_PPT
 
         public Table_Calculation()
         {
-            Label label1 = new Label();
-            label1.Name = "label1";
-            label1.Text = "选中表格，点击求和：每行的和写入行末单元格，每列的和写入最后一行";
-            label1.Location = new System.Drawing.Point(12, 12);
-            label1.Size = new System.Drawing.Size(200, 36);
             Button button1 = new Button();
             button1.Name = "button1";
             button1.Text = "求和";
-            button1.Location = new System.Drawing.Point(12, 54);
+            button1.Location = new System.Drawing.Point(12, 12);
             button1.Size = new System.Drawing.Size(84, 26);
             button1.Click += button1_Click;
-            Controls.Add(label1);
             Controls.Add(button1);
-            ClientSize = new System.Drawing.Size(224, 92);
+            ClientSize = new System.Drawing.Size(168, 50);
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
             Name = "Table_Calculation";
             Text = "表格计算";

@@ -17,29 +17,9 @@ namespace OneKeyToolsPlus
         {
             InitializeComponent();
             Assembly asm = Assembly.GetExecutingAssembly();
-            labelN1.Text = AssemblyTitle(asm);
+            labelN1.Text = asm.GetCustomAttribute<AssemblyTitleAttribute>().Title;
             labelN2.Text = "版本：" + asm.GetName().Version.ToString();
-            labelN3.Text = AssemblyCopyright(asm);
-        }
-
-        private static string AssemblyTitle(Assembly asm)
-        {
-            object[] attributes = asm.GetCustomAttributes(typeof(AssemblyTitleAttribute), false);
-            if (attributes.Length > 0 && ((AssemblyTitleAttribute)attributes[0]).Title != "")
-            {
-                return ((AssemblyTitleAttribute)attributes[0]).Title;
-            }
-            return asm.GetName().Name;
-        }
-
-        private static string AssemblyCopyright(Assembly asm)
-        {
-            object[] attributes = asm.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-            if (attributes.Length > 0)
-            {
-                return ((AssemblyCopyrightAttribute)attributes[0]).Copyright;
-            }
-            return "";
+            labelN3.Text = asm.GetCustomAttribute<AssemblyCopyrightAttribute>().Copyright;
         }
 
         private void AboutOKPlus_Load(object sender, EventArgs e)

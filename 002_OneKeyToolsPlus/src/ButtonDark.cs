@@ -1,27 +1,15 @@
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace OneKeyToolsPlus
 {
     /// <summary>
-    /// 深色按钮：主题色底色与边框，白色文字，扁平样式
+    /// 深色按钮：主题色底色与边框，白色文字，扁平样式（由窗体的设计器代码设置）
     /// DarkModeChange 不改写它，各主题下保持自身颜色
     /// </summary>
     public class ButtonDark : Button
     {
         #region 构造函数
-        public ButtonDark()
-        {
-            this.InitializeComponent();
-            this.FlatStyle = FlatStyle.Flat;
-            this.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            this.BackColor = Color.FromArgb(183, 71, 42);
-            this.ForeColor = Color.FromArgb(255, 255, 255);
-            this.FlatAppearance.BorderColor = Color.FromArgb(183, 71, 42);
-            this.Cursor = Cursors.Hand;
-        }
-
         public ButtonDark(IContainer container)
         {
             //向设计器添加元素

@@ -1,27 +1,15 @@
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace OneKeyToolsPlus
 {
     /// <summary>
-    /// 浅色按钮：透明底色，主题色的边框与文字，扁平样式
+    /// 浅色按钮：透明底色，主题色的边框与文字，扁平样式（由窗体的设计器代码设置）
     /// DarkModeChange 按名称中的 "buttonLight" 找到它，并改写底色、文字色和 FlatAppearance 的颜色
     /// </summary>
     public class ButtonLight : Button
     {
         #region 构造函数
-        public ButtonLight()
-        {
-            this.InitializeComponent();
-            this.FlatStyle = FlatStyle.Flat;
-            this.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            this.BackColor = Color.Transparent;
-            this.ForeColor = Color.FromArgb(183, 71, 42);
-            this.FlatAppearance.BorderColor = Color.FromArgb(183, 71, 42);
-            this.Cursor = Cursors.Hand;
-        }
-
         public ButtonLight(IContainer container)
         {
             //向设计器添加元素

@@ -43,13 +43,6 @@ namespace OneKeyToolsPlus
         private readonly Color checkColor = Color.FromArgb(183, 71, 42);
         #endregion
         #region 构造函数
-        public CheckBoxPlus()
-        {
-            this.InitializeComponent();
-            this.Font = new Font("微软雅黑", 9);
-            this.ForeColor = Color.FromArgb(30, 30, 30);
-        }
-
         public CheckBoxPlus(IContainer container)
         {
             //向设计器添加元素

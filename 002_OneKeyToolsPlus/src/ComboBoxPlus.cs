@@ -29,14 +29,6 @@ namespace OneKeyToolsPlus
         }
         #endregion
         #region 构造函数
-        public ComboBoxPlus()
-        {
-            this.InitializeComponent();
-            this.FlatStyle = FlatStyle.Flat;
-            this.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
-            this.ForeColor = Color.FromArgb(30, 30, 30);
-        }
-
         public ComboBoxPlus(IContainer container)
         {
             //向设计器添加元素

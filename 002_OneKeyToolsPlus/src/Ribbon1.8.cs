@@ -46,23 +46,23 @@ namespace OneKeyToolsPlus
         /// </summary>
         private void BullMode_Click(object sender, RibbonControlEventArgs e)
         {
-            RibbonToggleButton[] modes = { toggleButton2, toggleButton3, toggleButton4, toggleButton5, toggleButton6 };
-            bullmode = Array.IndexOf(modes, sender);
+            bullmode = Array.IndexOf(BullModes, sender);
             SetBullMode();
             Properties.Settings.Default.bullMode = bullmode;
             Properties.Settings.Default.Save();
         }
 
         /// <summary>
-        /// Checks only the button of the current bullmode; a value outside 0–4 falls back to 0.
+        /// The merge mode buttons, in bullmode order.
+        /// </summary>
+        private RibbonToggleButton[] BullModes => new[] { toggleButton2, toggleButton3, toggleButton4, toggleButton5, toggleButton6 };
+
+        /// <summary>
+        /// Checks only the button of the current bullmode.
         /// </summary>
         private void SetBullMode()
         {
-            RibbonToggleButton[] modes = { toggleButton2, toggleButton3, toggleButton4, toggleButton5, toggleButton6 };
-            if (bullmode < 0 || bullmode >= modes.Length)
-            {
-                bullmode = 0;
-            }
+            RibbonToggleButton[] modes = BullModes;
             for (int i = 0; i < modes.Length; i++)
             {
                 modes[i].Checked = i == bullmode;
@@ -81,12 +81,7 @@ namespace OneKeyToolsPlus
 
         private void Button6_Click(object sender, RibbonControlEventArgs e)
         {
-            PicTransparent pt = null;
-            if (pt == null || pt.IsDisposed)
-            {
-                pt = new PicTransparent();
-                pt.Show();
-            }
+            new PicTransparent().Show();
         }
     }
 }
