@@ -15,11 +15,6 @@ namespace OneKeyToolsPlus
             this.moveToTop = new System.Windows.Forms.ToolStripMenuItem();
             this.moveToBottom = new System.Windows.Forms.ToolStripMenuItem();
             this.themeFontMenuStrip = new OneKeyToolsPlus.ContextMenuStripPlus(this.components);
-            this.eastFonttitle = new System.Windows.Forms.ToolStripMenuItem();
-            this.eastFont = new System.Windows.Forms.ToolStripMenuItem();
-            this.westFonttitle = new System.Windows.Forms.ToolStripMenuItem();
-            this.westFont = new System.Windows.Forms.ToolStripMenuItem();
-            this.customerFont = new System.Windows.Forms.ToolStripMenuItem();
             this.themecolorMenuStrip = new OneKeyToolsPlus.ContextMenuStripPlus(this.components);
             this.bg1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.txt1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -63,7 +58,6 @@ namespace OneKeyToolsPlus
             this.buttonLight3 = new OneKeyToolsPlus.ButtonLight(this.components);
             this.buttonLight4 = new OneKeyToolsPlus.ButtonLight(this.components);
             this.buttonLight22 = new OneKeyToolsPlus.ButtonLight(this.components);
-            this.buttonLight21 = new OneKeyToolsPlus.ButtonLight(this.components);
             this.label3 = new System.Windows.Forms.Label();
             this.panel3 = new System.Windows.Forms.Panel();
             this.textBoxPlus2 = new OneKeyToolsPlus.TextBoxPlus(this.components);
@@ -170,44 +164,7 @@ namespace OneKeyToolsPlus
             // 
             // themeFontMenuStrip
             // 
-            this.themeFontMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.eastFonttitle,
-            this.eastFont,
-            this.westFonttitle,
-            this.westFont,
-            this.customerFont});
             this.themeFontMenuStrip.Name = "themeFontMenuStrip";
-            this.themeFontMenuStrip.Size = new System.Drawing.Size(137, 114);
-            // 
-            // eastFonttitle
-            // 
-            this.eastFonttitle.Name = "eastFonttitle";
-            this.eastFonttitle.Size = new System.Drawing.Size(136, 22);
-            this.eastFonttitle.Text = "中文字体";
-            // 
-            // eastFont
-            // 
-            this.eastFont.Name = "eastFont";
-            this.eastFont.Size = new System.Drawing.Size(136, 22);
-            this.eastFont.Text = "中文";
-            // 
-            // westFonttitle
-            // 
-            this.westFonttitle.Name = "westFonttitle";
-            this.westFonttitle.Size = new System.Drawing.Size(136, 22);
-            this.westFonttitle.Text = "西文字体";
-            // 
-            // westFont
-            // 
-            this.westFont.Name = "westFont";
-            this.westFont.Size = new System.Drawing.Size(136, 22);
-            this.westFont.Text = "西文";
-            // 
-            // customerFont
-            // 
-            this.customerFont.Name = "customerFont";
-            this.customerFont.Size = new System.Drawing.Size(136, 22);
-            this.customerFont.Text = "自定义字体";
             // 
             // themecolorMenuStrip
             // 
@@ -557,7 +514,6 @@ namespace OneKeyToolsPlus
             this.panel1.Controls.Add(this.buttonLight3);
             this.panel1.Controls.Add(this.buttonLight4);
             this.panel1.Controls.Add(this.buttonLight22);
-            this.panel1.Controls.Add(this.buttonLight21);
             this.panel1.Location = new System.Drawing.Point(10, 149);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(160, 96);
@@ -648,22 +604,6 @@ namespace OneKeyToolsPlus
             this.toolTip1.SetToolTip(this.buttonLight22, "按Ctrl读取颜色，右键选择主题色；单击替换填充，按Shift替换文字颜色，按Alt替换边框颜色");
             this.buttonLight22.UseVisualStyleBackColor = false;
             this.buttonLight22.Click += new System.EventHandler(this.ThemeColor);
-            // 
-            // buttonLight21
-            // 
-            this.buttonLight21.BackColor = System.Drawing.Color.Transparent;
-            this.buttonLight21.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.buttonLight21.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(183, 71, 42);
-            this.buttonLight21.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.buttonLight21.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.buttonLight21.ForeColor = System.Drawing.Color.FromArgb(183, 71, 42);
-            this.buttonLight21.Location = new System.Drawing.Point(83, 68);
-            this.buttonLight21.Name = "buttonLight21";
-            this.buttonLight21.Size = new System.Drawing.Size(77, 28);
-            this.buttonLight21.TabIndex = 5;
-            this.buttonLight21.Text = "主题字体";
-            this.buttonLight21.UseVisualStyleBackColor = false;
-            this.buttonLight21.Visible = false;
             // 
             // label3
             // 
