@@ -17,13 +17,14 @@ namespace OneKeyToolsPlus
         public Color DropDownItemBackColor { get; set; } = Color.FromArgb(252, 252, 252);
         public Color DropDownItemStartColor { get; set; } = Color.FromArgb(183, 71, 42);
         public Color DropDownItemEndColor { get; set; } = Color.FromArgb(183, 71, 42);
-        public Color MenuItemStartColor { get; set; } = Color.FromArgb(252, 252, 252);
-        public Color MenuItemEndColor { get; set; } = Color.FromArgb(252, 252, 252);
         public Color SeparatorColor { get; set; } = Color.FromArgb(127, 127, 127);
         public Color MainMenuBackColor { get; set; } = Color.FromArgb(252, 252, 252);
+        public Color DropDownBorder { get; set; } = Color.FromArgb(183, 71, 42);
+        // 主菜单的颜色只保存：这个绘制器只画右键菜单（下拉菜单）
+        public Color MenuItemStartColor { get; set; } = Color.FromArgb(252, 252, 252);
+        public Color MenuItemEndColor { get; set; } = Color.FromArgb(252, 252, 252);
         public Color MainMenuStartColor { get; set; } = Color.FromArgb(252, 252, 252);
         public Color MainMenuEndColor { get; set; } = Color.FromArgb(252, 252, 252);
-        public Color DropDownBorder { get; set; } = Color.FromArgb(183, 71, 42);
         #endregion
 
         #region 重写绘制方法
@@ -40,27 +41,20 @@ namespace OneKeyToolsPlus
             FillGradient(e.Graphics, e.AffectedBounds, MarginStartColor, MarginEndColor);
         }
 
-        //菜单项背景：下拉项用下拉项颜色，主菜单项用主菜单项颜色
+        //菜单项背景：选中项用渐变，其余用下拉项颜色
         protected override void OnRenderMenuItemBackground(ToolStripItemRenderEventArgs e)
         {
             Rectangle r = new Rectangle(Point.Empty, e.Item.Size);
-            if (e.ToolStrip is ToolStripDropDown)
+            if (e.Item.Selected && e.Item.Enabled)
             {
-                if (e.Item.Selected && e.Item.Enabled)
-                {
-                    FillGradient(e.Graphics, r, DropDownItemStartColor, DropDownItemEndColor);
-                }
-                else
-                {
-                    using (SolidBrush brush = new SolidBrush(DropDownItemBackColor))
-                    {
-                        e.Graphics.FillRectangle(brush, r);
-                    }
-                }
+                FillGradient(e.Graphics, r, DropDownItemStartColor, DropDownItemEndColor);
             }
-            else if (e.Item.Selected || e.Item.Pressed)
+            else
             {
-                FillGradient(e.Graphics, r, MenuItemStartColor, MenuItemEndColor);
+                using (SolidBrush brush = new SolidBrush(DropDownItemBackColor))
+                {
+                    e.Graphics.FillRectangle(brush, r);
+                }
             }
         }
 
@@ -74,31 +68,21 @@ namespace OneKeyToolsPlus
             }
         }
 
-        //菜单背景：下拉菜单用单色，主菜单用渐变
+        //菜单背景
         protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
         {
-            if (e.ToolStrip is ToolStripDropDown)
+            using (SolidBrush brush = new SolidBrush(MainMenuBackColor))
             {
-                using (SolidBrush brush = new SolidBrush(MainMenuBackColor))
-                {
-                    e.Graphics.FillRectangle(brush, e.AffectedBounds);
-                }
-            }
-            else
-            {
-                FillGradient(e.Graphics, e.AffectedBounds, MainMenuStartColor, MainMenuEndColor);
+                e.Graphics.FillRectangle(brush, e.AffectedBounds);
             }
         }
 
-        //下拉菜单边框
+        //菜单边框
         protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
         {
-            if (e.ToolStrip is ToolStripDropDown)
+            using (Pen pen = new Pen(DropDownBorder))
             {
-                using (Pen pen = new Pen(DropDownBorder))
-                {
-                    e.Graphics.DrawRectangle(pen, 0, 0, e.ToolStrip.Width - 1, e.ToolStrip.Height - 1);
-                }
+                e.Graphics.DrawRectangle(pen, 0, 0, e.ToolStrip.Width - 1, e.ToolStrip.Height - 1);
             }
         }
         #endregion

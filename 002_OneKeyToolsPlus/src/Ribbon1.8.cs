@@ -22,6 +22,7 @@ namespace OneKeyToolsPlus
             app.WindowSelectionChange += App_WindowSelectionChange;
             app.WindowActivate += App_WindowActivate;
 
+            // Style 1 keeps the designer's label "肘形连接符".
             connectType = Properties.Settings.Default.connectType;
             if (connectType == 2)
             {
@@ -30,10 +31,6 @@ namespace OneKeyToolsPlus
             else if (connectType == 3)
             {
                 button5.Label = "曲线连接符";
-            }
-            else
-            {
-                button5.Label = "肘形连接符";
             }
 
             bullmode = Properties.Settings.Default.bullMode;
