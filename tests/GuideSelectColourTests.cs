@@ -12,67 +12,33 @@ namespace Tests
         private static int Count(string text, string part) { return Regex.Matches(text, Regex.Escape(part)).Count; }
 
         // Each guide job: nothing selected (slide guides, black on the white background), a red shape (guides in its
-        // box, white from the fill's lightness), two selected slides (slide guides on each).
-        private static string Guides(string button)
+        // box, white from the fill's lightness), two selected slides (slide guides on each). Guides as "left,top wxh".
+        private static void Guides(string button, bool dash, string slideV, string slideH, string shapeV, string shapeH)
         {
-            return PPT.Run("rect R 100 100 200 100", "fill R 255 0 0", "click " + button, "select R", "click " + button,
+            var o = PPT.Run("rect R 100 100 200 100", "fill R 255 0 0", "click " + button, "select R", "click " + button,
                 "slide", "selectslides 1 2", "click " + button, "print");
-        }
-
-        [Fact]
-        public void GoldenGuides382()
-        {
-            var o = Guides("button70");
-            Assert.Equal(3, Count(o, "line01 [Line] 366.72,0 0x540 无填充 线条 #000000 1\n"));
-            Assert.Equal(3, Count(o, "line01 [Line] 0,206.28 960x0 无填充 线条 #000000 1\n"));
-            Assert.Contains("line01 [Line] 176.4,100 0x100 无填充 线条 #FFFFFF 1\n", o);
-            Assert.Contains("line01 [Line] 100,138.2 200x0 无填充 线条 #FFFFFF 1\n", o);
+            string Line(string at, string colour) => "line01 [Line] " + at + " 无填充 线条 " + colour + " 1" + (dash ? " Dash" : "") + "\n";
+            Assert.Equal(3, Count(o, Line(slideV, "#000000")));
+            Assert.Equal(3, Count(o, Line(slideH, "#000000")));
+            Assert.Equal(1, Count(o, Line(shapeV, "#FFFFFF")));
+            Assert.Equal(1, Count(o, Line(shapeH, "#FFFFFF")));
             Assert.Contains("幻灯片 2: 2 个形状", o);
         }
 
         [Fact]
-        public void GoldenGuides618()
-        {
-            var o = Guides("button71");
-            Assert.Equal(3, Count(o, "line01 [Line] 593.28,0 0x540 无填充 线条 #000000 1\n"));
-            Assert.Equal(3, Count(o, "line01 [Line] 0,333.72 960x0 无填充 线条 #000000 1\n"));
-            Assert.Contains("line01 [Line] 223.6,100 0x100 无填充 线条 #FFFFFF 1\n", o);
-            Assert.Contains("line01 [Line] 100,161.8 200x0 无填充 线条 #FFFFFF 1\n", o);
-            Assert.Contains("幻灯片 2: 2 个形状", o);
-        }
+        public void GoldenGuides382() { Guides("button70", false, "366.72,0 0x540", "0,206.28 960x0", "176.4,100 0x100", "100,138.2 200x0"); }
 
         [Fact]
-        public void ThirdsVertical()
-        {
-            var o = Guides("button86");
-            Assert.Equal(3, Count(o, "line01 [Line] 320,0 0x540 无填充 线条 #000000 1 Dash"));
-            Assert.Equal(3, Count(o, "line01 [Line] 640,0 0x540 无填充 线条 #000000 1 Dash"));
-            Assert.Contains("line01 [Line] 166.67,100 0x100 无填充 线条 #FFFFFF 1 Dash", o);
-            Assert.Contains("line01 [Line] 233.33,100 0x100 无填充 线条 #FFFFFF 1 Dash", o);
-            Assert.Contains("幻灯片 2: 2 个形状", o);
-        }
+        public void GoldenGuides618() { Guides("button71", false, "593.28,0 0x540", "0,333.72 960x0", "223.6,100 0x100", "100,161.8 200x0"); }
 
         [Fact]
-        public void ThirdsHorizontal()
-        {
-            var o = Guides("button87");
-            Assert.Equal(3, Count(o, "line01 [Line] 0,180 960x0 无填充 线条 #000000 1 Dash"));
-            Assert.Equal(3, Count(o, "line01 [Line] 0,360 960x0 无填充 线条 #000000 1 Dash"));
-            Assert.Contains("line01 [Line] 100,133.33 200x0 无填充 线条 #FFFFFF 1 Dash", o);
-            Assert.Contains("line01 [Line] 100,166.67 200x0 无填充 线条 #FFFFFF 1 Dash", o);
-            Assert.Contains("幻灯片 2: 2 个形状", o);
-        }
+        public void ThirdsVertical() { Guides("button86", true, "320,0 0x540", "640,0 0x540", "166.67,100 0x100", "233.33,100 0x100"); }
 
         [Fact]
-        public void CentreCross()
-        {
-            var o = Guides("button91");
-            Assert.Equal(3, Count(o, "line01 [Line] 480,0 0x540 无填充 线条 #000000 1 Dash"));
-            Assert.Equal(3, Count(o, "line01 [Line] 0,270 960x0 无填充 线条 #000000 1 Dash"));
-            Assert.Contains("line01 [Line] 200,100 0x100 无填充 线条 #FFFFFF 1 Dash", o);
-            Assert.Contains("line01 [Line] 100,150 200x0 无填充 线条 #FFFFFF 1 Dash", o);
-            Assert.Contains("幻灯片 2: 2 个形状", o);
-        }
+        public void ThirdsHorizontal() { Guides("button87", true, "0,180 960x0", "0,360 960x0", "100,133.33 200x0", "100,166.67 200x0"); }
+
+        [Fact]
+        public void CentreCross() { Guides("button91", true, "480,0 0x540", "0,270 960x0", "200,100 0x100", "100,150 200x0"); }
 
         [Fact]
         public void GuideColourFollowsBackgroundForALine()
@@ -84,20 +50,14 @@ namespace Tests
         [Fact]
         public void ClearGuides()
         {
+            // A shape selected: nothing is cleared, quietly; nothing selected: the current slide; slides: each of them.
             PPT.Run("rect R 100 100 200 100", "click button70", "slide", "click button91", "slide", "click button86");
-            var o = PPT.More("goto 1", "select", "click button72", "selectslides 2 3", "click button72", "print");
+            var o = PPT.More("goto 1", "select R", "click button72", "print", "select", "click button72", "selectslides 2 3", "click button72", "print");
+            Assert.Contains("幻灯片 1 (当前): 3 个形状", o);
             Assert.Contains("幻灯片 1: 1 个形状\n  R [AutoShape", o);
             Assert.Contains("幻灯片 2 (当前): 0 个形状", o);
             Assert.Contains("幻灯片 3: 0 个形状", o);
-        }
-
-        [Fact]
-        public void GuideJobWithShapeSelectedClearsNothingQuietly()
-        {
-            var o = PPT.Run("rect R 100 100 200 100", "click button70", "select R", "click button72", "print");
-            Assert.Contains("幻灯片 1 (当前): 3 个形状", o);
-            Assert.DoesNotContain("消息", o);
-            Assert.DoesNotContain("出错", o);
+            Assert.DoesNotMatch("消息|出错", o);
         }
 
         [Fact]

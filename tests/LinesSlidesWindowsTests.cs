@@ -19,9 +19,14 @@ namespace Tests
                 .Select(s => string.Join(",", s.Shapes.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Select(x => x.Name))).ToArray());
         }
         private static bool Enabled(string button) { return PPT.On(() => PPT.Host.Ribbon(button).Enabled); }
-        /// <summary>What the shell's stand-ins were asked to open (they run beside the host, so wait a little for them).</summary>
-        private static string Opened(string log)
+        /// <summary>Plays the script; returns what the shell's stand-ins were asked to open (they run beside the host, so wait a little for them).</summary>
+        private static string Opened(params string[] lines)
         {
+            string log = Path.Combine(PPT.Folder, "opened.log");
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("OPENED_LOG", log);
+            try { PPT.Run(lines); }
+            finally { Environment.SetEnvironmentVariable("OPENED_LOG", null); }
             for (int i = 0; i < 200 && !File.Exists(log); i++) System.Threading.Thread.Sleep(10);
             return File.ReadAllText(log);
         }
@@ -93,16 +98,10 @@ namespace Tests
         [Fact]
         public void LongImageStacksTheSelectedSlidesAndOpensItsFolder()
         {
-            string folder = Path.Combine(PPT.Folder, "测试 的幻灯片"), log = Path.Combine(PPT.Folder, "opened.log");
+            string folder = Path.Combine(PPT.Folder, "测试 的幻灯片");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            File.Delete(log);
-            Environment.SetEnvironmentVariable("OPENED_LOG", log);
-            try
-            {
-                PPT.Run("background 255 255 255", "rect A 100 100 200 100", "fill A 255 0 0", "slide", "background 255 255 255",
-                        "oval B 300 200 200 100", "fill B 0 0 255", "selectslides 1 2", "click button163");
-            }
-            finally { Environment.SetEnvironmentVariable("OPENED_LOG", null); }
+            var opened = Opened("background 255 255 255", "rect A 100 100 200 100", "fill A 255 0 0", "slide", "background 255 255 255",
+                                "oval B 300 200 200 100", "fill B 0 0 255", "selectslides 1 2", "click button163");
             Assert.Equal(new[] { "测试_1.jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName));
             using (var jpg = new Bitmap(Path.Combine(folder, "测试_1.jpg")))
             {
@@ -110,7 +109,7 @@ namespace Tests
                 Assert.True(jpg.GetPixel(266, 200).R > 200 && jpg.GetPixel(266, 200).B < 60);         // slide 1: red box
                 Assert.True(jpg.GetPixel(533, 720 + 333).B > 200 && jpg.GetPixel(533, 720 + 333).R < 60); // slide 2: blue oval
             }
-            Assert.Contains("打开: " + folder + Path.DirectorySeparatorChar, Opened(log));
+            Assert.Contains("打开: " + folder + Path.DirectorySeparatorChar, opened);
         }
 
         [Fact]
@@ -142,17 +141,17 @@ namespace Tests
         }
 
         // ---------------------------------------------------------------- windows
-        private static readonly string[] Windows = { "button80 Color_Picker", "button27 Teachers", "button73 Align_Classics", "button74 Table_Calculation",
-            "button85 Text_Unity", "button25 Time_Clock", "button26 Time_Count", "button90 OK_Fast" };
+        private static readonly (string Button, string Form)[] Windows = { ("button80", "Color_Picker"), ("button27", "Teachers"), ("button73", "Align_Classics"),
+            ("button74", "Table_Calculation"), ("button85", "Text_Unity"), ("button25", "Time_Clock"), ("button26", "Time_Count"), ("button90", "OK_Fast") };
 
         [Fact]
         public void EachWindowDisablesItsButtonUntilItCloses()
         {
-            var o = PPT.Run(Windows.Select(w => "click " + w.Split(' ')[0]).Concat(new[] { "windows" }).ToArray());
-            Assert.All(Windows, w => Assert.Contains("窗口 " + w.Split(' ')[1] + " ", o));
-            Assert.All(Windows, w => Assert.False(Enabled(w.Split(' ')[0])));
-            PPT.More(Windows.Select(w => "close " + w.Split(' ')[1]).ToArray());
-            Assert.All(Windows, w => Assert.True(Enabled(w.Split(' ')[0])));
+            var o = PPT.Run(Windows.Select(w => "click " + w.Button).Concat(new[] { "windows" }).ToArray());
+            Assert.All(Windows, w => Assert.Contains("窗口 " + w.Form + " ", o));
+            Assert.All(Windows, w => Assert.False(Enabled(w.Button)));
+            PPT.More(Windows.Select(w => "close " + w.Form).ToArray());
+            Assert.All(Windows, w => Assert.True(Enabled(w.Button)));
         }
 
         [Fact]
@@ -244,12 +243,7 @@ namespace Tests
         [Fact]
         public void HomePageOpensInTheBrowser()
         {
-            string log = Path.Combine(PPT.Folder, "home.log");
-            File.Delete(log);
-            Environment.SetEnvironmentVariable("OPENED_LOG", log);
-            try { PPT.Run("click button79"); }
-            finally { Environment.SetEnvironmentVariable("OPENED_LOG", null); }
-            Assert.Equal("打开: http://addin-home.example\n", Opened(log));
+            Assert.Equal("打开: http://addin-home.example\n", Opened("click button79"));
         }
     }
 }

@@ -16,6 +16,7 @@ namespace Tests
     public class PaneToolsBTests
     {
         /// <summary>The lines, after opening the pane if it is not open yet.</summary>
+        private static string[] Pane(string[] first, params string[] more) { return Pane(first.Concat(more).ToArray()); }
         private static string[] Pane(params string[] lines)
         {
             bool open = PPT.On(() => PPT.Host.AddIns.SelectMany(a => a.CustomTaskPanes).Any(p => p.Visible));
@@ -25,8 +26,11 @@ namespace Tests
         private static bool Has(string printed, string end) { return printed.Split('\n').Any(l => l.TrimEnd().EndsWith(end)); }
         private static int Count(string text, string part) { return Regex.Matches(text, Regex.Escape(part)).Count; }
         private static string N(float f) { return Math.Round(f, 1).ToString(CultureInfo.InvariantCulture); }
-        /// <summary>"left,top widthxheight" of a shape on the current slide, to 0.1 pt.</summary>
-        private static string Box(string name) { return PPT.On(() => { var s = PPT.Host.Find(name); return N(s.Left) + "," + N(s.Top) + " " + N(s.Width) + "x" + N(s.Height); }); }
+        /// <summary>"left,top widthxheight" of shapes on the current slide, to 0.1 pt, joined by "|".</summary>
+        private static string Box(params string[] names)
+        {
+            return PPT.On(() => string.Join("|", names.Select(PPT.Host.Find).Select(s => N(s.Left) + "," + N(s.Top) + " " + N(s.Width) + "x" + N(s.Height))));
+        }
         private static T Model<T>(Func<T> f) { return PPT.On(f); }
         /// <summary>A field of the pane (call on the host's thread).</summary>
         private static object Field(string name)
@@ -198,7 +202,7 @@ namespace Tests
             // Several shapes: the slider is the gap between the runs of shapes, the first run stays.
             PPT.Run(Pane("rect B 100 200 20 20", "rect C 130 200 20 20", "rect D 160 200 20 20", "select B C D",
                 "choose comboBoxPlus1 横向重复", "set trackBarPlus1 Value 20"));
-            Assert.Equal(new[] { "100,200 20x20", "140,200 20x20", "180,200 20x20" }, new[] { Box("B"), Box("C"), Box("D") });
+            Assert.Equal("100,200 20x20|140,200 20x20|180,200 20x20", Box("B", "C", "D"));
         }
 
         [Fact]
@@ -206,7 +210,7 @@ namespace Tests
         {
             PPT.Run(Pane("rect A 90 190 20 20", "rect B 190 190 20 20", "rect C 290 190 20 20", "rect D 390 190 20 20",
                 "select A B C D", "choose comboBoxPlus1 环形", "set trackBarPlus1 Value 360"));
-            Assert.Equal(new[] { "90,190 20x20", "240,40 20x20", "390,190 20x20", "240,340 20x20" }, new[] { Box("A"), Box("B"), Box("C"), Box("D") });
+            Assert.Equal("90,190 20x20|240,40 20x20|390,190 20x20|240,340 20x20", Box("A", "B", "C", "D"));
             Assert.Equal(270f, Model(() => PPT.Host.Find("D").Rotation));
         }
 
@@ -256,11 +260,11 @@ namespace Tests
         public void SwitchLocationSizeFormatText()
         {
             var setup = new[] { "rect A 100 100 50 30", "fill A 255 0 0", "outline A 0 255 0 3", "text A 甲", "oval B 300 200 20 40", "fill B 0 0 255", "text B 乙", "select A B" };
-            PPT.Run(Pane(setup.Concat(new[] { "press buttonLight15" }).ToArray()));
-            Assert.Equal(new[] { "285,205 50x30", "115,95 20x40" }, new[] { Box("A"), Box("B") });
-            PPT.Run(Pane(setup.Concat(new[] { "press buttonLight16" }).ToArray()));
-            Assert.Equal(new[] { "115,95 20x40", "285,205 50x30" }, new[] { Box("A"), Box("B") });
-            var o = PPT.Run(Pane(setup.Concat(new[] { "press buttonLight17", "press buttonLight18", "print" }).ToArray()));
+            PPT.Run(Pane(setup, "press buttonLight15"));
+            Assert.Equal("285,205 50x30|115,95 20x40", Box("A", "B"));
+            PPT.Run(Pane(setup, "press buttonLight16"));
+            Assert.Equal("115,95 20x40|285,205 50x30", Box("A", "B"));
+            var o = PPT.Run(Pane(setup, "press buttonLight17", "press buttonLight18", "print"));
             Assert.True(Has(o, "A [AutoShape Rectangle] 100,100 50x30 填充 #0000FF 线条 #2F4F7F 1 文字 \"乙\""));
             Assert.True(Has(o, "B [AutoShape Oval] 300,200 20x40 填充 #FF0000 线条 #00FF00 3 文字 \"甲\""));
             Assert.Contains("幻灯片 1 (当前): 2 个形状", o);
@@ -335,11 +339,11 @@ namespace Tests
             PPT.Run(Pane("rect A 100 100 100 50", "select A", "menu centerMiddletoolStripMenuItem"));
             Assert.Equal("430,245 100x50", Box("A"));
             PPT.Run(Pane("rect A 100 100 100 50", "rect B 300 200 40 40", "rect C 500 0 30 30", "select A B C", "menu centerMiddletoolStripMenuItem"));
-            Assert.Equal(new[] { "265,95 100x50", "295,100 40x40", "300,105 30x30" }, new[] { Box("A"), Box("B"), Box("C") });
+            Assert.Equal("265,95 100x50|295,100 40x40|300,105 30x30", Box("A", "B", "C"));
             PPT.More("menu hfollowtoolStripMenuItem");
-            Assert.Equal(new[] { "365,95 40x40", "405,95 30x30" }, new[] { Box("B"), Box("C") });
+            Assert.Equal("365,95 40x40|405,95 30x30", Box("B", "C"));
             PPT.More("menu vfollowtoolStripMenuItem");
-            Assert.Equal(new[] { "265,145 40x40", "265,185 30x30" }, new[] { Box("B"), Box("C") });
+            Assert.Equal("265,145 40x40|265,185 30x30", Box("B", "C"));
         }
 
         // ------------------------------------------------------------------ guides
@@ -347,7 +351,7 @@ namespace Tests
         [Fact]
         public void GuidesSplitTheSlideAndToggle()
         {
-            PPT.Run(Pane(NoGuides.Concat(new[] { "type textBoxPlus4 4", "enter textBoxPlus4" }).ToArray()));
+            PPT.Run(Pane(NoGuides, "type textBoxPlus4 4", "enter textBoxPlus4"));
             Assert.Equal(4, Saved("guidesNum"));
             var o = PPT.More("press buttonLight19", "hold shift", "press buttonLight19", "hold ctrl+shift", "press buttonLight19", "print");
             Assert.Contains("参考线: 竖 240 480 720 横 135 270 405", o);
@@ -360,7 +364,7 @@ namespace Tests
         [Fact]
         public void DelGuidesOnShapeEdgesOrCentres()
         {
-            var o = PPT.Run(Pane(NoGuides.Concat(new[] { "rect A 100 100 50 30", "select A", "press buttonLight23", "hold shift", "press buttonLight23", "print" }).ToArray()));
+            var o = PPT.Run(Pane(NoGuides, "rect A 100 100 50 30", "select A", "press buttonLight23", "hold shift", "press buttonLight23", "print"));
             Assert.Contains("参考线: 竖 100 150 125 横 100 130 115", o);
             o = PPT.More("press buttonLight23", "print");
             Assert.Contains("参考线: 竖 125 横 115", o);
@@ -371,11 +375,11 @@ namespace Tests
         [Fact]
         public void AlignToGuidesSnapsTheNearestEdge()
         {
-            PPT.Run(Pane(NoGuides.Concat(new[] { "rect G 110 100 30 15", "select G", "hold shift", "press buttonLight23", "select",
-                "rect B 95 200 30 30", "rect C 310 130 20 20", "select B C", "press buttonLight24" }).ToArray()));
-            Assert.Equal(new[] { "95,200 30x30", "125,130 20x20" }, new[] { Box("B"), Box("C") });
+            PPT.Run(Pane(NoGuides, "rect G 110 100 30 15", "select G", "hold shift", "press buttonLight23", "select",
+                "rect B 95 200 30 30", "rect C 310 130 20 20", "select B C", "press buttonLight24"));
+            Assert.Equal("95,200 30x30|125,130 20x20", Box("B", "C"));
             PPT.More("hold shift", "press buttonLight24");
-            Assert.Equal(new[] { "95,107.5 30x30", "125,107.5 20x20" }, new[] { Box("B"), Box("C") });
+            Assert.Equal("95,107.5 30x30|125,107.5 20x20", Box("B", "C"));
         }
 
         // ------------------------------------------------------------------ messages

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Microsoft.Office.Core;
 using Microsoft.Office.Tools.Ribbon;
@@ -13,23 +13,25 @@ namespace Tests
     /// <summary>Part 002's ribbon jobs (issue 4), run from the host on scripts.</summary>
     public class RibbonPlusTests
     {
-        /// <summary>The shape lines of the printed presentation, without the name-free details after the size.</summary>
+        /// <summary>The printed lines that start with the prefix.</summary>
         private static string[] Lines(string printed, string prefix) { return printed.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith(prefix)).ToArray(); }
         /// <summary>The printed top-level shapes.</summary>
         private static string[] Shapes(string printed) { return Lines(printed, "  ").Where(l => l[2] != ' ' && l.Contains(" [")).ToArray(); }
 
+        /// <summary>"N1 x|N2 y|…": of each printed top-level shape, the pattern's first group, a space, then its other groups.</summary>
+        private static string Pick(string printed, string pattern)
+        {
+            return string.Join("|", Shapes(printed).Select(l => Regex.Match(l, pattern).Groups.Cast<Group>().Skip(1).Select(g => g.Value))
+                .Select(g => g.First() + " " + string.Concat(g.Skip(1))));
+        }
+        private static string[] Slides(string printed) { return Lines(printed, "幻灯片 ").Select(l => l.Replace(" (当前)", "")).ToArray(); }
+        private static string Hold(string keys) { return keys == "" ? "# no key" : "hold " + keys; }
+
         // Part 002's saved settings (Properties.Settings, internal), read and written as the add-in does.
-        private static object Settings => PPT.On(() => Type.GetType("OneKeyToolsPlus.Properties.Settings, OneKeyToolsPlus").GetProperty("Default", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null));
-        private static object Saved(string name)
-        {
-            var s = Settings;
-            return PPT.On(() => { s.GetType().GetMethod("Reload").Invoke(s, null); return s.GetType().GetProperty("Item", new[] { typeof(string) }).GetValue(s, new object[] { name }); });
-        }
-        private static void Save(string name, object value)
-        {
-            var s = Settings;
-            PPT.On(() => { s.GetType().GetProperty("Item", new[] { typeof(string) }).SetValue(s, value, new object[] { name }); s.GetType().GetMethod("Save").Invoke(s, null); return 0; });
-        }
+        private static ApplicationSettingsBase Settings => PPT.On(() => (ApplicationSettingsBase)PPT.Host.AddIns[1].GetType().Assembly
+            .GetType("OneKeyToolsPlus.Properties.Settings").GetProperty("Default").GetValue(null));
+        private static object Saved(string name) { var s = Settings; return PPT.On(() => { s.Reload(); return s[name]; }); }
+        private static void Save(string name, object value) { var s = Settings; PPT.On(() => { s[name] = value; s.Save(); return 0; }); }
         private static RibbonToggleButton Toggle(string name) { return PPT.On(() => (RibbonToggleButton)PPT.Host.Ribbon("002:" + name)); }
 
         [Fact]
@@ -66,7 +68,7 @@ namespace Tests
                 var o = PPT.Run("slide", "slide", "goto 2", "rect L -50 100 100 50", "rect R 900 200 100 50", "rect In 400 200 50 50",
                     "select L R In", "click 002:button12", "print");
                 Assert.Contains("消息: 所选对象中，有 1 个不需要衔接", o);
-                Assert.Equal(new[] { "幻灯片 1: 1 个形状", "幻灯片 2: 3 个形状", "幻灯片 3: 1 个形状" }, Lines(o, "幻灯片 ").Select(l => l.Replace(" (当前)", "")));
+                Assert.Equal(new[] { "幻灯片 1: 1 个形状", "幻灯片 2: 3 个形状", "幻灯片 3: 1 个形状" }, Slides(o));
                 Assert.Contains("  L [AutoShape Rectangle] 910,100 100x50", o);
                 Assert.Contains("  R [AutoShape Rectangle] -60,200 100x50", o);
             }
@@ -77,7 +79,7 @@ namespace Tests
         public void ContinueAcrossEdgesAddsMissingNeighbours()
         {
             var o = PPT.Run("rect T 300 -20 100 50", "rect B 400 500 100 50", "select T B", "click 002:button12", "print");
-            Assert.Equal(new[] { "幻灯片 1: 1 个形状", "幻灯片 2: 2 个形状", "幻灯片 3: 1 个形状" }, Lines(o, "幻灯片 ").Select(l => l.Replace(" (当前)", "")));
+            Assert.Equal(new[] { "幻灯片 1: 1 个形状", "幻灯片 2: 2 个形状", "幻灯片 3: 1 个形状" }, Slides(o));
             Assert.Contains("  T [AutoShape Rectangle] 300,520 100x50", o);
             Assert.Contains("  B [AutoShape Rectangle] 400,-40 100x50", o);
         }
@@ -127,7 +129,7 @@ namespace Tests
         {
             bool across = keys == "" || keys == "ctrl";
             var o = PPT.Run("rect A 100 100 100 50", across ? "rect B 300 100 100 50" : "rect B 100 300 100 50", "select A B",
-                keys == "" ? "# no key" : "hold " + keys, "click 002:button9", "print");
+                Hold(keys), "click 002:button9", "print");
             Assert.Contains(copy, o);
             var effects = Lines(o, "  动画 ");
             Assert.Equal(across ? 8 : 6, effects.Length);
@@ -154,8 +156,8 @@ namespace Tests
         public void AlignRowsAndColumns(string keys, string expected)
         {
             var o = PPT.Run("rect A 10 10 80 50", "rect B 200 30 100 40", "rect C 20 200 60 30", "rect D 210 190 120 60", "select A B C D",
-                keys == "" ? "# no key" : "hold " + keys, "click 002:button18", "print");
-            Assert.Equal(expected, string.Join("|", Shapes(o).Select(l => Regex.Match(l, @"^  (\w+) \[[^\]]*\] ([-\d.,]+)").Groups).Select(g => g[1].Value + " " + g[2].Value)));
+                Hold(keys), "click 002:button18", "print");
+            Assert.Equal(expected, Pick(o, @"^  (\w+) \[[^\]]*\] ([-\d.,]+)"));
         }
 
         [Fact]
@@ -173,8 +175,8 @@ namespace Tests
         public void EllipseScale(string keys, string expected)
         {
             var o = PPT.Run("rect 1 80 80 40 40", "rect 2 480 80 40 40", "rect 3 80 380 40 40", "rect 4 480 380 40 40", "rect 5 280 230 40 40", "rect 6 280 80 40 40",
-                "select 1 2 3 4 5 6", keys == "" ? "# no key" : "hold " + keys, "click 002:button32", "print");
-            Assert.Equal(expected, string.Join("|", Shapes(o).Select(l => Regex.Match(l, @"^  (\w+) \[[^\]]*\] [-\d.]+,[-\d.]+ ([\d.x]+)").Groups).Select(g => g[1].Value + " " + g[2].Value)));
+                "select 1 2 3 4 5 6", Hold(keys), "click 002:button32", "print");
+            Assert.Equal(expected, Pick(o, @"^  (\w+) \[[^\]]*\] [-\d.]+,[-\d.]+ ([\d.x]+)"));
             Assert.DoesNotContain("消息", o);
         }
 
@@ -194,8 +196,8 @@ namespace Tests
         public void LightnessScale(string keys, string expected)
         {
             var o = PPT.Run("rect P 700 100 20 20", "nofill P", "rect D 100 100 100 50", "fill D 40 40 40", "rect M 300 100 100 50", "fill M 128 128 128",
-                "rect L 500 100 100 50", "fill L 230 230 230", "select P D M L", keys == "" ? "# no key" : "hold " + keys, "click 002:button33", "print");
-            Assert.Equal(expected, string.Join("|", Shapes(o).Select(l => Regex.Match(l, @"^  (\w+) \[[^\]]*\] [-\d.]+,[-\d.]+ ([\d.x]+)(?:.*?( 深度 [-\d.]+))?").Groups).Select(g => g[1].Value + " " + g[2].Value + g[3].Value)));
+                "rect L 500 100 100 50", "fill L 230 230 230", "select P D M L", Hold(keys), "click 002:button33", "print");
+            Assert.Equal(expected, Pick(o, @"^  (\w+) \[[^\]]*\] [-\d.]+,[-\d.]+ ([\d.x]+)(?:.*?( 深度 [-\d.]+))?"));
         }
 
         [Fact]
