@@ -182,7 +182,6 @@ namespace Tests
         [Fact]
         public void SliderOffsetsTransparencyWithWrap()
         {
-            Picture();
             var o = PPT.Run(Pane("rect A 100 100 100 50", "fill A 255 0 0 0.2", "rect B 300 100 40 40", "fill B 0 0 255 0.8",
                 "select A B", "choose comboBoxPlus1 透明度", "type textBoxPlus3 30", "enter textBoxPlus3", "print"));
             Assert.True(Has(o, "填充 #FF0000 透明 0.5 线条 #2F4F7F 1"));

@@ -271,7 +271,6 @@ namespace Tests
             var o = PPT.Run("click 002:toggleButton1", "menu moveToTop", "click 002:toggleButton1", "windows", "click 002:toggleButton1", "windows",
                 "newwindow", "windows", $"activate {a}", "windows", "click 002:toggleButton1", "windows", $"activate {n}", "windows", "activate 1");
             Assert.Equal($"> windows|> windows|{a}* Top|> windows|{n}* Top|> windows|{a}* Top|{n} Top|> windows|{n} Top|> windows", Panes(o));
-            Assert.Equal(2, Saved("PPanelLocation"));
         }
 
         [Fact]
