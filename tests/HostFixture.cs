@@ -23,11 +23,19 @@ namespace Tests
         public static Host Host { get; private set; }
         public static string Folder { get; } = Path.Combine(Path.GetTempPath(), "okt-tests-" + Guid.NewGuid().ToString("N").Substring(0, 8));
 
+        static PPT()
+        {
+            Directory.CreateDirectory(Folder);
+            // The folder goes when the tests are done, whether they ran in an AppDomain of their own or not.
+            EventHandler remove = (s, e) => { if (Directory.Exists(Folder)) Directory.Delete(Folder, true); };
+            AppDomain.CurrentDomain.DomainUnload += remove;
+            AppDomain.CurrentDomain.ProcessExit += remove;
+        }
+
         private static readonly object gate = new object();
         private static void Start()
         {
             lock (gate) { if (Host != null) return;
-            Directory.CreateDirectory(Folder);
             var started = new ManualResetEventSlim();
             var t = new Thread(() =>
             {

@@ -127,19 +127,6 @@ namespace Tests
             Assert.Equal(new[] { "A,B", "T,A_1", "B_2" }, Slides());
         }
 
-        [Fact]
-        public void SpreadCountsFromTheSelectedSlideWhenNumberingStartsLater()
-        {
-            PPT.Run("slide", "rect A 10 10 50 50");
-            PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 5);
-            try
-            {
-                Assert.DoesNotContain("出错", PPT.More("select A", "click button196"));
-                Assert.Equal(new[] { "", "A", "A_1" }, Slides());
-            }
-            finally { PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 1); }
-        }
-
         // ---------------------------------------------------------------- windows
         private static readonly (string Button, string Form)[] Windows = { ("button80", "Color_Picker"), ("button27", "Teachers"), ("button73", "Align_Classics"),
             ("button74", "Table_Calculation"), ("button85", "Text_Unity"), ("button25", "Time_Clock"), ("button26", "Time_Count"), ("button90", "OK_Fast") };

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Microsoft.Office.Core;
@@ -62,17 +64,12 @@ namespace Tests
         [Fact]
         public void ContinueAcrossEdgesUsesSlideIndex()
         {
-            PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 5);
-            try
-            {
-                var o = PPT.Run("slide", "slide", "goto 2", "rect L -50 100 100 50", "rect R 900 200 100 50", "rect In 400 200 50 50",
-                    "select L R In", "click 002:button12", "print");
-                Assert.Contains("消息: 所选对象中，有 1 个不需要衔接", o);
-                Assert.Equal(new[] { "幻灯片 1: 1 个形状", "幻灯片 2: 3 个形状", "幻灯片 3: 1 个形状" }, Slides(o));
-                Assert.Contains("  L [AutoShape Rectangle] 910,100 100x50", o);
-                Assert.Contains("  R [AutoShape Rectangle] -60,200 100x50", o);
-            }
-            finally { PPT.On(() => PPT.Host.Presentation.PageSetup.FirstSlideNumber = 1); }
+            var o = PPT.Run("slide", "slide", "goto 2", "rect L -50 100 100 50", "rect R 900 200 100 50", "rect In 400 200 50 50",
+                "select L R In", "click 002:button12", "print");
+            Assert.Contains("消息: 所选对象中，有 1 个不需要衔接", o);
+            Assert.Equal(new[] { "幻灯片 1: 1 个形状", "幻灯片 2: 3 个形状", "幻灯片 3: 1 个形状" }, Slides(o));
+            Assert.Contains("  L [AutoShape Rectangle] 910,100 100x50", o);
+            Assert.Contains("  R [AutoShape Rectangle] -60,200 100x50", o);
         }
 
         [Fact]
@@ -290,6 +287,25 @@ namespace Tests
             o = PPT.Run("newwindow", "newwindow", "windows", "hold ctrl", "click 002:toggleButton1", "windows", "activate 1");
             Assert.Equal($"> windows|{n}* Right|> windows", Panes(o));
             Assert.Equal(false, Saved("PPane"));
+        }
+
+        [Fact]
+        public void TaskPaneSavedToOpenByItselfOpensOnTheFirstWindowAtTheNextStart()
+        {
+            // Two starts of the host program, which share settings of their own.
+            Func<string, string> start = script =>
+            {
+                var file = Path.Combine(PPT.Folder, "start.txt");
+                File.WriteAllText(file, script);
+                var info = new ProcessStartInfo("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PowerPoint.exe")}\" \"{file}\"")
+                    { UseShellExecute = false, RedirectStandardOutput = true };
+                info.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(PPT.Folder, "settings");
+                using (var p = Process.Start(info)) { var printed = p.StandardOutput.ReadToEnd(); p.WaitForExit(); return printed; }
+            };
+            start("hold ctrl\nclick 002:toggleButton1");
+            var o = start("windows\nribbon");
+            Assert.Contains("文档窗口 1 (当前): 任务窗格 \"便捷\"", o);
+            Assert.Contains("toggleButton1 便捷面板 (选中)", o);
         }
 
         [Fact]

@@ -196,7 +196,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public float SlideWidth { get; set; } = 960;
         public float SlideHeight { get; set; } = 540;
-        public int FirstSlideNumber { get; set; } = 1;
     }
 
     public class Guide

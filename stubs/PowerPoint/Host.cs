@@ -45,13 +45,13 @@ namespace PowerPointHost
         private bool refreshing;
         private ListBox slideList, shapeList;
         private TabControl ribbonTabs;
+        private readonly string folder, name;
 
         public Host(string folder, string name, TextWriter output)
         {
-            this.output = output;
+            this.output = output; this.folder = folder; this.name = name;
             Environment.SetEnvironmentVariable("PATH", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bin") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             App = new Application();
-            App.NewPresentation(folder, name);
             closer.Tick += (s, e) => CloseMessageBoxes();
             CustomTaskPaneCollection.PaneAdded += Dock;
         }
@@ -62,7 +62,10 @@ namespace PowerPointHost
         public Presentation Presentation => App.ActivePresentation;
         public List<string> Messages { get; } = new List<string>();
 
-        /// <summary>Starts each add-in that is beside the host, through its own ThisAddIn, then shows the window.</summary>
+        /// <summary>
+        /// Starts each add-in that is beside the host, through its own ThisAddIn, then opens the presentation (as PowerPoint
+        /// does, so the add-ins see its window activated) and shows the window.
+        /// </summary>
         public void Start()
         {
             var factory = new Factory();
@@ -75,6 +78,7 @@ namespace PowerPointHost
                 addin.Start();
                 AddIns.Add(addin);
             }
+            App.NewPresentation(folder, name);
             BuildWindow();
             closer.Start();
         }

@@ -1,12 +1,10 @@
 /*
  * Stand-in for the Windows user32 library, for running the add-ins under Mono on Linux.
- * It is not user32: it exports only the functions the add-ins import with
- * DllImport("user32.dll") and does nothing in them.
+ * It is not user32: it exports only the functions of user32 that the add-ins call (through
+ * DllImport("user32.dll")) and does nothing in them.
  *
  *   TextBoxPlus.cs    GetWindowDC, ReleaseDC, SendMessage
- *   PicTransparent.cs OpenClipboard, EmptyClipboard, GetClipboardData, SetClipboardData,
- *                     CloseClipboard, EnumClipboardFormats, GetClipboardFormatName,
- *                     RegisterClipboardFormat
+ *   PicTransparent.cs OpenClipboard, GetClipboardData, CloseClipboard, RegisterClipboardFormat
  *
  * Every function answers 0 (NULL, FALSE), which is what user32 answers on failure:
  * - GetWindowDC: TextBoxPlus skips its border and hint painting when the DC is 0.
@@ -44,32 +42,12 @@ int OpenClipboard(void *hWndNewOwner)
     return 0;
 }
 
-int EmptyClipboard(void)
-{
-    return 0;
-}
-
 void *GetClipboardData(unsigned int format)
 {
     return NULL;
 }
 
-void *SetClipboardData(unsigned int format, void *hMem)
-{
-    return NULL;
-}
-
 int CloseClipboard(void)
-{
-    return 0;
-}
-
-unsigned int EnumClipboardFormats(unsigned int format)
-{
-    return 0;
-}
-
-int GetClipboardFormatName(unsigned int format, char *name, int maxCount)
 {
     return 0;
 }
