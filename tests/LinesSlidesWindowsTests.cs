@@ -127,6 +127,15 @@ namespace Tests
             Assert.Equal(new[] { "A,B", "T,A_1", "B_2" }, Slides());
         }
 
+        [Fact]
+        public void SpreadTakesMembersOfAGroupAndLeavesTheGroupAsItWas()
+        {
+            PPT.Run("slide", "rect A 10 10 50 50", "oval B 70 10 50 50", "rect C 130 10 50 50", "group G A B C", "slide", "goto 2",
+                    "select G/A G/B", "click button196");
+            Assert.Equal(new[] { "", "G", "A_1", "B_2" }, Slides());
+            Assert.Equal("A,B,C", PPT.On(() => string.Join(",", PPT.Host.Presentation.Slides[2].Shapes["G"].GroupItems.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Select(x => x.Name))));
+        }
+
         // ---------------------------------------------------------------- windows
         private static readonly (string Button, string Form)[] Windows = { ("button80", "Color_Picker"), ("button27", "Teachers"), ("button73", "Align_Classics"),
             ("button74", "Table_Calculation"), ("button85", "Text_Unity"), ("button25", "Time_Clock"), ("button26", "Time_Count"), ("button90", "OK_Fast") };

@@ -49,8 +49,8 @@ namespace OneKeyTools_PPT
                     }
                 }
                 //用最简单的方式选反向
-                (sel.HasChildShapeRange ? shpRng[1].ParentGroup.GroupItems.Range(objectList.ToArray()) : currentslide.Shapes.Range
-                    (objectList.ToArray())).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                currentslide.Shapes.Range
+                    (objectList.ToArray()).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
             }
             else if (sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)//还可以选幻灯片
             {
@@ -101,8 +101,8 @@ namespace OneKeyTools_PPT
                     }
                 }
                 //用最简单的方式选反向
-                (sel.HasChildShapeRange ? shpRng[1].ParentGroup.GroupItems.Range(objectList.ToArray()) : currentslide.Shapes.Range
-                    (objectList.ToArray())).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                currentslide.Shapes.Range
+                    (objectList.ToArray()).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
             }
         }
 

@@ -22,7 +22,9 @@ namespace Microsoft.Office.Interop.PowerPoint
         internal Shapes(Slide slide) { this.slide = slide; }
         public int Count => List.Count;
         [System.Runtime.CompilerServices.IndexerName("ItemOf")] public Shape this[int index] => List[index - 1];
-        [System.Runtime.CompilerServices.IndexerName("ItemOf")] public Shape this[string name] => List.FirstOrDefault(s => s.Name == name) ?? throw new ArgumentException("The item with the specified name wasn't found.");
+        /// <summary>As in PowerPoint, a name that no top-level shape has finds a shape inside a group.</summary>
+        [System.Runtime.CompilerServices.IndexerName("ItemOf")] public Shape this[string name] => (List.FirstOrDefault(s => s.Name == name) ?? List.SelectMany(Render.Leaves).FirstOrDefault(s => s.Name == name))
+            ?? throw new ArgumentException("The item with the specified name wasn't found.");
         public Shape Item(object index) { return index is string n ? this[n] : this[Convert.ToInt32(index)]; }
         public IEnumerator GetEnumerator() { return List.ToList().GetEnumerator(); }
         internal Shape Append(Shape s) { s.Slide = slide; s.ParentGroup = null; List.Add(s); return s; }
