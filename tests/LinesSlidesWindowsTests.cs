@@ -229,8 +229,10 @@ namespace Tests
         [Fact]
         public void QuickToolsRunAToolByItsLabel()
         {
-            var o = PPT.Run("rect A 10 10 100 50", "fill A 255 0 0", "select A", "click button90", "choose listBox1 颜色转文本", "print");
-            Assert.Contains("文字 \"255,0,0\"", o);
+            var o = PPT.Run("rect A 10 10 100 50", "fill A 0 128 255", "select A", "click button90", "choose listBox1 颜色转文本", "print",
+                            "choose listBox1 时钟", "choose listBox1 时钟", "windows");
+            Assert.Contains("文字 \"0,128,255\"", o);
+            Assert.Equal(2, o.Split(new[] { "窗口 Time_Clock " }, StringSplitOptions.None).Length);
         }
 
         [Fact]

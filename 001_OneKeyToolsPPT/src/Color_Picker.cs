@@ -11,32 +11,13 @@ namespace OneKeyTools_PPT
     {
         private readonly Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
         private readonly PicBlend pb = new PicBlend();
-        private readonly Label label1 = new Label();
-        private readonly TextBox textBox1 = new TextBox();
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.TextBox textBox1;
 
         public Color_Picker()
         {
-            label1.Name = "label1";
-            label1.Location = new System.Drawing.Point(12, 12);
-            label1.Size = new System.Drawing.Size(192, 36);
-            Button button1 = new Button();
-            button1.Name = "button1";
-            button1.Text = "取色";
-            button1.Location = new System.Drawing.Point(12, 54);
-            button1.Size = new System.Drawing.Size(60, 26);
-            button1.Click += button1_Click;
-            textBox1.Name = "textBox1";
-            textBox1.Location = new System.Drawing.Point(78, 57);
-            textBox1.Size = new System.Drawing.Size(126, 21);
-            textBox1.KeyDown += textBox1_KeyDown;
-            Controls.Add(label1);
-            Controls.Add(button1);
-            Controls.Add(textBox1);
-            ClientSize = new System.Drawing.Size(216, 92);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            Name = "Color_Picker";
-            Text = "取色器";
-            FormClosed += Color_Picker_FormClosed;
+            InitializeComponent();
             ShowColor();
         }
 
@@ -99,6 +80,48 @@ namespace OneKeyTools_PPT
         private void Color_Picker_FormClosed(object sender, FormClosedEventArgs e)
         {
             Globals.Ribbons.Ribbon1.button80.Enabled = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.button1 = new System.Windows.Forms.Button();
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(12, 12);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(192, 36);
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(12, 54);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(60, 26);
+            this.button1.Text = "取色";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // textBox1
+            // 
+            this.textBox1.Location = new System.Drawing.Point(78, 57);
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Size = new System.Drawing.Size(126, 21);
+            this.textBox1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.textBox1_KeyDown);
+            // 
+            // Color_Picker
+            // 
+            this.ClientSize = new System.Drawing.Size(216, 92);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.textBox1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "Color_Picker";
+            this.Text = "取色器";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Color_Picker_FormClosed);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -10,10 +10,11 @@ namespace OneKeyTools_PPT
     public class OK_Fast : Form
     {
         private readonly List<RibbonButton> buttons = new List<RibbonButton>();
-        private readonly ListBox listBox1 = new ListBox();
+        private System.Windows.Forms.ListBox listBox1;
 
         public OK_Fast()
         {
+            InitializeComponent();
             foreach (RibbonTab tab in Globals.Ribbons.Ribbon1.Tabs)
                 foreach (RibbonGroup group in tab.Groups)
                     foreach (RibbonControl item in group.Items)
@@ -25,16 +26,6 @@ namespace OneKeyTools_PPT
                             listBox1.Items.Add(button.Label);
                         }
                     }
-            listBox1.Name = "listBox1";
-            listBox1.Dock = DockStyle.Fill;
-            listBox1.SelectedIndexChanged += listBox1_SelectedIndexChanged;
-            Controls.Add(listBox1);
-            ClientSize = new System.Drawing.Size(160, 320);
-            FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            TopMost = true;
-            Name = "OK_Fast";
-            Text = "快捷工具";
-            FormClosed += OK_Fast_FormClosed;
         }
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -44,14 +35,38 @@ namespace OneKeyTools_PPT
                 return;
             // The choice is cleared, so the same tool can be chosen again.
             listBox1.SelectedIndex = -1;
-            // A disabled button (its window is open) does nothing, as on the ribbon.
+            // A disabled button (its window is open) does nothing, as on the ribbon. Otherwise Ribbon1's own
+            // handler <Name>_Click runs; a button without one (选项) does nothing.
             if (buttons[i].Enabled)
-                buttons[i].PerformClick();
+                typeof(Ribbon1).GetMethod(buttons[i].Name + "_Click")?.Invoke(Globals.Ribbons.Ribbon1, new object[] { buttons[i], null });
         }
 
         private void OK_Fast_FormClosed(object sender, FormClosedEventArgs e)
         {
             Globals.Ribbons.Ribbon1.button90.Enabled = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.SuspendLayout();
+            // 
+            // listBox1
+            // 
+            this.listBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBox1.Name = "listBox1";
+            this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+            // 
+            // OK_Fast
+            // 
+            this.ClientSize = new System.Drawing.Size(160, 320);
+            this.Controls.Add(this.listBox1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+            this.Name = "OK_Fast";
+            this.Text = "快捷工具";
+            this.TopMost = true;
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OK_Fast_FormClosed);
+            this.ResumeLayout(false);
         }
     }
 }

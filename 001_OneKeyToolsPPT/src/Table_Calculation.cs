@@ -11,20 +11,11 @@ namespace OneKeyTools_PPT
     {
         private readonly Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
 
+        private System.Windows.Forms.Button button1;
+
         public Table_Calculation()
         {
-            Button button1 = new Button();
-            button1.Name = "button1";
-            button1.Text = "求和";
-            button1.Location = new System.Drawing.Point(12, 12);
-            button1.Size = new System.Drawing.Size(84, 26);
-            button1.Click += button1_Click;
-            Controls.Add(button1);
-            ClientSize = new System.Drawing.Size(168, 50);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            Name = "Table_Calculation";
-            Text = "表格计算";
-            FormClosed += Table_Calculation_FormClosed;
+            InitializeComponent();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -70,6 +61,30 @@ namespace OneKeyTools_PPT
         private void Table_Calculation_FormClosed(object sender, FormClosedEventArgs e)
         {
             Globals.Ribbons.Ribbon1.button74.Enabled = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.button1 = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(12, 12);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(84, 26);
+            this.button1.Text = "求和";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // Table_Calculation
+            // 
+            this.ClientSize = new System.Drawing.Size(168, 50);
+            this.Controls.Add(this.button1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "Table_Calculation";
+            this.Text = "表格计算";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Table_Calculation_FormClosed);
+            this.ResumeLayout(false);
         }
     }
 }

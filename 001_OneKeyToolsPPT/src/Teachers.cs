@@ -13,28 +13,12 @@ namespace OneKeyTools_PPT
     {
         private readonly Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
         private readonly SpeechSynthesizer speech = new SpeechSynthesizer();
-        private readonly ListBox listBox1 = new ListBox();
+        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.Button button1;
 
         public Teachers()
         {
-            listBox1.Name = "listBox1";
-            listBox1.Location = new System.Drawing.Point(12, 12);
-            listBox1.Size = new System.Drawing.Size(160, 160);
-            listBox1.SelectedIndexChanged += listBox1_SelectedIndexChanged;
-            Button button1 = new Button();
-            button1.Name = "button1";
-            button1.Text = "全部朗读";
-            button1.Location = new System.Drawing.Point(12, 178);
-            button1.Size = new System.Drawing.Size(84, 26);
-            button1.Click += button1_Click;
-            Controls.Add(listBox1);
-            Controls.Add(button1);
-            ClientSize = new System.Drawing.Size(184, 216);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            Name = "Teachers";
-            Text = "语音播放";
-            FormClosed += Teachers_FormClosed;
-
+            InitializeComponent();
             foreach (Shape shape in app.ActiveWindow.View.Slide.Shapes)
             {
                 if (shape.HasTextFrame != MsoTriState.msoTrue)
@@ -65,6 +49,39 @@ namespace OneKeyTools_PPT
         {
             speech.Dispose();
             Globals.Ribbons.Ribbon1.button27.Enabled = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.button1 = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // listBox1
+            // 
+            this.listBox1.Location = new System.Drawing.Point(12, 12);
+            this.listBox1.Name = "listBox1";
+            this.listBox1.Size = new System.Drawing.Size(160, 160);
+            this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(12, 178);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(84, 26);
+            this.button1.Text = "全部朗读";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // Teachers
+            // 
+            this.ClientSize = new System.Drawing.Size(184, 216);
+            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.button1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "Teachers";
+            this.Text = "语音播放";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Teachers_FormClosed);
+            this.ResumeLayout(false);
         }
     }
 }

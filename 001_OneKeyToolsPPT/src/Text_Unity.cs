@@ -10,43 +10,15 @@ namespace OneKeyTools_PPT
     public class Text_Unity : Form
     {
         private readonly Microsoft.Office.Interop.PowerPoint.Application app = Globals.ThisAddIn.Application;
-        private readonly TextBox textBox1 = new TextBox();
-        private readonly TextBox textBox2 = new TextBox();
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox textBox2;
+        private System.Windows.Forms.Button button1;
 
         public Text_Unity()
         {
-            Label label1 = new Label();
-            label1.Name = "label1";
-            label1.Text = "字体";
-            label1.Location = new System.Drawing.Point(12, 15);
-            label1.Size = new System.Drawing.Size(40, 20);
-            textBox1.Name = "textBox1";
-            textBox1.Location = new System.Drawing.Point(56, 12);
-            textBox1.Size = new System.Drawing.Size(120, 21);
-            Label label2 = new Label();
-            label2.Name = "label2";
-            label2.Text = "字号";
-            label2.Location = new System.Drawing.Point(12, 44);
-            label2.Size = new System.Drawing.Size(40, 20);
-            textBox2.Name = "textBox2";
-            textBox2.Location = new System.Drawing.Point(56, 41);
-            textBox2.Size = new System.Drawing.Size(120, 21);
-            Button button1 = new Button();
-            button1.Name = "button1";
-            button1.Text = "应用";
-            button1.Location = new System.Drawing.Point(56, 70);
-            button1.Size = new System.Drawing.Size(84, 26);
-            button1.Click += button1_Click;
-            Controls.Add(label1);
-            Controls.Add(textBox1);
-            Controls.Add(label2);
-            Controls.Add(textBox2);
-            Controls.Add(button1);
-            ClientSize = new System.Drawing.Size(190, 108);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            Name = "Text_Unity";
-            Text = "文本设置";
-            FormClosed += Text_Unity_FormClosed;
+            InitializeComponent();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -96,6 +68,65 @@ namespace OneKeyTools_PPT
         private void Text_Unity_FormClosed(object sender, FormClosedEventArgs e)
         {
             Globals.Ribbons.Ribbon1.button85.Enabled = true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.textBox2 = new System.Windows.Forms.TextBox();
+            this.button1 = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(12, 15);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(40, 20);
+            this.label1.Text = "字体";
+            // 
+            // textBox1
+            // 
+            this.textBox1.Location = new System.Drawing.Point(56, 12);
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Size = new System.Drawing.Size(120, 21);
+            // 
+            // label2
+            // 
+            this.label2.Location = new System.Drawing.Point(12, 44);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(40, 20);
+            this.label2.Text = "字号";
+            // 
+            // textBox2
+            // 
+            this.textBox2.Location = new System.Drawing.Point(56, 41);
+            this.textBox2.Name = "textBox2";
+            this.textBox2.Size = new System.Drawing.Size(120, 21);
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(56, 70);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(84, 26);
+            this.button1.Text = "应用";
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // Text_Unity
+            // 
+            this.ClientSize = new System.Drawing.Size(190, 108);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.textBox2);
+            this.Controls.Add(this.button1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "Text_Unity";
+            this.Text = "文本设置";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Text_Unity_FormClosed);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

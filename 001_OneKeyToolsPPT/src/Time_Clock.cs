@@ -6,25 +6,15 @@ namespace OneKeyTools_PPT
     // 时钟窗体：显示当前时间，每秒更新
     public class Time_Clock : Form
     {
-        private readonly Label label1 = new Label();
-        private readonly Timer timer1 = new Timer();
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Timer timer1;
 
         public Time_Clock()
         {
-            label1.Name = "label1";
-            label1.Font = new System.Drawing.Font("微软雅黑", 28F);
-            label1.Dock = DockStyle.Fill;
-            label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            InitializeComponent();
             label1.Text = DateTime.Now.ToString("HH:mm:ss");
-            Controls.Add(label1);
-            ClientSize = new System.Drawing.Size(220, 80);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            Name = "Time_Clock";
-            Text = "时钟";
-            timer1.Interval = 1000;
-            timer1.Tick += timer1_Tick;
             timer1.Start();
-            FormClosed += Time_Clock_FormClosed;
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -36,6 +26,45 @@ namespace OneKeyTools_PPT
         {
             timer1.Dispose();
             Globals.Ribbons.Ribbon1.button25.Enabled = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.label1 = new System.Windows.Forms.Label();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.label1.Font = new System.Drawing.Font("微软雅黑", 28F);
+            this.label1.Name = "label1";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // timer1
+            // 
+            this.timer1.Interval = 1000;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // Time_Clock
+            // 
+            this.ClientSize = new System.Drawing.Size(220, 80);
+            this.Controls.Add(this.label1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "Time_Clock";
+            this.Text = "时钟";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Time_Clock_FormClosed);
+            this.ResumeLayout(false);
         }
     }
 }
