@@ -180,6 +180,18 @@ namespace Tests
         }
 
         [Fact]
+        public void SliderWithCtrlRereadsTheShapesAndKeepsTheValueSet()
+        {
+            PPT.Run(Pane("rect A 10 10 100 50", "rect B 200 10 60 60", "select A B", "choose comboBoxPlus1 水平位置",
+                "prop A Left 110", "prop B Left 300", "hold ctrl", "set trackBarPlus1 Value 200"));
+            Assert.Equal("75,10 100x50|265,10 60x60", Box("A", "B"));
+            PPT.More("type textBoxPlus3 0.5", "hold ctrl", "enter textBoxPlus3");
+            Assert.Equal("355,10 100x50|545,10 60x60", Box("A", "B"));
+            var o = PPT.More("choose comboBoxPlus1 色相", "fill A 255 0 0", "fill B 0 0 255", "hold ctrl", "set trackBarPlus1 Value 85", "print");
+            Assert.True(Has(o, "355,10 100x50 填充 #01FE01 线条 #2F4F7F 1") && Has(o, "545,10 60x60 填充 #FE0101 线条 #2F4F7F 1"));
+        }
+
+        [Fact]
         public void SliderOffsetsTransparencyWithWrap()
         {
             var o = PPT.Run(Pane("rect A 100 100 100 50", "fill A 255 0 0 0.2", "rect B 300 100 40 40", "fill B 0 0 255 0.8",

@@ -42,7 +42,9 @@ namespace OneKeyToolsPlus
         }
 
         //读取所选对象，刷新滑块
-        private void RefreshShp()
+        // keepValue: re-read just before the user's value is applied (Ctrl held in TrackText), so
+        // the slider and the box keep that value.
+        private void RefreshShp(bool keepValue = false)
         {
             // The slider is set here without running TrackScroll, so taking the snapshot moves
             // nothing.
@@ -183,15 +185,13 @@ namespace OneKeyToolsPlus
                     trackBarPlus1.MinNum = min;
                     trackBarPlus1.MaxNum = max;
                 }
-                trackBarPlus1.Value = val;
-
                 if (mode == 1 || mode == 2)
-                {
                     mid = val;
-                    textBoxPlus3.Text = Math.Round((float)val / (mode == 1 ? sw : sh), 2).ToString();
+                if (!keepValue)
+                {
+                    trackBarPlus1.Value = val;
+                    textBoxPlus3.Text = mode == 1 || mode == 2 ? Math.Round((float)val / (mode == 1 ? sw : sh), 2).ToString() : val.ToString();
                 }
-                else
-                    textBoxPlus3.Text = val.ToString();
             }
             catch
             {

@@ -13,7 +13,7 @@ namespace OneKeyToolsPlus
         {
             // Holding Ctrl re-reads the selection and stored colours before applying the change.
             if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
-                RefreshShp();
+                RefreshShp(true);
             try
             {
                 if (mode == 1)//1是左右移动

@@ -264,7 +264,7 @@ namespace OneKeyToolsPlus
             // 
             this.toggleButton6.Label = "逐个运算";
             this.toggleButton6.Name = "toggleButton6";
-            this.toggleButton6.SuperTip = "每个形状分别与最后一个形状运算，保留原形状";
+            this.toggleButton6.SuperTip = "每个形状分别与最后一个形状运算，只保留最后一个原形状";
             this.toggleButton6.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.BullMode_Click);
             // 
             // group5
