@@ -24,7 +24,6 @@ namespace OneKeyTools_PPT
 
         private void Time_Clock_FormClosed(object sender, FormClosedEventArgs e)
         {
-            timer1.Dispose();
             Globals.Ribbons.Ribbon1.button25.Enabled = true;
         }
 

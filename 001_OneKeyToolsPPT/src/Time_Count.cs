@@ -59,7 +59,6 @@ namespace OneKeyTools_PPT
 
         private void Time_Count_FormClosed(object sender, FormClosedEventArgs e)
         {
-            timer1.Dispose();
             Globals.Ribbons.Ribbon1.button26.Enabled = true;
         }
 
