@@ -254,9 +254,15 @@ namespace Tests
             o = PPT.More("select \"" + right + "\"", "hold ctrl", "press buttonLight13", "print");
             Assert.Contains("幻灯片 1 (当前): 3 个形状", o);
             Assert.Contains("选中: ppSelectionShapes D, E", o);
-            o = PPT.More("selectslides 1", "hold ctrl", "press buttonLight13", "print");
+            // Slides: Ctrl+Shift groups each slide's shapes, Ctrl ungroups them all.
+            o = PPT.More("selectslides 1", "hold ctrl+shift", "press buttonLight13", "print");
             Assert.Contains("幻灯片 1 (当前): 1 个形状", o);
             Assert.Contains("[Group] 100,100 345x20", o);
+            o = PPT.More("selectslides 1", "hold ctrl", "press buttonLight13", "print");
+            Assert.Contains("幻灯片 1 (当前): 5 个形状", o);
+            // Gaps 40, 5, 25 (mean 23.3): the rise of 20 is no split.
+            o = PPT.Run(Pane("rect A 100 100 20 20", "rect B 160 100 20 20", "rect C 185 100 20 20", "rect D 230 100 20 20", "select A B C D", "press buttonLight13", "print"));
+            Assert.Contains("[Group] 160,100 90x20", o);
         }
 
         [Fact]
@@ -342,6 +348,15 @@ namespace Tests
             Assert.Equal("100,150 50x280", Box("B"));
             PPT.Run(Pane("rect A 100 300 50 50", "rect B 100 120 50 30", "rect C 100 0 50 50", "group G C B A", "select G", "menu vdistributeToolStripMenuItem"));
             Assert.Equal("100,160 50x30", Box("G/B"));
+            // Four or more: each top steps from the neighbour already placed.
+            var four = new[] { "rect A 100 300 50 50", "rect B 100 20 50 200", "rect C 100 250 50 200", "rect D 100 0 50 50" };
+            PPT.Run(Pane(four, "select A B C D", "menu vdistributeToolStripMenuItem"));
+            Assert.Equal("100,200 50x200|100,100 50x200", Box("B", "C"));
+            PPT.Run(Pane(four, "group G A B C D", "select G", "menu vdistributeToolStripMenuItem"));
+            Assert.Equal("100,200 50x200|100,100 50x200", Box("G/B", "G/C"));
+            // Slides selected: the message, not an error.
+            var o = PPT.More("selectslides 1", "menu hdistributeToolStripMenuItem", "menu vdistributeToolStripMenuItem");
+            Assert.Equal(2, Count(o, "消息: 请至少选择三个形状"));
         }
 
         [Fact]

@@ -154,7 +154,10 @@ namespace OneKeyToolsPlus
                 }
 
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show("补位组合出错，可能所选对象中有无法组合的图形（如占位符）");
+            }
         }
 
         private void NearGroup(object sender, EventArgs e)
@@ -306,7 +309,7 @@ namespace OneKeyToolsPlus
                             }
                             // 统计图形间距的平均值并以平均值为标杆进行合并
                             float mean = 0;
-                            for (int i = 1; i < shapes.Count; i++) 
+                            for (int i = 0; i < shapes.Count - 1; i++) 
                             {
                                 mean += shapes[i].sp;
                             }
@@ -450,10 +453,9 @@ namespace OneKeyToolsPlus
                 }
                 else if (slcs.Type == ppt.PpSelectionType.ppSelectionSlides)
                 {
-                    // This check is always true here because the outer branch already requires
-                    // Ctrl. The per-slide grouping branch below therefore always runs, and the
-                    // ungroup-slides branch is never reached.
-                    if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+                    // Ctrl+Shift groups the shapes of each slide; Ctrl alone ungroups every group
+                    // on the slides.
+                    if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                     {
                         // The slides are copied out because selecting each slide replaces the
                         // slide selection being iterated.

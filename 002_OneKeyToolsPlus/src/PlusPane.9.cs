@@ -17,7 +17,7 @@ namespace OneKeyToolsPlus
 			// shapes are the fixed ends. Index 1 and index Count stay where they are, and only the
 			// shapes between them move.
 			Selection sels = this.app.ActiveWindow.Selection;
-            if (sels.Type == PpSelectionType.ppSelectionNone)
+            if (sels.Type != PpSelectionType.ppSelectionShapes)
 			{
 				MessageBox.Show("请至少选择三个形状");
 			}
@@ -179,7 +179,7 @@ namespace OneKeyToolsPlus
 		private void VdistributeAlign(object sender, EventArgs e)
 		{
 			Selection sels = this.app.ActiveWindow.Selection;
-            if (sels.Type == PpSelectionType.ppSelectionNone)
+            if (sels.Type != PpSelectionType.ppSelectionShapes)
             {
                 MessageBox.Show("请至少选择三个形状");
             }
@@ -627,14 +627,14 @@ namespace OneKeyToolsPlus
                         {
                             if (guideLines[i].Orientation==PpGuideOrientation.ppHorizontalGuide)
                             {
-                                // Positions are compared as exact floats, so a guide only toggles
-                                // off when it sits exactly on a computed division.
-                                if (guidesPosition.Contains(guideLines[i].Position))
+                                // A guide within 1 point of a computed division counts as on it,
+                                // since the stored guide position is rounded.
+                                if (guidesPosition.Exists(p => Math.Abs(guideLines[i].Position - p) < 1))
                                 {
                                     // A position whose guide is deleted is removed from the list,
                                     // so it is not added again below. This is what makes the
                                     // button a toggle.
-                                    guidesPosition.Remove(guideLines[i].Position);
+                                    guidesPosition.RemoveAll(p => Math.Abs(guideLines[i].Position - p) < 1);
                                     guideLines[i].Delete();
                                 }
                             }
@@ -665,9 +665,9 @@ namespace OneKeyToolsPlus
                         {
                             if (guideLines[i].Orientation==PpGuideOrientation.ppHorizontalGuide)
                             {
-                                if (guidesPosition.Contains(guideLines[i].Position))
+                                if (guidesPosition.Exists(p => Math.Abs(guideLines[i].Position - p) < 1))
                                 {
-                                    guidesPosition.Remove(guideLines[i].Position);
+                                    guidesPosition.RemoveAll(p => Math.Abs(guideLines[i].Position - p) < 1);
                                     guideLines[i].Delete();
                                 }
                             }
@@ -697,9 +697,9 @@ namespace OneKeyToolsPlus
                         {
                             if (guideLines[i].Orientation==PpGuideOrientation.ppVerticalGuide)
                             {
-                                if (guidesPosition.Contains(guideLines[i].Position))
+                                if (guidesPosition.Exists(p => Math.Abs(guideLines[i].Position - p) < 1))
                                 {
-                                    guidesPosition.Remove(guideLines[i].Position);
+                                    guidesPosition.RemoveAll(p => Math.Abs(guideLines[i].Position - p) < 1);
                                     guideLines[i].Delete();
                                 }
                             }
@@ -729,9 +729,9 @@ namespace OneKeyToolsPlus
                         {
                             if (guideLines[i].Orientation==PpGuideOrientation.ppVerticalGuide)
                             {
-                                if (guidesPosition.Contains(guideLines[i].Position))
+                                if (guidesPosition.Exists(p => Math.Abs(guideLines[i].Position - p) < 1))
                                 {
-                                    guidesPosition.Remove(guideLines[i].Position);
+                                    guidesPosition.RemoveAll(p => Math.Abs(guideLines[i].Position - p) < 1);
                                     guideLines[i].Delete();
                                 }
                             }
