@@ -263,6 +263,10 @@ namespace Tests
             // Gaps 40, 5, 25 (mean 23.3): the rise of 20 is no split.
             o = PPT.Run(Pane("rect A 100 100 20 20", "rect B 160 100 20 20", "rect C 185 100 20 20", "rect D 230 100 20 20", "select A B C D", "press buttonLight13", "print"));
             Assert.Contains("[Group] 160,100 90x20", o);
+            // Shift on a shape that is no group says so and keeps the selection.
+            o = PPT.More("select A", "hold shift", "press buttonLight13", "print");
+            Assert.Contains("消息: 请选中一个组合", o);
+            Assert.Contains("选中: ppSelectionShapes A", o);
         }
 
         [Fact]

@@ -169,7 +169,8 @@ namespace OneKeyToolsPlus
             {
                 if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
-                    if (slcs.Type == ppt.PpSelectionType.ppSelectionShapes)
+                    if (slcs.Type == ppt.PpSelectionType.ppSelectionShapes
+                        && (slcs.HasChildShapeRange || slcs.ShapeRange[1].Type == Office.MsoShapeType.msoGroup))
                     {
                         // When a child of a group is selected, its parent group is used, so Shift
                         // works from either level.
