@@ -95,7 +95,7 @@ namespace Tests
             RedBlue();
             Pic("grey.png", x => Color.FromArgb(128, 128, 128));
             Pic("yellow.png", x => Color.FromArgb(200, 200, 0));
-            foreach (var (button, second, left, right) in new[] { ("button96", "grey", (128, 0, 0), (0, 0, 128)), ("button97", "grey", (255, 128, 128), (128, 128, 255)), ("button195", "yellow", (200, 0, 0), (0, 0, 200)) })
+            foreach (var (button, second, left, right) in new[] { ("button96", "grey", (128, 0, 0), (0, 0, 128)), ("button97", "grey", (128, 0, 0), (0, 0, 128)), ("button195", "yellow", (200, 0, 0), (0, 0, 200)) })
             {
                 var o = PPT.Run("picture P1 100 100 160 80 rb.png", $"picture P2 140 120 160 80 {second}.png", "select P1 P2", "click " + button, "print");
                 Assert.Contains("2 个形状", o);
@@ -129,11 +129,14 @@ namespace Tests
         }
 
         [Fact]
-        public void PictureJobWithNothingSelected()
+        public void PictureJobWithNothingOrSlidesSelected()
         {
             var o = PPT.Run("select", "click button69");
             Assert.Single(PPT.Host.Messages);
             Assert.Contains("消息: 请选中一张图片", o);
+            o = PPT.Run("rect A 100 100 200 100", "selectslides 1", "click button68", "click button75", "print");
+            Assert.Equal(new[] { "请先选中一个元素", "请先选中形状" }, PPT.Host.Messages);
+            Assert.Contains("A [AutoShape Rectangle] 100,100 200x100 填充", o);
         }
     }
 }

@@ -26,12 +26,12 @@ namespace OneKeyTools_PPT {
             return Color.FromArgb(A, r, g, b);
         }
         /// <summary>
-        /// Polar-style conversion of the point (i, j). i must be nonzero, because j / i is an
-        /// integer division and throws DivideByZeroException when i is 0.
+        /// Polar-style conversion of the point (i, j). j / i is divided in floating point, so the
+        /// angle for i = 2 and j = 1 is atan(0.5), not atan(0).
         /// </summary>
         public int[] XTo(int i, int j, Bitmap bmp0) {
             double r = Math.Sqrt((double)(i * i + j * j));
-            double a = Math.Atan((double)(j / i));
+            double a = Math.Atan((double)j / i);
             int x1 = (int)(r * Math.Cos(a));
             int x2 = (int)(r * Math.Sin(a));
             return new int[] { x1, x2 };

@@ -20,9 +20,10 @@ namespace OneKeyTools_PPT
             Microsoft.Office.Interop.PowerPoint.Selection slts = app.ActiveWindow.Selection;
             Microsoft.Office.Interop.PowerPoint.Slide pptslide = app.ActiveWindow.View.Slide;
             string paths = app.ActivePresentation.Path;
-            // With nothing selected there is no range to convert, so the user is prompted and
-            // nothing changes.
-            if (slts.Type == PpSelectionType.ppSelectionNone)
+            if (paths.Length > 0) paths += System.IO.Path.DirectorySeparatorChar;
+            // With nothing selected, or slides selected, there is no range to convert, so the
+            // user is prompted and nothing changes.
+            if (slts.Type == PpSelectionType.ppSelectionNone || slts.Type == PpSelectionType.ppSelectionSlides)
             {
                 System.Windows.Forms.MessageBox.Show("请先选中一个元素");
                 return;
@@ -376,9 +377,9 @@ namespace OneKeyTools_PPT
         {
             Microsoft.Office.Interop.PowerPoint.Selection slcts = app.ActiveWindow.Selection;
             Microsoft.Office.Interop.PowerPoint.Slide pptslide = app.ActiveWindow.View.Slide;
-            // Only the "nothing selected" case is rejected here. Any other selection type goes on
-            // to read ShapeRange.
-            if (slcts.Type == PpSelectionType.ppSelectionNone)
+            // Nothing selected or slides selected is rejected here. Shapes or text go on to read
+            // ShapeRange.
+            if (slcts.Type == PpSelectionType.ppSelectionNone || slcts.Type == PpSelectionType.ppSelectionSlides)
             {
                 System.Windows.Forms.MessageBox.Show("请先选中形状");
                 return;

@@ -169,6 +169,7 @@ namespace OneKeyTools_PPT
 
             Microsoft.Office.Interop.PowerPoint.Selection Sel = app.ActiveWindow.Selection; //获取选区
             String filePath = app.ActivePresentation.Path;
+            if (filePath.Length > 0) filePath += System.IO.Path.DirectorySeparatorChar;
             //判断选区是否合法
             if (Sel.Type !=
                   Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes||Sel.ShapeRange.Count<2)
@@ -414,7 +415,7 @@ namespace OneKeyTools_PPT
         {
             Microsoft.Office.Interop.PowerPoint.Selection currenSelection = app.ActiveWindow.Selection;
             //选中文字可多选
-            if ((int)currenSelection.Type == (int)Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone)//没有选中元素的情况下
+            if ((int)currenSelection.Type == (int)Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone || currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionSlides)//没有选中元素的情况下
             {
                 MessageBox.Show("支持的情形有：" + System.Environment.NewLine + "1.选中至少2个纯色形状，且第1个形状不能是组合" + System.Environment.NewLine
                     + "2.只选中一个组合" + System.Environment.NewLine + "3.选中一个组合内2个以上形状" + System.Environment.NewLine + "4.选中文字");

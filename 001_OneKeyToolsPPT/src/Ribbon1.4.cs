@@ -296,8 +296,8 @@ using System.Windows.Forms;
                     // A rotated shape is re-pasted as a flat PNG, which has no rotation. It is
                     // then re-centred on the old centre so the exported pixels line up with the
                     // slide position used for the overlap. Only later pictures are deleted after
-                    // re-pasting (line 443). Here the original stays and the pasted copy becomes
-                    // the base layer.
+                    // re-pasting (below). Here the original stays and the pasted copy becomes
+                    // the base layer, deleted once every picture is blended.
                     if (shape1.Rotation != 0)
                     {
                         left1 = shape1.Left + shape1.Width / 2;
@@ -486,6 +486,7 @@ using System.Windows.Forms;
             // If the loop throws, neither the bitmap nor the temporary files are cleaned up.
             bmp1.Dispose();
             System.IO.File.Delete(pptPath + "xshape.png");
+            if (sr[1].Rotation != 0) shape1.Delete();
         }
         #endregion //图片相乘
 
@@ -594,9 +595,9 @@ using System.Windows.Forms;
                                         //改变透明度
                                         newA = color2.A * color1.A / 255;
                                         //改变颜色
-                                        int newR = color2.R * (255 - color1.R) / 255 + color1.R;
-                                        int newG = color2.G * (255 - color1.G) / 255 + color1.G;
-                                        int newB = color2.B * (255 - color1.B) / 255 + color1.B;
+                                        int newR = color2.R * color1.R / 255;
+                                        int newG = color2.G * color1.G / 255;
+                                        int newB = color2.B * color1.B / 255;
 
                                         this.bmp2.SetPixel(obj2x + i2, obj2y + j, System.Drawing.Color.FromArgb(newA, newR, newG, newB));
 
@@ -623,9 +624,9 @@ using System.Windows.Forms;
                                         //改变透明度
                                         newA = color2.A * color1.A / 255;
                                         //改变颜色
-                                        int newR = color2.R * (255 - color1.R) / 255 + color1.R;
-                                        int newG = color2.G * (255 - color1.G) / 255 + color1.G;
-                                        int newB = color2.B * (255 - color1.B) / 255 + color1.B;
+                                        int newR = color2.R * color1.R / 255;
+                                        int newG = color2.G * color1.G / 255;
+                                        int newB = color2.B * color1.B / 255;
 
                                         bmp2.SetPixel(obj2x + i3, obj2y + j, System.Drawing.Color.FromArgb(newA, newR, newG, newB));
 
@@ -645,6 +646,7 @@ using System.Windows.Forms;
             }
             bmp1.Dispose();
             System.IO.File.Delete(pptPath + "xshape.png");
+            if (sr[1].Rotation != 0) shape1.Delete();
         }
         #endregion //图片正片叠底
         #region //点击播放PPT上的文字

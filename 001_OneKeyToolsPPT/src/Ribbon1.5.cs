@@ -18,6 +18,7 @@ namespace OneKeyTools_PPT
 			PowerPoint.Slide curslide = app.ActiveWindow.View.Slide;
 			// 获取当前路径
 			string slidepath = app.ActivePresentation.Path;
+			if (slidepath.Length > 0) slidepath += System.IO.Path.DirectorySeparatorChar;
 			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.ShapeRange.Count < 2)
 			{
                 System.Windows.Forms.MessageBox.Show("至少选择两张图片");
@@ -229,6 +230,7 @@ namespace OneKeyTools_PPT
 				}
 				bmp1.Dispose();
 				System.IO.File.Delete(slidepath + "xshape.png");
+				if (shaperange[1].Rotation != 0) shape.Delete();
 			}
 		}
 		public void button196_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
