@@ -109,6 +109,8 @@ namespace Tests
             var o = PPT.Run("textbox T1 10 10 100 40 Hello", "textbox T2 120 10 100 40 World", "select T1 T2", "click button34", "print");
             Assert.Contains("[TextBox] 220,10 100x", o);
             Assert.Contains("文字 \"HelloWorld\"", o);
+            PPT.More("selectslides 1", "click button34");
+            Assert.Equal(new[] { "请选中至少2个文本框" }, PPT.Host.Messages);
         }
 
         [Fact]
@@ -117,6 +119,14 @@ namespace Tests
             var o = PPT.Run("textbox T1 10 10 100 40 Hello", "textbox T2 120 10 100 40 World", "group G T1 T2",
                 "select G/T1 G/T2", "click button34", "print");
             Assert.Contains("文字 \"HelloWorld\"", o);
+        }
+
+        [Fact]
+        public void MarginsToZeroOnWholeSlidesPassOverShapesWithoutText()
+        {
+            var o = PPT.Run("line L 10 200 200 200", "textbox T 10 10 100 40 Hello", "selectslides 1", "click button76");
+            Assert.DoesNotContain("出错", o);
+            Assert.Equal(new[] { 0f, 0f, 0f, 0f }, PPT.On(() => { var t = PPT.Host.Find("T").TextFrame2; return new[] { t.MarginLeft, t.MarginRight, t.MarginTop, t.MarginBottom }; }));
         }
 
         [Fact]

@@ -110,6 +110,11 @@ namespace Tests
                 Assert.True(jpg.GetPixel(533, 720 + 333).B > 200 && jpg.GetPixel(533, 720 + 333).R < 60); // slide 2: blue oval
             }
             Assert.Contains("打开: " + folder + Path.DirectorySeparatorChar, opened);
+            // A gap in the numbers (测试_2.jpg gone): the user's 测试_3.jpg stays, the new image takes the next free number.
+            using (var own = new Bitmap(10, 10)) own.Save(Path.Combine(folder, "测试_3.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+            PPT.More("click button163");
+            Assert.Equal(new[] { "测试_1.jpg", "测试_3.jpg", "测试_4.jpg" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f));
+            using (var own = new Bitmap(Path.Combine(folder, "测试_3.jpg"))) Assert.Equal(new Size(10, 10), own.Size);
         }
 
         [Fact]

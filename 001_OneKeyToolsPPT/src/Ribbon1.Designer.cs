@@ -153,6 +153,7 @@ namespace OneKeyTools_PPT
                     dir = new System.IO.DirectoryInfo(path);
                     //得到目录里的文件
                     int delay = dir.GetFiles().Length + (i - i + 1);
+                    while (System.IO.File.Exists(path + pptname + "_" + delay + ".jpg")) delay++;
                     //图片名加后缀
                     string seeimg = pptname + "_" + delay;
                     //导出图片
@@ -171,9 +172,11 @@ namespace OneKeyTools_PPT
                 diradc = new System.IO.DirectoryInfo(path);
                 //得到目录里的文件
                 del = diradc.GetFiles().Length + 1;
+                while (System.IO.File.Exists(path + pptname + "_" + del + ".jpg")) del++;
 
                 //保存并且释放
                 bit.Save(path + pptname + "_" + del + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                g.Dispose();
                 bit.Dispose();
                 System.Diagnostics.Process.Start("Explorer.exe", path);
             }
@@ -291,6 +294,7 @@ namespace OneKeyTools_PPT
                 for (int i = 1; i <= shprg.Count; i++)
                 {
                     var shp = shprg[i];
+                    if (shp.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
                     shp.TextFrame2.MarginLeft = 0;
                     shp.TextFrame2.MarginRight = 0;
                     shp.TextFrame2.MarginTop = 0;
@@ -303,6 +307,7 @@ namespace OneKeyTools_PPT
                 {
                     foreach (PowerPoint.Shape shp in slide.Shapes)
                     {
+                        if (shp.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
                         shp.TextFrame2.MarginLeft = 0;
                         shp.TextFrame2.MarginRight = 0;
                         shp.TextFrame2.MarginTop = 0;

@@ -17,8 +17,8 @@ namespace OneKeyTools_PPT
             var selection = app.ActiveWindow.Selection;//当前选择
             Slide current = app.ActiveWindow.View.Slide;//当前页面
             //幻灯片里没有选中文本框
-            if (selection.Type == PpSelectionType.ppSelectionNone
-                || selection.TextRange.Count < 2)
+            if (selection.Type != PpSelectionType.ppSelectionShapes
+                || (selection.HasChildShapeRange ? selection.ChildShapeRange : selection.ShapeRange).Count < 2)
             {
                 MessageBox.Show("请选中至少2个文本框");
                 return;
