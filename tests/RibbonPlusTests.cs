@@ -315,6 +315,11 @@ namespace Tests
                 "select B", "hold shift", "select D", "print", "select E", "select A", "hold shift", "select A", "print");
             Assert.Contains("选中: ppSelectionShapes D, B, C", o);
             Assert.Contains("选中: ppSelectionShapes A\n", o.Replace("\r", ""));
+            // An anchor left on another slide or in another window starts no range.
+            o = PPT.More("slide", "rect F 10 10 50 50", "rect G 70 10 50 50", "hold shift", "select G", "print", "select F",
+                "newwindow", "rect P 10 10 50 50", "rect Q 70 10 50 50", "hold shift", "select Q", "print", "activate 1").Replace("\r", "");
+            Assert.Contains("选中: ppSelectionShapes G\n", o);
+            Assert.Contains("选中: ppSelectionShapes Q\n", o);
         }
     }
 }

@@ -172,6 +172,12 @@ namespace OneKeyToolsPlus
                     }
                 }
             }
+            else if (Sel.Type != PpSelectionType.ppSelectionText)
+            {
+                // With no shape selected (the anchor deleted, or another slide shown), the anchor
+                // is dropped, so the next click records a new one.
+                oselshp = null;
+            }
         }
 
         private void Button3_Click(object sender, RibbonControlEventArgs e)
@@ -240,6 +246,8 @@ namespace OneKeyToolsPlus
         private void App_WindowActivate(Presentation Pres, DocumentWindow Wn)
         {
             var hwnd = Globals.ThisAddIn.Application.ActiveWindow.HWND;
+            // A Shift-click anchor from the window left behind is dropped.
+            oselshp = null;
             if (PPane != null)
             {
                 if (toggleButton1.Checked)
