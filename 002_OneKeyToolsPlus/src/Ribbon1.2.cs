@@ -8,10 +8,11 @@ namespace OneKeyToolsPlus
 {
     public partial class Ribbon1 : RibbonBase
     {
+        // Kept so that a click opens a second window only once the first is closed.
+        RandShow nForm;
+
         private void Button11_Click(object sender, RibbonControlEventArgs e)
         {
-            RandShow nForm = null;
-
             if (nForm == null || nForm.IsDisposed)
             {
                 nForm = new RandShow();

@@ -477,9 +477,10 @@ namespace OneKeyToolsPlus
                     MessageBox.Show("请选中2个以上形状，且间距不可过小");
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                // Copies and effects made before the failure stay on the slide.
+                MessageBox.Show("发生错误，连续播放未完成：" + ex.Message);
             }
         }
     }

@@ -18,6 +18,9 @@ namespace OneKeyToolsPlus
         Shape oselshp;
         bool isCustumerClick;
         List<int> osl;
+        // The windows opened from the ribbon, kept so that a click shows at most one of each.
+        ReNew rn;
+        AboutOKPlus about;
         private System.ComponentModel.IContainer components;
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
@@ -83,7 +86,6 @@ namespace OneKeyToolsPlus
 
         private void Button2_Click(object sender, RibbonControlEventArgs e)
         {
-            ReNew rn = null;
             if (rn == null || rn.IsDisposed)
             {
                 rn = new ReNew();
@@ -182,11 +184,10 @@ namespace OneKeyToolsPlus
 
         private void Button3_Click(object sender, RibbonControlEventArgs e)
         {
-            AboutOKPlus rn = null;
-            if (rn == null || rn.IsDisposed)
+            if (about == null || about.IsDisposed)
             {
-                rn = new AboutOKPlus();
-                rn.Show();
+                about = new AboutOKPlus();
+                about.Show();
             }
         }
 
