@@ -165,6 +165,9 @@ namespace Tests
         {
             var o = PPT.Run("rect A 10 10 50 50", "click button37");
             Assert.Equal(1, Count(o, "消息: 选中至少1个纯色矢量形状"));
+            // Slides selected: each colour job says so too.
+            PPT.Run("rect A 10 10 50 50", "selectslides 1", "click button35", "click button36", "click button37", "click button38");
+            Assert.Equal(new[] { "请先选中一个带渐变填充的矢量形状", "请选择至少两个纯色矢量形状", "选中至少1个纯色矢量形状", "选中至少1个纯色矢量形状" }, PPT.Host.Messages);
         }
 
         [Fact]

@@ -92,6 +92,9 @@ namespace Tests
             Run(ThreeLines, "click button197");
             Assert.Equal(new[] { "请选择至少2个不同宽度的线条" }, PPT.Host.Messages);
             Assert.Equal(new[] { 1f, 2f, 5f }, Weights("L1", "L2", "L3"));
+            Run(ThreeLines, "selectslides 1", "click button196", "click button197", "click button200", "click button201", "click button199", "click button198");
+            Assert.Equal(new[] { "请选中至少一个图形，注意不要选占位符", "请选择至少2个不同宽度的线条", "请选中至少2个形状", "请至少选择2个形状", "请至少选择2个形状" }, PPT.Host.Messages.Take(5));
+            Assert.StartsWith("支持的情形有：", PPT.Host.Messages[5]);
         }
 
         // ---------------------------------------------------------------- slides

@@ -134,8 +134,8 @@ namespace Tests
             var o = PPT.Run("select", "click button69");
             Assert.Single(PPT.Host.Messages);
             Assert.Contains("消息: 请选中一张图片", o);
-            o = PPT.Run("rect A 100 100 200 100", "selectslides 1", "click button68", "click button75", "print");
-            Assert.Equal(new[] { "请先选中一个元素", "请先选中形状" }, PPT.Host.Messages);
+            o = PPT.Run("rect A 100 100 200 100", "selectslides 1", "click button68", "click button75", "click button69", "click button96", "click button97", "click button195", "print");
+            Assert.Equal(new[] { "请先选中一个元素", "请先选中形状", "请选中一张图片", "至少选择两张图片", "至少选择两张图片", "至少选择两张图片" }, PPT.Host.Messages);
             Assert.Contains("A [AutoShape Rectangle] 100,100 200x100 填充", o);
         }
     }

@@ -24,7 +24,7 @@ using System.Windows.Forms;
         public void button69_Click(object sender, RibbonControlEventArgs e)
         {
             Selection select = app.ActiveWindow.Selection;
-            if (select.Type == PpSelectionType.ppSelectionNone)
+            if (select.Type == PpSelectionType.ppSelectionNone || select.Type == PpSelectionType.ppSelectionSlides)
             {
                 MessageBox.Show("请选中一张图片");
                 return;
@@ -272,9 +272,9 @@ using System.Windows.Forms;
             {
                 pptPath += "\\";
             }
-            // The Count check only runs when something is selected, because the || short-circuits.
+            // The Count check only runs when shapes or text are selected, because the || short-circuits.
             // Selecting text still yields a ShapeRange, so the type is not checked further here.
-            if (sel.Type == PpSelectionType.ppSelectionNone || sel.ShapeRange.Count < 2)
+            if (sel.Type == PpSelectionType.ppSelectionNone || sel.Type == PpSelectionType.ppSelectionSlides || sel.ShapeRange.Count < 2)
             {
                 MessageBox.Show("至少选择两张图片");
                 return;
@@ -503,7 +503,7 @@ using System.Windows.Forms;
             {
                 pptPath += "\\";
             }
-            if (sel.Type == PpSelectionType.ppSelectionNone || sel.ShapeRange.Count < 2)
+            if (sel.Type == PpSelectionType.ppSelectionNone || sel.Type == PpSelectionType.ppSelectionSlides || sel.ShapeRange.Count < 2)
             {
                 MessageBox.Show("至少选择两张图片");
                 return;

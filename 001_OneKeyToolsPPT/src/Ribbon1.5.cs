@@ -19,7 +19,7 @@ namespace OneKeyTools_PPT
 			// 获取当前路径
 			string slidepath = app.ActivePresentation.Path;
 			if (slidepath.Length > 0) slidepath += System.IO.Path.DirectorySeparatorChar;
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.ShapeRange.Count < 2)
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides || sel.ShapeRange.Count < 2)
 			{
                 System.Windows.Forms.MessageBox.Show("至少选择两张图片");
 				return;
@@ -238,7 +238,7 @@ namespace OneKeyTools_PPT
 			PowerPoint.Selection sel = app.ActiveWindow.Selection;
 			PowerPoint.Slides slds = app.ActivePresentation.Slides;
 
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
 			{
 				System.Windows.Forms.MessageBox.Show("请选中至少一个图形，注意不要选占位符");
 				return;
@@ -297,7 +297,7 @@ namespace OneKeyTools_PPT
 			PowerPoint.Selection sel = app.ActiveWindow.Selection;
 			// A single non-group shape, or fewer than two shapes, is rejected before the weights
 			// are read.
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone ||
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides ||
 				sel.ShapeRange.Count == 1 && sel.ShapeRange[1].Type != MsoShapeType.msoGroup ||
 				sel.ShapeRange[1].Type != MsoShapeType.msoGroup && sel.ShapeRange.Count < 2)
 			{
@@ -386,7 +386,7 @@ namespace OneKeyTools_PPT
 		public void button198_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
 		{
 			PowerPoint.Selection sel = app.ActiveWindow.Selection;
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
 			{
                 System.Windows.Forms.MessageBox.Show("支持的情形有：" + System.Environment.NewLine +
 					"1.选中至少3个纯色形状，且第1个形状不能是组合" + System.Environment.NewLine +
@@ -652,7 +652,7 @@ namespace OneKeyTools_PPT
 		public void button200_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
 		{
 			PowerPoint.Selection sel = app.ActiveWindow.Selection;
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
 			{
                 System.Windows.Forms.MessageBox.Show("请选中至少2个形状");
 				return;
@@ -693,7 +693,7 @@ namespace OneKeyTools_PPT
 		public void button201_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
 		{
 			PowerPoint.Selection sel = app.ActiveWindow.Selection;
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
 			{
                 System.Windows.Forms.MessageBox.Show("请至少选择2个形状");
 				return;
@@ -752,7 +752,7 @@ namespace OneKeyTools_PPT
 		public void button199_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
 		{
 			PowerPoint.Selection sel = app.ActiveWindow.Selection;
-			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
+			if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone || sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
 			{
                 System.Windows.Forms.MessageBox.Show("请至少选择2个形状");
 				return;

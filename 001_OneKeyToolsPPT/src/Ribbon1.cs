@@ -49,7 +49,7 @@ namespace OneKeyTools_PPT
         public void button35_Click(object sender, RibbonControlEventArgs e)
         {
             var selection = app.ActiveWindow.Selection;//当前选择
-            if (selection.Type == PpSelectionType.ppSelectionNone ||
+            if (selection.Type == PpSelectionType.ppSelectionNone || selection.Type == PpSelectionType.ppSelectionSlides ||
                 (!selection.HasChildShapeRange && selection.ShapeRange.Fill.Type != Microsoft.Office.Core.MsoFillType.msoFillGradient)
                 || (selection.HasChildShapeRange && selection.ChildShapeRange.Fill.Type != Microsoft.Office.Core.MsoFillType.msoFillGradient))
             {
@@ -87,7 +87,7 @@ namespace OneKeyTools_PPT
         {
             Slide current = app.ActiveWindow.View.Slide;//当前页面
             var selection = app.ActiveWindow.Selection;//当前选择
-            if (selection.Type == PpSelectionType.ppSelectionNone)
+            if (selection.Type == PpSelectionType.ppSelectionNone || selection.Type == PpSelectionType.ppSelectionSlides)
             {
                 MessageBox.Show("请选择至少两个纯色矢量形状");
                 return;
@@ -151,7 +151,7 @@ namespace OneKeyTools_PPT
         public void button37_Click(object sender, RibbonControlEventArgs e)
         {
             var selection = app.ActiveWindow.Selection;//当前选择
-            if (selection.Type == PpSelectionType.ppSelectionNone)
+            if (selection.Type == PpSelectionType.ppSelectionNone || selection.Type == PpSelectionType.ppSelectionSlides)
             {
                 MessageBox.Show("选中至少1个纯色矢量形状");
                 return;
@@ -198,7 +198,7 @@ namespace OneKeyTools_PPT
         public void button38_Click(object sender, RibbonControlEventArgs e)
         {
             var selection = app.ActiveWindow.Selection;//当前选择
-            if (selection.Type == PpSelectionType.ppSelectionNone)
+            if (selection.Type == PpSelectionType.ppSelectionNone || selection.Type == PpSelectionType.ppSelectionSlides)
             {
                 MessageBox.Show("选中至少1个纯色矢量形状");
                 return;
