@@ -244,14 +244,15 @@ using System.Windows.Forms;
                 foreach (Shape shape in slide.Shapes)
                 {
                     // Matching uses exact float equality on Height and Width. Sizes that differ
-                    // only by rounding are not treated as the same. The pattern shape itself
-                    // always matches, so the list is never empty.
+                    // only by rounding are not treated as the same. A top-level pattern always
+                    // matches itself; a pattern inside a group may leave the list empty.
                     if (shape.Height == s.Height && shape.Width == s.Width)
                     {
                         newList.Add(shape.Name);
                     }
                 }
-                slide.Shapes.Range(newList.ToArray()).Select();
+                if (newList.Count > 0)
+                    slide.Shapes.Range(newList.ToArray()).Select();
             }
         }
         #endregion //设置相似选择结束
@@ -716,7 +717,8 @@ using System.Windows.Forms;
                             newList.Add(shape.Name);
                         }
                     }
-                    slide.Shapes.Range(newList.ToArray()).Select();
+                    if (newList.Count > 0)
+                        slide.Shapes.Range(newList.ToArray()).Select();
                 }
                 else
                 {
