@@ -111,6 +111,8 @@ namespace Tests
             Assert.Contains("文字 \"HelloWorld\"", o);
             PPT.More("selectslides 1", "click button34");
             Assert.Equal(new[] { "请选中至少2个文本框" }, PPT.Host.Messages);
+            o = PPT.Run("textbox T1 10 10 100 40 Hello", "line L 10 60 100 60", "textbox T2 120 10 100 40 World", "select T1 L T2", "click button34", "print");
+            Assert.Contains("文字 \"HelloWorld\"", o);
         }
 
         [Fact]

@@ -37,8 +37,10 @@ namespace OneKeyTools_PPT
             //以此复制文本框的内容
             for (int i = shaperange.Count, j = 1; j <= i; j++)
             {
-                // The texts are joined directly with no separator, in selection order.
-                tf2.TextRange.Text += shaperange[j].TextFrame2.TextRange.Text;
+                // The texts are joined directly with no separator, in selection order; a shape
+                // without a text frame (a picture, a line) adds nothing.
+                if (shaperange[j].HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
+                    tf2.TextRange.Text += shaperange[j].TextFrame2.TextRange.Text;
                 tf2.AutoSize = Microsoft.Office.Core.MsoAutoSize.msoAutoSizeShapeToFitText;
             }
         }
