@@ -163,15 +163,20 @@ namespace Tests
             Assert.Contains("幻灯片 2: 2 个形状\n  A [AutoShape Rectangle] 10,10 100x50 旋转 30", o);
             Assert.Contains("幻灯片 3 (当前): 2 个形状\n  A [AutoShape Rectangle] 10,10 100x50 旋转 30", o);
             Assert.Equal(3, Count(o, "B [AutoShape Oval] 200,100 40x40"));
+            // A stored shape deleted since: the paste fails with a message.
+            PPT.On(() => { PPT.Host.Presentation.Slides[1].Shapes["B"].Delete(); return 0; });
+            o = PPT.More("press buttonLight4");
+            Assert.Contains("消息: 粘贴失败，请按Ctrl重新读取对象", o);
+            Assert.DoesNotContain("出错", o);
         }
 
-        /// <summary>Line spacing of T1, T2 and the table's cells (1,1) and (1,2); 0 points shows as -0.</summary>
+        /// <summary>Line spacing of T1, T2, the table's cells (1,1) and (1,2) and the placeholder Ph; 0 points shows as -0.</summary>
         private static float[] Spacing()
         {
             return PPT.On(() =>
             {
                 var t = PPT.Host.Find("Tb").Table;
-                return new[] { PPT.Host.Find("T1"), PPT.Host.Find("T2"), t.Cell(1, 1).Shape, t.Cell(1, 2).Shape }
+                return new[] { PPT.Host.Find("T1"), PPT.Host.Find("T2"), t.Cell(1, 1).Shape, t.Cell(1, 2).Shape, PPT.Host.Find("Ph") }
                     .Select(s => s.TextFrame2.TextRange.ParagraphFormat)
                     .Select(f => f.LineRuleWithin == MsoTriState.msoTrue ? f.SpaceWithin : -f.SpaceWithin).ToArray();
             });
@@ -184,21 +189,22 @@ namespace Tests
             try
             {
                 // Ctrl sets every text on the selected slide, table cells too; the typed value is saved on Enter.
-                PPT.Run(Pane("textbox T1 0 0 100 30 一行", "textbox T2 0 50 100 60 两\\n行", "table Tb 1 2 200 0 200 50", "cell Tb 1 1 a", "cell Tb 1 2 b\\nc",
-                    "type textBoxPlus1 1.5", "enter textBoxPlus1", "selectslides 1", "hold ctrl", "press buttonLight5"));
+                PPT.Run(Pane("textbox T1 0 0 100 30 一行", "textbox T2 0 50 100 60 两\\n行", "table Tb 1 2 200 0 200 50", "cell Tb 1 1 a", "cell Tb 1 2 b\\nc"));
+                PPT.On(() => { var p = PPT.Slide.Shapes.AddPlaceholder(Microsoft.Office.Interop.PowerPoint.PpPlaceholderType.ppPlaceholderBody, 0, 120, 100, 30); p.Name = "Ph"; return p.TextFrame2.TextRange.Text = "正文"; });
+                PPT.More("type textBoxPlus1 1.5", "enter textBoxPlus1", "selectslides 1", "hold ctrl", "press buttonLight5");
                 Assert.Equal(1.5f, Saved("ppSpacing"));
-                Assert.Equal(new[] { 1.5f, 1.5f, 1.5f, 1.5f }, Spacing());
-                // 1x without a key: single-line text only, in shapes and in table cells alike.
+                Assert.Equal(new[] { 1.5f, 1.5f, 1.5f, 1.5f, 1.5f }, Spacing());
+                // 1x without a key: single-line text only, in shapes, placeholders and table cells alike.
                 PPT.More("press buttonLight6");
-                Assert.Equal(new[] { 1f, 1.5f, 1f, 1.5f }, Spacing());
+                Assert.Equal(new[] { 1f, 1.5f, 1f, 1.5f, 1f }, Spacing());
                 // Without Ctrl the set value goes to text of several lines only.
                 PPT.More("type textBoxPlus1 2", "select T1 T2 Tb", "press buttonLight5");
-                Assert.Equal(new[] { 1f, 2f, 1f, 2f }, Spacing());
+                Assert.Equal(new[] { 1f, 2f, 1f, 2f, 1f }, Spacing());
                 // Shift: 0 points; Ctrl with nothing selected: 1x on every slide.
                 PPT.More("select T2", "hold shift", "press buttonLight6");
-                Assert.Equal(new[] { 1f, -0f, 1f, 2f }, Spacing());
+                Assert.Equal(new[] { 1f, -0f, 1f, 2f, 1f }, Spacing());
                 PPT.More("select", "hold ctrl", "press buttonLight6");
-                Assert.Equal(new[] { 1f, 1f, 1f, 1f }, Spacing());
+                Assert.Equal(new[] { 1f, 1f, 1f, 1f, 1f }, Spacing());
             }
             finally { PPT.More("type textBoxPlus1 " + old, "enter textBoxPlus1"); }
         }
@@ -278,8 +284,9 @@ namespace Tests
         public void SplitPicturesAndShapesIntoTiles()
         {
             Picture();
+            // Columns, then rows: "2 1" cuts the picture into a left and a right half.
             var o = PPT.Run(Command("图形分割", "picture P 10 10 -1 -1 p.png", "oval O 200 200 100 100", "select P",
-                "type textBoxPlus2 1 2", "enter textBoxPlus2", "select O", "type textBoxPlus2 2 2 1 1", "enter textBoxPlus2", "print"));
+                "type textBoxPlus2 2 1", "enter textBoxPlus2", "select O", "type textBoxPlus2 2 2 1 1", "enter textBoxPlus2", "print"));
             Assert.Contains("幻灯片 1 (当前): 6 个形状", o);
             var crops = PPT.On(() => PPT.Slide.Shapes.Cast<Microsoft.Office.Interop.PowerPoint.Shape>().Take(2)
                 .Select(s => s.Left + ":" + Math.Round(s.PictureFormat.CropLeft, 1) + "/" + Math.Round(s.PictureFormat.CropRight, 1)).ToArray());

@@ -123,6 +123,8 @@ namespace Tests
             o = PPT.More("selectslides 1", "press buttonLight10", "print");
             Assert.Contains("消息: 已将所选页面中的所有元素转为png/jpg图片", o);
             Assert.Equal(3, Count(o, "[Picture]"));
+            // The pictures keep the shapes' stacking order.
+            Assert.Equal("89.9 299.5 400", string.Join(" ", Model(() => PPT.Slide.Shapes.Cast<Shape>().Select(s => N(s.Left)))));
         }
 
         [Fact]
@@ -177,6 +179,10 @@ namespace Tests
             o = PPT.More("choose comboBoxPlus1 色相", "set trackBarPlus1 Value 85", "set trackBarPlus1 Value 90", "set trackBarPlus1 Value 85", "print");
             Assert.True(Has(o, "填充 #78EB78 线条 #2F4F7F 1"));
             Assert.True(Has(o, "渐变 #78EB78@0/#EB7878@1 线条 #2F4F7F 1"));
+            // Saturation and lightness stop at their ends.
+            o = PPT.Run(Pane("rect A 100 100 100 50", "fill A 255 0 0", "select A", "choose comboBoxPlus1 饱和度", "set trackBarPlus1 Value 64", "print",
+                "choose comboBoxPlus1 亮度", "set trackBarPlus1 Value 128", "print"));
+            Assert.True(Has(o, "填充 #FE0101 线条 #2F4F7F 1") && Has(o, "填充 #FFFFFF 线条 #2F4F7F 1"));
         }
 
         [Fact]
@@ -192,12 +198,12 @@ namespace Tests
         }
 
         [Fact]
-        public void SliderOffsetsTransparencyWithWrap()
+        public void SliderOffsetsTransparencyWithinZeroAndOne()
         {
             var o = PPT.Run(Pane("rect A 100 100 100 50", "fill A 255 0 0 0.2", "rect B 300 100 40 40", "fill B 0 0 255 0.8",
                 "select A B", "choose comboBoxPlus1 透明度", "type textBoxPlus3 30", "enter textBoxPlus3", "print"));
             Assert.True(Has(o, "填充 #FF0000 透明 0.5 线条 #2F4F7F 1"));
-            Assert.True(Has(o, "填充 #0000FF 透明 0.1 线条 #2F4F7F 1"));
+            Assert.True(Has(o, "填充 #0000FF 透明 1 线条 #2F4F7F 1"));
         }
 
         [Fact]
@@ -265,6 +271,10 @@ namespace Tests
             var o = PPT.Run(Pane("rect A 100 100 50 30", "fill A 255 0 0", "oval C 300 300 20 40", "fill C 0 0 255", "rect B 500 100 50 30", "fill B 255 0 0",
                 "select A", "press buttonLight14", "print"));
             Assert.Contains("选中: ppSelectionShapes A, B", o);
+            // Lines have no text frame: their outlines still count.
+            o = PPT.Run(Pane("line L1 100 100 200 100", "outline L1 255 0 0 2", "line L2 100 200 200 200", "outline L2 255 0 0 2", "line L3 100 300 200 300", "outline L3 0 0 255 2",
+                "select L1", "press buttonLight14", "print"));
+            Assert.Contains("选中: ppSelectionShapes L1, L2\n", o);
         }
 
         [Fact]

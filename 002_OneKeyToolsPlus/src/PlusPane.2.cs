@@ -391,11 +391,11 @@ namespace OneKeyToolsPlus
             else if ( copyshps != null && selection.Type != PpSelectionType.ppSelectionSlides)
             {
                 Microsoft.Office.Interop.PowerPoint.Slide slide1 = app.ActiveWindow.View.Slide;
-                // Copy runs just before each paste, because the clipboard may have changed since
-                // the shapes were stored.
-                copyshps.Copy();
                 try
                 {
+                    // Copy runs just before each paste, because the clipboard may have changed
+                    // since the shapes were stored; it fails once a stored shape is deleted.
+                    copyshps.Copy();
                     ShapeRange shapeRange = slide1.Shapes.Paste();
                     for (int n = 1; n <= shapeRange.Count; n++)
                     {
@@ -408,18 +408,18 @@ namespace OneKeyToolsPlus
                 }
                 catch
                 {
-
+                    MessageBox.Show("粘贴失败，请按Ctrl重新读取对象");
                 }
             }
             else if (copyshps != null && selection.Type == PpSelectionType.ppSelectionSlides)
             {
                 foreach (Slide slide2 in selection.SlideRange)
                 {
-                    // The copy is repeated for each slide so that every paste reads the stored
-                    // shapes, not some other clipboard content.
-                    copyshps.Copy();
                     try
                     {
+                        // The copy is repeated for each slide so that every paste reads the stored
+                        // shapes, not some other clipboard content.
+                        copyshps.Copy();
                         ShapeRange shapeRange = slide2.Shapes.Paste();
                         for (int n = 1; n <= shapeRange.Count; n++)
                         {
@@ -430,7 +430,7 @@ namespace OneKeyToolsPlus
                     }
                     catch
                     {
-
+                        MessageBox.Show("粘贴失败，请按Ctrl重新读取对象");
                     }
                 }
             }

@@ -57,7 +57,7 @@ namespace OneKeyToolsPlus
                                 }
                             }
                         }
-                        else if (shp.Type == MsoShapeType.msoAutoShape || shp.Type == MsoShapeType.msoFreeform || shp.Type == MsoShapeType.msoTextBox)
+                        else if (shp.Type == MsoShapeType.msoAutoShape || shp.Type == MsoShapeType.msoFreeform || shp.Type == MsoShapeType.msoTextBox || shp.Type == MsoShapeType.msoPlaceholder)
                         {
                             if (shp.HasTextFrame == MsoTriState.msoTrue && shp.TextFrame.HasText == MsoTriState.msoTrue)
                             {

@@ -181,8 +181,7 @@ namespace OneKeyToolsPlus
 
                     //解析参数
                     string[] p = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
-                    // Despite the names, cols is passed on as n1 (rows of the loop) and rows as n2
-                    // (columns).
+                    // The split routines take the rows as n1 and the columns as n2.
                     int cols = int.Parse(p[0]);   //分割列数（竖线）
                     int rows = int.Parse(p[1]);   //分割行数（横线）
                     float h_hp = 0;   //增加横向间距单元格（竖线方向）
@@ -235,21 +234,21 @@ namespace OneKeyToolsPlus
                             {
                                 if (obj.AutoShapeType == MsoAutoShapeType.msoShapeRectangle)
                                 {
-                                    PicSplit(obj, cols, rows, h_hp, h_vp, mode);
+                                    PicSplit(obj, rows, cols, h_hp, h_vp, mode);
                                 }
                                 else
                                 {
-                                    OtherSplit(newslide, obj, cols, rows, h_hp, h_vp, mode);
+                                    OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
                                 }
                             }
-                            else if (officever >= 10)
+                            else if (officever >= 14)
                             {
                                 //旧版office不支持Intersect方法
-                                ShapeSplit(newslide, obj, cols, rows, h_hp, h_vp, mode);
+                                ShapeSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                             else
                             {
-                                OtherSplit(newslide, obj, cols, rows, h_hp, h_vp, mode);
+                                OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                         }
                         else if (obj.Type == MsoShapeType.msoPicture)
@@ -257,18 +256,18 @@ namespace OneKeyToolsPlus
                             //图片类型
                             if (obj.AutoShapeType == MsoAutoShapeType.msoShapeRectangle)
                             {
-                                PicSplit(obj, cols, rows, h_hp, h_vp, mode);
+                                PicSplit(obj, rows, cols, h_hp, h_vp, mode);
                             }
                             else
                             {
-                                OtherSplit(newslide, obj, cols, rows, h_hp, h_vp, mode);
+                                OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                         }
                         else
                         {
                             // Any other kind, such as groups or charts, goes through the PNG
                             // raster path.
-                            OtherSplit(newslide, obj, cols, rows, h_hp, h_vp, mode);
+                            OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
                         }
                     }
                 }
@@ -696,8 +695,8 @@ namespace OneKeyToolsPlus
                     {
                         float start = float.Parse(p[0]); //起始角度
                         // Two values spread the angles evenly from start to end in selection
-                        // order. With one shape, the step divides by zero.
-                        float angle = (float.Parse(p[1]) - start) / (shapes.Count - 1);//度数相加(默认对象按顺序排列布局)
+                        // order. One shape takes the start angle.
+                        float angle = (float.Parse(p[1]) - start) / Math.Max(shapes.Count - 1, 1);//度数相加(默认对象按顺序排列布局)
                         for (int i = 1; i <= shapes.Count; i++)
                         {
                             shapes[i].Rotation = start + angle * (i - 1);
@@ -711,7 +710,7 @@ namespace OneKeyToolsPlus
                         // Three values also fan the shapes out along a line from the first shape's
                         // centre, placed "space" points apart and pointing at the opposite of each
                         // shape's angle.
-                        float angle = (end - start) / (shapes.Count - 1);//度数相加(默认对象按顺序排列布局)
+                        float angle = (end - start) / Math.Max(shapes.Count - 1, 1);//度数相加(默认对象按顺序排列布局)
                         for (int i = 1; i <= shapes.Count; i++)
                         {
                             double angle_t = start + angle * (i - 1);
@@ -915,9 +914,8 @@ namespace OneKeyToolsPlus
                         {
                             for (int i = 1; i <= shapes[1].GroupItems.Count; i++)
                             {
-                                // The step is worked out again on each pass. A one-member group,
-                                // or n = 1 below, divides by zero, giving NaN in float, and the
-                                // catch swallows the resulting error.
+                                // The step is worked out again on each pass. One shape (n = 1
+                                // below) takes the start depth.
                                 float z_angle2 = (z_end - z_start) / (shapes[1].GroupItems.Count - 1);
                                 shapes[1].GroupItems[i].ThreeD.Z = z_start + z_angle2 * (i - 1);
 
@@ -927,7 +925,7 @@ namespace OneKeyToolsPlus
                         {
                             for (int i = 1; i <= n; i++)
                             {
-                                float z_angle = (z_end - z_start) / (n - 1);
+                                float z_angle = (z_end - z_start) / Math.Max(n - 1, 1);
                                 PPT.Shape shp = shapes[i];
                                 shp.ThreeD.Z = z_start + z_angle * (i - 1);
                             }

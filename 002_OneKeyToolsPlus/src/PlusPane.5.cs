@@ -283,8 +283,9 @@ namespace OneKeyToolsPlus
                 if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)//按住shift，导出为png并填充到同位置的矩形中
                 {
                     // One temporary file beside the presentation is reused for every shape and
-                    // deleted after each one; an unsaved presentation has no path to put it in.
-                    var mypath = Path.Combine(app.ActivePresentation.Path, "xshape.png");
+                    // deleted after each one; an unsaved presentation has no path, so it goes to
+                    // the temporary folder.
+                    var mypath = Path.Combine(app.ActivePresentation.Path == "" ? Path.GetTempPath() : app.ActivePresentation.Path, "xshape.png");
 
                     for (int i = 0; i < selShapeList1.Count; i++)
                     {
@@ -307,7 +308,7 @@ namespace OneKeyToolsPlus
                         }else{
                             sel1.Copy();
                             var sp1 = XSlide.Shapes.PasteSpecial(PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
-                            sp1.ScaleHeight(1, MsoTriState.msoFalse, MsoScaleFrom.msoScaleFromTopLeft);
+                            sp1.ScaleHeight(1, MsoTriState.msoTrue, MsoScaleFrom.msoScaleFromTopLeft);
                             // The new rectangle is centred on the centre of the original shape,
                             // using the measured picture size.
                             var sp2 = XSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, sel1.Left + sel1.Width / 2 - sp1.Width / 2, sel1.Top + sel1.Height / 2 - sp1.Height / 2, sp1.Width, sp1.Height);
@@ -363,11 +364,11 @@ namespace OneKeyToolsPlus
 
                 foreach (PowerPoint.Slide slide in selection.SlideRange)//将全部转为图片，记得提示立即备份
                 {
-                    // The loop runs from the last shape back to the first, so deleting shape i
-                    // never shifts the indexes of shapes still to be handled.
+                    // Each pass converts the bottom shape, Shapes[1], and deletes it; its picture
+                    // goes on top of the pictures before it, so the stacking order is kept.
                     for (int i = slide.Shapes.Count; i >= 1; i--)
                     {
-                        slide.Shapes[i].Copy();
+                        slide.Shapes[1].Copy();
                         PowerPoint.Shape sp2 = null;
                         try
                         {
@@ -385,11 +386,11 @@ namespace OneKeyToolsPlus
                             sp2 = slide.Shapes.PasteSpecial(PowerPoint.PpPasteDataType.ppPasteBitmap, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
                         }
                         sp2.ScaleHeight(1, MsoTriState.msoTrue, MsoScaleFrom.msoScaleFromMiddle);
-                        sp2.Left = slide.Shapes[i].Left + slide.Shapes[i].Width / 2 - sp2.Width / 2;
-                        sp2.Top = slide.Shapes[i].Top + slide.Shapes[i].Height / 2 - sp2.Height / 2;
-                        // This removes the original shape at index i; the pasted picture is added
-                        // at the end of the collection, so it does not sit at index i.
-                        slide.Shapes[i].Delete();
+                        sp2.Left = slide.Shapes[1].Left + slide.Shapes[1].Width / 2 - sp2.Width / 2;
+                        sp2.Top = slide.Shapes[1].Top + slide.Shapes[1].Height / 2 - sp2.Height / 2;
+                        // The pasted picture is added at the end of the collection, so index 1 is
+                        // still the original.
+                        slide.Shapes[1].Delete();
                     }
                 }
 

@@ -374,9 +374,10 @@ namespace OneKeyToolsPlus
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Slide sd in sel.SlideRange)
                     {
-                        // Only transparency is saved in the slide path. Gradient stop brightness
-                        // is not read or restored here.
+                        // As in the shape path, transparency and gradient stop brightness are
+                        // saved and restored around each colour change.
                         float tTransparency = 0;
+                        float tBrightness = 0;
                         if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                         //替文字颜色
                         {
@@ -406,11 +407,12 @@ namespace OneKeyToolsPlus
                                                 }
                                                 else if (s2.TextFrame2.TextRange.Font.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillGradient)
                                                 {
-                                                    // Each stop keeps its own transparency, but
-                                                    // brightness is left as the colour change sets it.
+                                                    // Each stop keeps its own transparency and
+                                                    // brightness.
                                                     foreach (Microsoft.Office.Core.GradientStop gs in s2.TextFrame2.TextRange.Font.Fill.GradientStops)
                                                     {
                                                         tTransparency = gs.Transparency;
+                                                        tBrightness = gs.Color.Brightness;
                                                         if (tColor < 0)
                                                         {
                                                             getThemeRGB2(gs, tColor);
@@ -419,6 +421,7 @@ namespace OneKeyToolsPlus
                                                         {
                                                             gs.Color.RGB = tColor;
                                                         }
+                                                        gs.Color.Brightness = tBrightness;
                                                         gs.Transparency = tTransparency;
                                                     }
                                                 }
@@ -459,6 +462,7 @@ namespace OneKeyToolsPlus
                                             foreach (Microsoft.Office.Core.GradientStop gs in s.TextFrame2.TextRange.Font.Fill.GradientStops)
                                             {
                                                 tTransparency = gs.Transparency;
+                                                tBrightness = gs.Color.Brightness;
                                                 if (tColor < 0)
                                                 {
                                                     getThemeRGB2(gs, tColor);
@@ -467,6 +471,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     gs.Color.RGB = tColor;
                                                 }
+                                                gs.Color.Brightness = tBrightness;
                                                 gs.Transparency = tTransparency;
                                             }
                                         }
@@ -561,6 +566,7 @@ namespace OneKeyToolsPlus
                                                     foreach (Microsoft.Office.Core.GradientStop gs in s2.Fill.GradientStops)
                                                     {
                                                         tTransparency = gs.Transparency;
+                                                        tBrightness = gs.Color.Brightness;
                                                         if (tColor < 0)
                                                         {
                                                             getThemeRGB2(gs, tColor);
@@ -569,6 +575,7 @@ namespace OneKeyToolsPlus
                                                         {
                                                             gs.Color.RGB = tColor;
                                                         }
+                                                        gs.Color.Brightness = tBrightness;
                                                         gs.Transparency = tTransparency;
                                                     }
                                                 }
@@ -609,6 +616,7 @@ namespace OneKeyToolsPlus
                                             foreach (Microsoft.Office.Core.GradientStop gs in s.Fill.GradientStops)
                                             {
                                                 tTransparency = gs.Transparency;
+                                                tBrightness = gs.Color.Brightness;
                                                 if (tColor < 0)
                                                 {
                                                     getThemeRGB2(gs, tColor);
@@ -617,6 +625,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     gs.Color.RGB = tColor;
                                                 }
+                                                gs.Color.Brightness = tBrightness;
                                                 gs.Transparency = tTransparency;
                                             }
                                         }

@@ -170,9 +170,9 @@ namespace OneKeyToolsPlus
                             this.s = ((hsl / 256) % 256);
                             this.l = ((hsl / 256) / 256) % 256;
                             this.s += tmp;
-                            // Saturation wraps like hue instead of clamping, so 250 + 10 gives 4.
-                            if (s > 255) s %= 256;
-                            else if (s < 0) s = 256 + s;
+                            // Unlike hue, saturation is clamped, so 250 + 10 gives 255.
+                            if (s > 255) s = 255;
+                            else if (s < 0) s = 0;
                             oshp.Fill.ForeColor.RGB = cp.Hsl2Rgb(h, s, l);
                             ix++;
                         }
@@ -187,8 +187,8 @@ namespace OneKeyToolsPlus
                                 this.s = ((hsl / 256) % 256);
                                 this.l = ((hsl / 256) / 256) % 256;
                                 this.s += tmp;
-                                if (s > 255) s %= 256;
-                                else if (s < 0) s = 256 + s;
+                                if (s > 255) s = 255;
+                                else if (s < 0) s = 0;
                                 oshp.Fill.GradientStops[i].Color.RGB = cp.Hsl2Rgb(h, s, l);
                                 oshp.Fill.GradientStops[i].Transparency = trans;
                                 ix++;
@@ -224,8 +224,8 @@ namespace OneKeyToolsPlus
                             this.s = ((hsl / 256) % 256);
                             this.l = ((hsl / 256) / 256) % 256;
                             this.l += tmp;
-                            if (l > 255) l %= 256;
-                            else if (l < 0) l = 256 + l;
+                            if (l > 255) l = 255;
+                            else if (l < 0) l = 0;
                             oshp.Fill.ForeColor.RGB = cp.Hsl2Rgb(h, s, l);
                             ix++;
                         }
@@ -240,8 +240,8 @@ namespace OneKeyToolsPlus
                                 this.s = ((hsl / 256) % 256);
                                 this.l = ((hsl / 256) / 256) % 256;
                                 this.l += tmp;
-                                if (l > 255) l %= 256;
-                                else if (l < 0) l = 256 + l;
+                                if (l > 255) l = 255;
+                                else if (l < 0) l = 0;
                                 oshp.Fill.GradientStops[i].Color.RGB = cp.Hsl2Rgb(h, s, l);
                                 oshp.Fill.GradientStops[i].Transparency = trans;
                                 ix++;
@@ -268,8 +268,8 @@ namespace OneKeyToolsPlus
                         textBoxPlus3.Text = tmp.ToString();
                     }
                     // The percent from the slider or text box becomes a fraction. Stored per-fill
-                    // transparencies (otr) are combined with it and kept in [0, 1] by wrapping:
-                    // 0.8 + 0.3 gives 0.1, and 0.2 - 0.5 gives 0.7.
+                    // transparencies (otr) are combined with it and kept in [0, 1] by clamping:
+                    // 0.8 + 0.3 gives 1, and 0.2 - 0.5 gives 0.
                     tmp /= 100;
                     int ix = 0;
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape oshp in oshps)
@@ -280,8 +280,8 @@ namespace OneKeyToolsPlus
                             // otr is indexed the same way as ocol, one entry per solid or picture
                             // fill and one per gradient stop. Other fill types take no entry.
                             trans = otr[ix] + tmp;
-                            if (trans > 1) trans--;
-                            else if (trans < 0) trans = 1 + trans;
+                            if (trans > 1) trans = 1;
+                            else if (trans < 0) trans = 0;
                             oshp.Fill.Transparency = trans;
                             ix++;
                         }
@@ -290,8 +290,8 @@ namespace OneKeyToolsPlus
                             for (int i = 1; i <= oshp.Fill.GradientStops.Count; i++)
                             {
                                 trans = otr[ix] + tmp;
-                                if (trans > 1) trans--;
-                                else if (trans < 0) trans = 1 + trans;
+                                if (trans > 1) trans = 1;
+                                else if (trans < 0) trans = 0;
                                 oshp.Fill.GradientStops[i].Transparency = trans;
                                 ix++;
                             }

@@ -517,7 +517,7 @@ namespace OneKeyToolsPlus
                                 {
                                     score += 1;
                                 }
-                                if (shp.ThreeD.ContourWidth == osh.ThreeD.ContourWidth && shp.ThreeD.ContourColor == osh.ThreeD.ContourColor)
+                                if (shp.ThreeD.ContourWidth == osh.ThreeD.ContourWidth && shp.ThreeD.ContourColor.RGB == osh.ThreeD.ContourColor.RGB)
                                 {
                                     score += 1;
                                 }
@@ -538,10 +538,10 @@ namespace OneKeyToolsPlus
                                     score += 1;
                                 }
                             }
-                            // Shapes with no text frame get their size compared again here. A
-                            // shape without text that already went through the else branch above
-                            // can earn these size points twice.
-                            if (shp.HasTextFrame == MsoTriState.msoFalse && shp.TextFrame2.HasText == MsoTriState.msoFalse)
+                            // Shapes without text (no text frame, or an empty one) get their size
+                            // compared again here, so they earn these size points twice. The text
+                            // frame is read only when the shape has one.
+                            if (shp.HasTextFrame == MsoTriState.msoFalse || shp.TextFrame2.HasText == MsoTriState.msoFalse)
                             {
                                 if (shp.Width == osh.Width)
                                 {

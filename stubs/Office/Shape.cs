@@ -279,6 +279,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         }
         public void Copy()
         {
+            if (List.Any(s => s.Deleted)) throw new System.Runtime.InteropServices.COMException("ShapeRange.Copy : Invalid request.  The object does not exist.");
             First.Slide.Application.CopyToClipboard(List.OrderBy(s => s.ZOrderPosition));
         }
 

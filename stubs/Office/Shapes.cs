@@ -48,6 +48,13 @@ namespace Microsoft.Office.Interop.PowerPoint
             s.HasTextFrameValue = true; s.WordWrapValue = MsoTriState.msoTrue; s.AutoSizeValue = MsoAutoSize.msoAutoSizeShapeToFitText;
             return s;
         }
+        public Shape AddPlaceholder(PpPlaceholderType Type, float Left, float Top, float Width, float Height)
+        {
+            var s = New(MsoShapeType.msoPlaceholder, "Content Placeholder", Left, Top, Width, Height);
+            s.AutoShapeType = MsoAutoShapeType.msoShapeRectangle; s.Fill.Visible = MsoTriState.msoFalse; s.Line.Visible = MsoTriState.msoFalse;
+            s.HasTextFrameValue = true; s.PlaceholderFormat.Type = Type;
+            return s;
+        }
         public Shape AddLine(float BeginX, float BeginY, float EndX, float EndY)
         {
             var s = New(MsoShapeType.msoLine, "Straight Connector", Math.Min(BeginX, EndX), Math.Min(BeginY, EndY), Math.Abs(EndX - BeginX), Math.Abs(EndY - BeginY));
