@@ -320,6 +320,10 @@ namespace Tests
                 "newwindow", "rect P 10 10 50 50", "rect Q 70 10 50 50", "hold shift", "select Q", "print", "activate 1").Replace("\r", "");
             Assert.Contains("选中: ppSelectionShapes G\n", o);
             Assert.Contains("选中: ppSelectionShapes Q\n", o);
+            // An anchor that a job deleted (button32 with Shift keeps 5 and 6) is dropped at the next Shift-click; the one after anchors a range.
+            o = PPT.Run("rect 1 80 80 40 40", "rect 2 480 80 40 40", "rect 3 80 380 40 40", "rect 4 480 380 40 40", "rect 5 280 230 40 40", "rect 6 280 80 40 40",
+                "select 1 2 3 4 5 6", "hold shift", "click 002:button32", "hold shift", "select 6", "hold shift", "select 5", "hold shift", "select 6", "print").Replace("\r", "");
+            Assert.Contains("选中: ppSelectionShapes 6, 5\n", o);
         }
     }
 }

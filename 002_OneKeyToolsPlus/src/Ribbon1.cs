@@ -169,8 +169,9 @@ namespace OneKeyToolsPlus
                     catch
                     {
                         // If any step above throws, the anchor is at least put back in the
-                        // selection.
-                        oselshp.Select(MsoTriState.msoFalse);
+                        // selection; an anchor that no longer exists is dropped.
+                        try { oselshp.Select(MsoTriState.msoFalse); }
+                        catch { oselshp = null; }
                     }
                 }
             }
