@@ -174,11 +174,10 @@ namespace OneKeyToolsPlus
         }
         #region 继承
 
-        public FormPlus(IContainer container)
+        public FormPlus(IContainer container) : this()
         {
+            // The panels, the frame and the size come from the constructor above.
             container.Add(this);
-
-            InitializeComponent();
         }
 
         private IContainer components;

@@ -56,18 +56,24 @@ namespace OneKeyToolsPlus
                     // Format 14 is CF_ENHMETAFILE. The shape copied above is read back as an
                     // enhanced metafile and cloned, then saved as PNG so the bitmap keeps
                     // transparency. The clipboard has to be open before GetClipboardData and
-                    // closed afterwards so other programs can use it.
-                    var emf = Win32ClipboardAPI.GetClipboardData(14);
-                    // With no EMF there (Mono has no Win32 clipboard, and its GDI+ cannot save an EMF
-                    // as PNG), the PNG that PowerPoint puts on the clipboard beside it is read.
-                    if (emf == IntPtr.Zero) (Clipboard.GetData("PNG") as System.IO.MemoryStream)?.WriteTo(ms);
-                    var metaFile = emf == IntPtr.Zero ? null : new Metafile(emf, false).Clone() as Metafile; //解决图片有黑边的问题
-                    metaFile?.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                    // The stream stays open while the image is in use, as Image.FromStream
-                    // requires. Here it is disposed at the end of the using block.
-                    this.img = Image.FromStream(ms);
-                    metaFile?.Dispose();
-                    Win32ClipboardAPI.CloseClipboard();
+                    // closed afterwards, even when reading fails, so other programs can use it.
+                    try
+                    {
+                        var emf = Win32ClipboardAPI.GetClipboardData(14);
+                        // With no EMF there (Mono has no Win32 clipboard, and its GDI+ cannot save an EMF
+                        // as PNG), the PNG that PowerPoint puts on the clipboard beside it is read.
+                        if (emf == IntPtr.Zero) (Clipboard.GetData("PNG") as System.IO.MemoryStream)?.WriteTo(ms);
+                        var metaFile = emf == IntPtr.Zero ? null : new Metafile(emf, false).Clone() as Metafile; //解决图片有黑边的问题
+                        metaFile?.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                        // The stream stays open while the image is in use, as Image.FromStream
+                        // requires, so the image gets a stream of its own; ms goes at the end of the block.
+                        this.img = Image.FromStream(new System.IO.MemoryStream(ms.ToArray()));
+                        metaFile?.Dispose();
+                    }
+                    finally
+                    {
+                        Win32ClipboardAPI.CloseClipboard();
+                    }
                 }
 
                 if (this.img != null)
@@ -144,7 +150,7 @@ namespace OneKeyToolsPlus
             }
             catch
             {
-
+                MessageBox.Show("导出到幻灯片失败");
             }
 
         }
@@ -163,8 +169,9 @@ namespace OneKeyToolsPlus
                 {
                     DefaultSetting();
                     this.checkBoxPlus1.Checked = false;
-                    // Image.FromFile keeps the file locked while the image is alive.
-                    img = Image.FromFile(openFileDialog.FileName);
+                    // The file is read into memory, so it is not locked while the image is alive
+                    // and can be opened again or saved over.
+                    img = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(openFileDialog.FileName)));
                     this.pictureBox1.Image = img;
                     this.oshp = null;
                 }
@@ -185,9 +192,8 @@ namespace OneKeyToolsPlus
                 {
                     if (this.pictureBox1.Image != null)
                     {
-                        var fileExtension = System.IO.Path.GetExtension(sfd.FileName); //获取文件的扩展名
-                        // The comparison is case-sensitive, so an upper-case extension matches no
-                        // branch and nothing is saved, although Explorer still opens.
+                        var fileExtension = System.IO.Path.GetExtension(sfd.FileName).ToLower(); //获取文件的扩展名
+                        // The extension is compared in lower case, so ".PNG" saves as PNG too.
                         if (fileExtension == ".png")
                         {
                             this.pictureBox1.Image.Save(sfd.FileName, ImageFormat.Png);
@@ -330,29 +336,31 @@ namespace OneKeyToolsPlus
                     }
                     bmp.UnlockBits(bmpData);
 
+                    // The faded copy shown before goes; the base image stays.
+                    var shown = pictureBox1.Image;
                     pictureBox1.Image = (Image)bmp.Clone();
+                    if (shown != this.img) shown?.Dispose();
                 }
             }
             else if(vradioButtonPlus.Checked)
             {
-                // Vertical mode: q is still computed from the width, and the outer loop counts to
-                // width while the inner loop counts to height. The pointer still walks memory row
-                // by row, so the i < q test is made against the outer counter.
+                // Vertical fade: D is a percent of the height. The pointer walks memory row by
+                // row, so the outer counter i is the row, and rows with i < q get alpha scaled by i/q.
                 int D = this.TtrackBarPlus.Value;
                 using (Bitmap bmp = new Bitmap(this.img))
                 {
                     // If D is 0, q is 0 and no pixel meets i < q, so the division by q never runs.
                     // The same holds for j < q in horizontal mode.
-                    var q = (int)(D * 0.01f * bmp.Width);
+                    var q = (int)(D * 0.01f * bmp.Height);
                     var width = bmp.Width;
                     var height = bmp.Height;
                     var bmpData = bmp.LockBits(new Rectangle(0, 0, width, height),
                         ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
                     var nOffset = bmpData.Stride - width * 4;
                     var prow = (byte*)bmpData.Scan0;
-                    for (var i = 0; i < width; i++)
+                    for (var i = 0; i < height; i++)
                     {
-                        for (var j = 0; j < height; j++)
+                        for (var j = 0; j < width; j++)
                         {
                             if (prow[3] != 0)
                             {
@@ -376,7 +384,9 @@ namespace OneKeyToolsPlus
                     }
                     bmp.UnlockBits(bmpData);
 
+                    var shown = pictureBox1.Image;
                     pictureBox1.Image = (Image)bmp.Clone();
+                    if (shown != this.img) shown?.Dispose();
                 }
             }
             else if (allradioButtonPlus.Checked)
@@ -414,7 +424,9 @@ namespace OneKeyToolsPlus
                     }
                     bmp.UnlockBits(bmpData);
 
+                    var shown = pictureBox1.Image;
                     pictureBox1.Image = (Image)bmp.Clone();
+                    if (shown != this.img) shown?.Dispose();
                 }
             }
         }
