@@ -404,5 +404,23 @@ namespace Tests
             foreach (var m in new[] { "请选择一个元素", "请选中2个图形", "请选中矢量对象进行读取", "请至少选择三个形状", "请输入大于1的正整数", "数值只能是[0, 1]之间" })
                 Assert.Equal(1, Count(o, "消息: " + m));
         }
+
+        [Fact]
+        public void SliderDraggedPastAnEndTakesThatEnd()
+        {
+            PPT.Run(Pane("rect A 100 100 100 50", "select A", "choose comboBoxPlus1 水平位置"));
+            Action<int> drag = x => PPT.On(() =>
+            {
+                var bar = PPT.Host.Control("trackBarPlus1");
+                foreach (var m in new[] { "OnMouseMove", "OnMouseUp" })
+                    typeof(Control).GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 0, x, 5, 0) });
+                return 0;
+            });
+            drag(500);
+            Assert.Equal("910,100 100x50", Box("A"));
+            drag(-20);
+            Assert.Equal("-50,100 100x50", Box("A"));
+        }
     }
 }

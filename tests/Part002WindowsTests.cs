@@ -103,18 +103,32 @@ namespace Tests
         }
 
         [Fact]
-        public void PicTransparentOpensAFileFlipsItFadesItEvenlyAndPastesItCentred()
+        public void PicTransparentOpensAFileFlipsItFadesItEvenlyThenDownwardAndPastesItCentred()
         {
             RedBluePicture("pt-in.png");
             var o = PPT.Run("click 002:button6", "check checkBoxPlus1", "answer pt-in.png", "press pictureBox1 left", "check checkBoxPlus1",
-                            "press allradioButtonPlus", "type TtextBoxPlus 40", "enter TtextBoxPlus", "answer pt-out.png", "press pictureBox1 right",
-                            "press buttonLight1", "print");
+                            "press allradioButtonPlus");
+            // A paste of line breaks only into the value box pastes nothing and leaves the clipboard as it was.
+            Assert.Equal("\r\n", PPT.On(() =>
+            {
+                var box = PPT.Host.Control("TtextBoxPlus");
+                System.Windows.Forms.Clipboard.SetText("\r\n");
+                box.GetType().GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                   .Invoke(box, new object[] { System.Windows.Forms.Message.Create(box.Handle, 0x0302, IntPtr.Zero, IntPtr.Zero) });
+                return System.Windows.Forms.Clipboard.GetText();
+            }));
+            o += PPT.More("type TtextBoxPlus 40", "enter TtextBoxPlus", "answer pt-out.png", "press pictureBox1 right",
+                          "press vradioButtonPlus", "type TtextBoxPlus 50", "enter TtextBoxPlus", "answer pt-v2.png", "press pictureBox1 right",
+                          "press buttonLight1", "print");
             Assert.Contains("打开文件: pt-in.png", o);
             using (var b = new Bitmap(Path.Combine(PPT.Folder, "pt-out.png")))
             {
                 Color left = b.GetPixel(2, 10), right = b.GetPixel(37, 10);
                 Assert.True(left.A == 153 && left.B > 250 && left.R < 5 && right.A == 153 && right.R > 250 && right.B < 5, left + " " + right);
             }
+            // The vertical fade takes the evened picture as its base and fades its top half row by row.
+            using (var b = new Bitmap(Path.Combine(PPT.Folder, "pt-v2.png")))
+                Assert.Equal("76 76 153 153", string.Join(" ", b.GetPixel(2, 5).A, b.GetPixel(37, 5).A, b.GetPixel(2, 15).A, b.GetPixel(37, 15).A));
             Assert.Contains("[Picture] 465,262.5 30x15 图片", o);
         }
     }

@@ -320,9 +320,11 @@ namespace OneKeyToolsPlus
                 tbr.TickBorderColor = boxBorder;
                 tbr.BordFillStartColor = titleNormal;
                 tbr.HotBorderThumbColor = titleNormal;
-                // Each call adds another subscription. The handlers read the current fields, so
-                // repeated subscriptions all set the same colour.
+                // A handler added by an earlier switch is taken off first, so each control keeps
+                // one subscription however often the scheme changes.
+                tbr.MouseHover -= TkBarHover;
                 tbr.MouseHover += TkBarHover;
+                tbr.MouseLeave -= TkBarLeave;
                 tbr.MouseLeave += TkBarLeave;
             }
             else if (ctl.Name.Contains("checkBox"))
@@ -331,7 +333,9 @@ namespace OneKeyToolsPlus
                 cbp.ForeColor = normalLabel;
                 cbp.BoxFillColor = boxFill;
                 cbp.BoxBorderColor = boxBorder;
+                cbp.MouseHover -= ChBoxForeHover;
                 cbp.MouseHover += ChBoxForeHover;
+                cbp.MouseLeave -= ChBoxForeLeave;
                 cbp.MouseLeave += ChBoxForeLeave;
             }
             else if (ctl.Name.Contains("radioButton"))
@@ -340,7 +344,9 @@ namespace OneKeyToolsPlus
                 rbp.ForeColor = normalLabel;
                 rbp.RadioBgColor = boxFill;
                 rbp.RadioColor = boxBorder;
+                rbp.MouseHover -= RdBtnHover;
                 rbp.MouseHover += RdBtnHover;
+                rbp.MouseLeave -= RdBtnLeave;
                 rbp.MouseLeave += RdBtnLeave;
             }
             else if (ctl.Name.Contains("labelN"))
@@ -362,7 +368,9 @@ namespace OneKeyToolsPlus
                 {
                     lb.ForeColor = titleNormal;
                 }
+                lb.MouseHover -= LabelHover;
                 lb.MouseHover += LabelHover;
+                lb.MouseLeave -= LabelLeave;
                 lb.MouseLeave += LabelLeave;
             }
 

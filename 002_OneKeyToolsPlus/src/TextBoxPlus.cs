@@ -233,7 +233,8 @@ namespace OneKeyToolsPlus
             {
                 s = Clipboard.GetText();
                 Clipboard.Clear();
-                Clipboard.SetText(s.Replace(char.ConvertFromUtf32(13), "").Replace(char.ConvertFromUtf32(10), ""));
+                // Text of line breaks only leaves the clipboard empty, so nothing is pasted.
+                if (s.Trim('\r', '\n').Length > 0) Clipboard.SetText(s.Replace(char.ConvertFromUtf32(13), "").Replace(char.ConvertFromUtf32(10), ""));
                 if (s.Length > 0) { b = true; }
             }
             // 调用基类函数
@@ -291,9 +292,10 @@ namespace OneKeyToolsPlus
                         // have focus, so it disappears as soon as the user starts typing.
                         if (Text.Length == 0 && !string.IsNullOrEmpty(EmptyText) && !Focused)
                         {
-                            TextRenderer.DrawText(g, EmptyText, this.font, new Rectangle(1, 1, Width, Height), EmptyTextColor, TextFormatFlags.RightToLeft);
+                            TextRenderer.DrawText(g, EmptyText, this.Font, new Rectangle(1, 1, Width, Height), EmptyTextColor, GetTextFormatFlags(TextAlign, RightToLeft == RightToLeft.Yes));
                         }
                     }
+                    g.Dispose();
                 }
                 m.Result = IntPtr.Zero;
                 // Every DC from GetWindowDC is handed back here after drawing.
@@ -325,19 +327,22 @@ namespace OneKeyToolsPlus
         }
         /// <summary>
         /// Sets the edit control's formatting rectangle inset by TextMargin. With a 100x24 box and
-        /// a margin of 2 all round, the rectangle is X=3, Y=4, Width=94, Height=22. While the text
-        /// is empty nothing is sent.
+        /// a margin of 2 all round, the rectangle runs from X=3, Y=4 to the right edge 97 and the
+        /// bottom edge 22. While the text is empty nothing is sent.
         /// </summary>
         public void SetTextDispLayout()
         {
             if (this.Text != "")
             {
                 Rectangle rc = default(Rectangle);
-                SizeF size = CreateGraphics().MeasureString(this.Text, this.Font);
+                SizeF size;
+                using (Graphics g = CreateGraphics()) { size = g.MeasureString(this.Text, this.Font); }
                 rc.Y = 2 + this.TextMargin.Top;
                 rc.X = 1 + this.TextMargin.Left;
                 rc.Height = this.Height - 2;
-                rc.Width = this.Width - this.TextMargin.Right - this.TextMargin.Left - 2;
+                // EM_SETRECT reads the rectangle as a RECT, so Width and Height hold the right and
+                // bottom edges.
+                rc.Width = this.Width - this.TextMargin.Right - 1;
                 SendMessage(this.Handle, EM_SETRECT, IntPtr.Zero, ref rc);
             }
         }

@@ -23,6 +23,8 @@ namespace OneKeyToolsPlus
                     throw new System.Exception("最大值必须大于最小值");
                 }
                 maxNum = value;
+                // A value above the new maximum is brought down to it.
+                if (this.value > maxNum) { this.Value = maxNum; }
                 this.Refresh();
             }
         }
@@ -57,6 +59,7 @@ namespace OneKeyToolsPlus
                     throw new System.Exception("最小值必须小于最大值!");
                 }
                 minNum = value;
+                if (this.value < minNum) { this.Value = minNum; }
                 this.Refresh();
             }
         }
@@ -194,10 +197,11 @@ namespace OneKeyToolsPlus
                 if (e.X >= 0 && e.X < Width - Height * 3 / 14)
                 {
                     //刻度的增量
-                    float scaleInc = (float)(this.Width - 1 - (Height * 3) / 14) / (MaxNum - MinNum);
-                    // The cast truncates, so a value is only reached once the pointer has passed
-                    // the full width of its step.
-                    int val = MinNum + (int)(e.X / scaleInc);
+                    float scaleInc = (float)(this.Width - 1 - (Height * 3) / 7) / (MaxNum - MinNum);
+                    // The span and the inset are those of OnPaint, so the thumb's centre follows the
+                    // pointer. The cast truncates, so a value is only reached once the pointer has
+                    // passed the full width of its step.
+                    int val = MinNum + (int)((e.X - Height * 3 / 14) / scaleInc);
                     if (val <= MaxNum)
                     {
                         // Setting through the property keeps the range check, the repaint and the
@@ -206,18 +210,18 @@ namespace OneKeyToolsPlus
                     }
                     else
                     {
-                        value = MaxNum;
+                        this.Value = MaxNum;
                     }
                 }
                 else
                 {
                     if (e.X < 0)
                     {
-                        value = MinNum;
+                        this.Value = MinNum;
                     }
                     else if (e.X >= Width - Height * 3 / 14)
                     {
-                        value = MaxNum;
+                        this.Value = MaxNum;
                     }
                     _isLmtd = true;
                     // While the left button is held past either end, the cursor is kept inside the
@@ -258,12 +262,11 @@ namespace OneKeyToolsPlus
             // zero is accepted.
             MaxNum = 10;
         }
-        public TrackBarPlus(IContainer container)
+        public TrackBarPlus(IContainer container) : this()
         {
-            // This overload registers the control with the container and does not apply the paint
-            // styles or the default size and range.
+            // This overload takes the paint styles, size and range of the one above and registers
+            // the control with the container.
             container.Add(this);
-            this.InitializeComponent();
         }
         protected override void OnResize(EventArgs e)
         {
