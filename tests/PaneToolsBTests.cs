@@ -149,6 +149,7 @@ namespace Tests
             PPT.On(() => PPT.Host.Find("T").TextFrame.TextRange.Characters(3, 1).Font.Size = 30);
             PPT.More("select T", "press buttonLight11");
             Assert.Equal(18f, Model(() => PPT.Host.Find("T").TextFrame.TextRange.Characters(3, 1).Font.Size));
+            Assert.Contains("消息: 请至少选择2个形状或1个文本框", PPT.More("selectslides 1", "press buttonLight11"));
         }
 
         // ------------------------------------------------------------------ slider

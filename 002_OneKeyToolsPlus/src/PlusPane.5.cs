@@ -401,7 +401,7 @@ namespace OneKeyToolsPlus
         private void SameSize(object sender, EventArgs e)//形状统一尺寸：宽度、高度、长宽；文本统一字号
         {
             var selection = app.ActiveWindow.Selection;
-            if (selection.Type == PowerPoint.PpSelectionType.ppSelectionNone) { MessageBox.Show("请至少选择2个形状或1个文本框"); return; }//请选中两个及以上的形状
+            if (selection.Type == PowerPoint.PpSelectionType.ppSelectionNone || selection.Type == PowerPoint.PpSelectionType.ppSelectionSlides) { MessageBox.Show("请至少选择2个形状或1个文本框"); return; }//请选中两个及以上的形状
 
             // A single shape with text, or a text selection, makes every character take the size
             // of the first character.
