@@ -1,343 +1,554 @@
-#pragma warning disable 1591
-
-using System;
-using System.Collections.Generic;
-using Microsoft.Office.Tools.Ribbon;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-
 namespace OneKeyTools_PPT
 {
-    public partial class Ribbon1 : Microsoft.Office.Tools.Ribbon.RibbonBase
+    partial class Ribbon1 : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
-        public void button65_Click(object sender, RibbonControlEventArgs e)
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        public Ribbon1()
+            : base(Globals.Factory.GetRibbonFactory())
         {
-            //第一步先反向选中
-            PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            if (sel.Type == PowerPoint.PpSelectionType.ppSelectionShapes)//对象
-            {
-                //选中当前幻灯片
-                PowerPoint.Slide currentslide = app.ActiveWindow.View.Slide;
-                //用于保存选中的数字。反向要用
-                List<string> objectList = new List<string>();
-
-                int fanxiang = 0;//用于记录反向
-                //先得到选中的对象
-                PowerPoint.ShapeRange shpRng = sel.ShapeRange;
-                //判断选中对象所在组
-                if (sel.HasChildShapeRange)
-                {
-                    shpRng = sel.ChildShapeRange;
-                    //得到这个范围的Z值
-                    fanxiang = shpRng[1].ZOrderPosition % 2;
-                    //重复添加数字
-                    for (int i = 1; i <= shpRng[1].ParentGroup.GroupItems.Count; i++)
-                    {
-                        //如果奇偶值相同就添加
-                        if (shpRng[1].ParentGroup.GroupItems[i].ZOrderPosition % 2 == fanxiang)
-                            objectList.Add(shpRng[1].ParentGroup.GroupItems[i].Name);
-                    }
-                }
-                else
-                {
-                    //得到这个范围的Z值
-                    fanxiang = shpRng[1].ZOrderPosition % 2;
-                    for (int i = 1; i <= currentslide.Shapes.Count; i++)
-                    {
-                        //如果奇偶值相同就添加
-                        if (currentslide.Shapes[i].ZOrderPosition % 2 == fanxiang)
-                            objectList.Add(currentslide.Shapes[i].Name);
-                    }
-                }
-                //用最简单的方式选反向
-                currentslide.Shapes.Range
-                    (objectList.ToArray()).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
-            }
-            else if (sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)//还可以选幻灯片
-            {
-                dynamic currentPPT = app.ActivePresentation.Slides;
-                //用于保存选中的数字。反向要用
-                List<int> objectList = new List<int>();
-                //用于记录反向
-                int fanxiang = sel.SlideRange[1].SlideIndex % 2;
-                for (int i = 1; i <= currentPPT.Count; i++)
-                {
-                    //如果奇偶值相同就添加
-                    if (currentPPT[i].SlideIndex % 2 == fanxiang)
-                        objectList.Add(currentPPT[i].SlideIndex);
-                }
-                currentPPT.Range(objectList.ToArray()).Select();
-            }
-            else
-            {
-                //选中当前幻灯片
-                PowerPoint.Slide currentslide = app.ActiveWindow.View.Slide;
-                //用于保存选中的数字。反向要用
-                List<string> objectList = new List<string>();
-
-                int fanxiang = 0;//用于记录反向
-                //先得到选中的对象
-                PowerPoint.ShapeRange shpRng = null;
-                //判断选中对象所在组
-                if (sel.HasChildShapeRange)
-                {
-                    shpRng = sel.ChildShapeRange;
-                    //得到这个范围的Z值
-                    fanxiang = shpRng[1].ZOrderPosition % 2;
-                    //重复添加数字
-                    for (int i = 1; i <= shpRng[1].ParentGroup.GroupItems.Count; i++)
-                    {
-                        //如果奇偶值相同就添加
-                        if (shpRng[1].ParentGroup.GroupItems[i].ZOrderPosition % 2 == fanxiang)
-                            objectList.Add(shpRng[1].ParentGroup.GroupItems[i].Name);
-                    }
-                }
-                else
-                {
-                    for (int i = 1; i <= currentslide.Shapes.Count; i++)
-                    {
-                        //如果奇偶值相同就添加
-                        if (currentslide.Shapes[i].ZOrderPosition % 2 == 1)
-                            objectList.Add(currentslide.Shapes[i].Name);
-                    }
-                }
-                //用最简单的方式选反向
-                currentslide.Shapes.Range
-                    (objectList.ToArray()).Select(Microsoft.Office.Core.MsoTriState.msoTrue);
-            }
+            InitializeComponent();
         }
 
-        public void button163_Click(object sender, RibbonControlEventArgs e)
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
         {
-            PowerPoint.Slide currentSlide = app.ActiveWindow.View.Slide;
-
-            PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            if (sel.Type == PowerPoint.PpSelectionType.ppSelectionNone)
+            if (disposing && (components != null))
             {
-                System.Windows.Forms.MessageBox.Show("请选中要导出的幻灯片");
-                return;
+                components.Dispose();
             }
-            else if (sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
-            {
-                string pptname = app.ActivePresentation.Name;
-                //判断幻灯片是不是有后缀
-                if (pptname.Contains(".pptx"))
-                    pptname = pptname.Replace(".pptx", "");
-                if (pptname.Contains(".ppt"))
-                    pptname = pptname.Replace(".ppt", "");
-                //保存文件的路径
-                string path = app.ActivePresentation.Path + System.IO.Path.DirectorySeparatorChar + pptname + " 的幻灯片" + System.IO.Path.DirectorySeparatorChar;
-                float pptw = app.ActivePresentation.PageSetup.SlideWidth;
-                float ppth = app.ActivePresentation.PageSetup.SlideHeight;
-                //取得要导出的宽度与清晰度
-                int wid = Properties.Settings.Default.pwidth;
-                float dpi = Properties.Settings.Default.dpi;
-                int hei = (int)((wid * ppth) / pptw);
-                //判断路径是否存在
-                if (!System.IO.Directory.Exists(path))
-                    System.IO.Directory.CreateDirectory(path);
-                //先导出为图片
-                System.Drawing.Bitmap bit = new System.Drawing.Bitmap(wid, hei * sel.SlideRange.Count);
-                //设置清晰度
-                bit.SetResolution(dpi, dpi);
-                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bit);
-                //重新计数
-                int del;
-                //HAHA，拼接图片哦！
-                for (int i = 1; i <= sel.SlideRange.Count; i++)
-                {
-                    //选中幻灯片
-                    var ppt = sel.SlideRange[i];
-                    //定义目录对象名
-                    System.IO.DirectoryInfo dir;
-                    //实例化的时候，给定目录的路径
-                    dir = new System.IO.DirectoryInfo(path);
-                    //得到目录里的文件
-                    int delay = dir.GetFiles().Length + (i - i + 1);
-                    while (System.IO.File.Exists(path + pptname + "_" + delay + ".jpg")) delay++;
-                    //图片名加后缀
-                    string seeimg = pptname + "_" + delay;
-                    //导出图片
-                    ppt.Export(path + seeimg + ".jpg", "jpg", wid, hei);
-                    //放入画布
-                    System.Drawing.Bitmap b = new System.Drawing.Bitmap(path + seeimg + ".jpg");
-                    g.DrawImage(b, 0, (i - 1) * hei, wid, hei);
-                    b.Dispose();
-                    //删除文件
-                    System.IO.File.Delete(path + seeimg + ".jpg");
-                }
-
-                //定义目录对象名
-                System.IO.DirectoryInfo diradc;
-                //实例化的时候，给定目录的路径
-                diradc = new System.IO.DirectoryInfo(path);
-                //得到目录里的文件
-                del = diradc.GetFiles().Length + 1;
-                while (System.IO.File.Exists(path + pptname + "_" + del + ".jpg")) del++;
-
-                //保存并且释放
-                bit.Save(path + pptname + "_" + del + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                g.Dispose();
-                bit.Dispose();
-                System.Diagnostics.Process.Start("Explorer.exe", path);
-            }
+            base.Dispose(disposing);
         }
 
-        public void button171_Click(object sender, RibbonControlEventArgs e)
-        {
-            PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            if (sel.Type == PowerPoint.PpSelectionType.ppSelectionShapes)
-            {
-                //选中当前幻灯片
-                PowerPoint.Slide currentslide = app.ActiveWindow.View.Slide;
-                float pptw = app.ActivePresentation.PageSetup.SlideWidth;
-                float ppth = app.ActivePresentation.PageSetup.SlideHeight;
+        #region Component Designer generated code
 
-                List<PowerPoint.Shape> shplist = new List<PowerPoint.Shape>();
-                foreach (PowerPoint.Shape shape in sel.ShapeRange)
-                {
-                    shplist.Add(shape);
-                }
-                for (int i = 0; i < shplist.Count; i++)
-                {
-                    //先复制
-                    shplist[i].Copy();
-                    //粘贴高分辨率图片
-                    currentslide.Shapes.PasteSpecial(PowerPoint.PpPasteDataType.ppPastePNG, Microsoft.Office.Core.MsoTriState.msoFalse, "", 0, "", Microsoft.Office.Core.MsoTriState.msoFalse);
-                    PowerPoint.Shape yingshadow = currentslide.Shapes[currentslide.Shapes.Count];
-                    float wb = (yingshadow.Width - (pptw / ppth) * yingshadow.Height) / 2;
-                    float hb = (yingshadow.Height - (ppth / pptw) * yingshadow.Width) / 2;
-                    if (yingshadow.Width >= yingshadow.Height)
-                    {
-                        if (wb >= 0)
-                        {
-                            yingshadow.PictureFormat.CropLeft = wb;
-                            yingshadow.PictureFormat.CropRight = wb;
-                        }
-                        else
-                        {
-                            yingshadow.PictureFormat.CropTop = hb;
-                            yingshadow.PictureFormat.CropBottom = hb;
-                        }
-                        yingshadow.Width = pptw;
-                    }
-                    else
-                    {
-                        if (hb >= 0)
-                        {
-                            yingshadow.PictureFormat.CropTop = hb;
-                            yingshadow.PictureFormat.CropBottom = hb;
-                        }
-                        else
-                        {
-                            yingshadow.PictureFormat.CropLeft = wb;
-                            yingshadow.PictureFormat.CropRight = wb;
-                        }
-                        yingshadow.Height = ppth;
-                    }
-                    yingshadow.Left = 0;
-                    yingshadow.Top = 0;
-                    yingshadow.ZOrder(Microsoft.Office.Core.MsoZOrderCmd.msoSendToBack);
-                    yingshadow.PictureFormat.Brightness = 0.2f;
-                    //定位回来
-                    shplist[i].Left = (pptw / 2) - (shplist[i].Width / 2);
-                    shplist[i].Top = (ppth / 2) - (shplist[i].Height / 2);
-                    //获取选择名称
-                    List<string> namelist = new List<string>();
-                    namelist.Add(shplist[i].Name);
-                    namelist.Add(yingshadow.Name);
-                    currentslide.Shapes.Range(namelist.ToArray()).Group();
-                }
-            }
-            else
-            {
-                System.Windows.Forms.MessageBox.Show("请选中图片");
-                return;
-            }
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.tab1 = this.Factory.CreateRibbonTab();
+            this.group_3Effects = this.Factory.CreateRibbonGroup();
+            this.button69 = this.Factory.CreateRibbonButton();
+            this.button80 = this.Factory.CreateRibbonButton();
+            this.button95 = this.Factory.CreateRibbonButton();
+            this.button96 = this.Factory.CreateRibbonButton();
+            this.button97 = this.Factory.CreateRibbonButton();
+            this.group_PicEffects = this.Factory.CreateRibbonGroup();
+            this.button27 = this.Factory.CreateRibbonButton();
+            this.button101 = this.Factory.CreateRibbonButton();
+            this.button104 = this.Factory.CreateRibbonButton();
+            this.group_Guides = this.Factory.CreateRibbonGroup();
+            this.button70 = this.Factory.CreateRibbonButton();
+            this.button71 = this.Factory.CreateRibbonButton();
+            this.button86 = this.Factory.CreateRibbonButton();
+            this.button87 = this.Factory.CreateRibbonButton();
+            this.button91 = this.Factory.CreateRibbonButton();
+            this.button72 = this.Factory.CreateRibbonButton();
+            this.group_Select = this.Factory.CreateRibbonGroup();
+            this.button65 = this.Factory.CreateRibbonButton();
+            this.group_ColorText = this.Factory.CreateRibbonGroup();
+            this.button34 = this.Factory.CreateRibbonButton();
+            this.button35 = this.Factory.CreateRibbonButton();
+            this.button36 = this.Factory.CreateRibbonButton();
+            this.button37 = this.Factory.CreateRibbonButton();
+            this.button38 = this.Factory.CreateRibbonButton();
+            this.button93 = this.Factory.CreateRibbonButton();
+            this.button76 = this.Factory.CreateRibbonButton();
+            this.checkBox2 = this.Factory.CreateRibbonCheckBox();
+            this.group_Lines = this.Factory.CreateRibbonGroup();
+            this.button197 = this.Factory.CreateRibbonButton();
+            this.button198 = this.Factory.CreateRibbonButton();
+            this.button200 = this.Factory.CreateRibbonButton();
+            this.button201 = this.Factory.CreateRibbonButton();
+            this.button199 = this.Factory.CreateRibbonButton();
+            this.group_Pictures = this.Factory.CreateRibbonGroup();
+            this.button68 = this.Factory.CreateRibbonButton();
+            this.button75 = this.Factory.CreateRibbonButton();
+            this.button88 = this.Factory.CreateRibbonButton();
+            this.button195 = this.Factory.CreateRibbonButton();
+            this.button171 = this.Factory.CreateRibbonButton();
+            this.group_Slides = this.Factory.CreateRibbonGroup();
+            this.button163 = this.Factory.CreateRibbonButton();
+            this.button196 = this.Factory.CreateRibbonButton();
+            this.group_Windows = this.Factory.CreateRibbonGroup();
+            this.button73 = this.Factory.CreateRibbonButton();
+            this.button74 = this.Factory.CreateRibbonButton();
+            this.button85 = this.Factory.CreateRibbonButton();
+            this.button25 = this.Factory.CreateRibbonButton();
+            this.button26 = this.Factory.CreateRibbonButton();
+            this.button90 = this.Factory.CreateRibbonButton();
+            this.button79 = this.Factory.CreateRibbonButton();
+            this.tab1.SuspendLayout();
+            this.group_3Effects.SuspendLayout();
+            this.group_PicEffects.SuspendLayout();
+            this.group_Guides.SuspendLayout();
+            this.group_Select.SuspendLayout();
+            this.group_ColorText.SuspendLayout();
+            this.group_Lines.SuspendLayout();
+            this.group_Pictures.SuspendLayout();
+            this.group_Slides.SuspendLayout();
+            this.group_Windows.SuspendLayout();
+            // 
+            // tab1
+            // 
+            this.tab1.ControlId.ControlIdType = Microsoft.Office.Tools.Ribbon.RibbonControlIdType.Office;
+            this.tab1.Groups.Add(this.group_3Effects);
+            this.tab1.Groups.Add(this.group_PicEffects);
+            this.tab1.Groups.Add(this.group_Guides);
+            this.tab1.Groups.Add(this.group_Select);
+            this.tab1.Groups.Add(this.group_ColorText);
+            this.tab1.Groups.Add(this.group_Lines);
+            this.tab1.Groups.Add(this.group_Pictures);
+            this.tab1.Groups.Add(this.group_Slides);
+            this.tab1.Groups.Add(this.group_Windows);
+            this.tab1.Label = "口袋工具";
+            this.tab1.Name = "tab1";
+            // 
+            // group_3Effects
+            // 
+            this.group_3Effects.Items.Add(this.button69);
+            this.group_3Effects.Items.Add(this.button80);
+            this.group_3Effects.Items.Add(this.button95);
+            this.group_3Effects.Items.Add(this.button96);
+            this.group_3Effects.Items.Add(this.button97);
+            this.group_3Effects.Label = "特效";
+            this.group_3Effects.Name = "group_3Effects";
+            // 
+            // button69
+            // 
+            this.button69.Label = "图片3D化";
+            this.button69.Name = "button69";
+            this.button69.ScreenTip = "图片3D化";
+            this.button69.ShowImage = true;
+            this.button69.SuperTip = "点击将一张图片3D化";
+            this.button69.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button69_Click);
+            // 
+            // button80
+            // 
+            this.button80.Label = "取色器";
+            this.button80.Name = "button80";
+            this.button80.ShowImage = true;
+            this.button80.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button80_Click);
+            // 
+            // button95
+            // 
+            this.button95.Label = "相似选择";
+            this.button95.Name = "button95";
+            this.button95.SuperTip = "选中一张形状，并点击该按钮，可多选与该形状相同大小的形状";
+            this.button95.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button95_Click);
+            // 
+            // button96
+            // 
+            this.button96.Label = "图片相乘";
+            this.button96.Name = "button96";
+            this.button96.SuperTip = "选中两张或以上的图片，点击【图片相乘】按钮，将两个重合区域的颜色进行相乘（如果有旧版方法生成的结果会生成三种方法的结果）";
+            this.button96.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button96_Click);
+            // 
+            // button97
+            // 
+            this.button97.Label = "图片正片叠底";
+            this.button97.Name = "button97";
+            this.button97.SuperTip = "选中两张或以上的图片，点击【图片正片叠底】按钮，将两个重合区域的颜色进行正片叠底";
+            this.button97.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button97_Click);
+            // 
+            // group_PicEffects
+            // 
+            this.group_PicEffects.Items.Add(this.button27);
+            this.group_PicEffects.Items.Add(this.button101);
+            this.group_PicEffects.Items.Add(this.button104);
+            this.group_PicEffects.Label = "语音播放";
+            this.group_PicEffects.Name = "group_PicEffects";
+            // 
+            // button27
+            // 
+            this.button27.Label = "语音播放";
+            this.button27.Name = "button27";
+            this.button27.SuperTip = "可读出当前页面上空格分割符分隔的英文，基础英语词汇、发音请到示例词典网dict.example查询";
+            this.button27.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button27_Click);
+            // 
+            // button101
+            // 
+            this.button101.Label = "相似填充";
+            this.button101.Name = "button101";
+            this.button101.SuperTip = "选中一张形状，并点击该按钮，可多选与该形状相同填充类型的形状";
+            this.button101.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button101_Click);
+            // 
+            // button104
+            // 
+            this.button104.Label = "选项";
+            this.button104.Name = "button104";
+            // 
+            // group_Guides
+            // 
+            this.group_Guides.Items.Add(this.button70);
+            this.group_Guides.Items.Add(this.button71);
+            this.group_Guides.Items.Add(this.button86);
+            this.group_Guides.Items.Add(this.button87);
+            this.group_Guides.Items.Add(this.button91);
+            this.group_Guides.Items.Add(this.button72);
+            this.group_Guides.Label = "参考线";
+            this.group_Guides.Name = "group_Guides";
+            // 
+            // button70
+            // 
+            this.button70.Label = "参考线0.382";
+            this.button70.Name = "button70";
+            this.button70.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button70_Click);
+            // 
+            // button71
+            // 
+            this.button71.Label = "参考线0.618";
+            this.button71.Name = "button71";
+            this.button71.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button71_Click);
+            // 
+            // button86
+            // 
+            this.button86.Label = "三分法竖线";
+            this.button86.Name = "button86";
+            this.button86.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button86_Click);
+            // 
+            // button87
+            // 
+            this.button87.Label = "三分法横线";
+            this.button87.Name = "button87";
+            this.button87.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button87_Click);
+            // 
+            // button91
+            // 
+            this.button91.Label = "中心参考线";
+            this.button91.Name = "button91";
+            this.button91.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button91_Click);
+            // 
+            // button72
+            // 
+            this.button72.Label = "清除参考线";
+            this.button72.Name = "button72";
+            this.button72.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button72_Click);
+            // 
+            // group_Select
+            // 
+            this.group_Select.Items.Add(this.button65);
+            this.group_Select.Label = "选择";
+            this.group_Select.Name = "group_Select";
+            // 
+            // button65
+            // 
+            this.button65.Label = "奇偶选择";
+            this.button65.Name = "button65";
+            this.button65.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button65_Click);
+            // 
+            // group_ColorText
+            // 
+            this.group_ColorText.Items.Add(this.button34);
+            this.group_ColorText.Items.Add(this.button35);
+            this.group_ColorText.Items.Add(this.button36);
+            this.group_ColorText.Items.Add(this.button37);
+            this.group_ColorText.Items.Add(this.button38);
+            this.group_ColorText.Items.Add(this.button93);
+            this.group_ColorText.Items.Add(this.button76);
+            this.group_ColorText.Items.Add(this.checkBox2);
+            this.group_ColorText.Label = "颜色文本";
+            this.group_ColorText.Name = "group_ColorText";
+            // 
+            // button34
+            // 
+            this.button34.Label = "组合文本框";
+            this.button34.Name = "button34";
+            this.button34.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button34_Click);
+            // 
+            // button35
+            // 
+            this.button35.Label = "渐变色拆分";
+            this.button35.Name = "button35";
+            this.button35.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button35_Click);
+            // 
+            // button36
+            // 
+            this.button36.Label = "色卡渐变合成";
+            this.button36.Name = "button36";
+            this.button36.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button36_Click);
+            // 
+            // button37
+            // 
+            this.button37.Label = "颜色转文本";
+            this.button37.Name = "button37";
+            this.button37.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button37_Click);
+            // 
+            // button38
+            // 
+            this.button38.Label = "颜色转HSL";
+            this.button38.Name = "button38";
+            this.button38.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button38_Click);
+            // 
+            // button93
+            // 
+            this.button93.Label = "颜色刷";
+            this.button93.Name = "button93";
+            this.button93.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button93_Click);
+            // 
+            // button76
+            // 
+            this.button76.Label = "文本边距归零";
+            this.button76.Name = "button76";
+            this.button76.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button76_Click);
+            // 
+            // checkBox2
+            // 
+            this.checkBox2.Label = "字体选项";
+            this.checkBox2.Name = "checkBox2";
+            this.checkBox2.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.checkBox2_Click);
+            // 
+            // group_Lines
+            // 
+            this.group_Lines.Items.Add(this.button197);
+            this.group_Lines.Items.Add(this.button198);
+            this.group_Lines.Items.Add(this.button200);
+            this.group_Lines.Items.Add(this.button201);
+            this.group_Lines.Items.Add(this.button199);
+            this.group_Lines.Label = "线条";
+            this.group_Lines.Name = "group_Lines";
+            // 
+            // button197
+            // 
+            this.button197.Label = "随机线宽";
+            this.button197.Name = "button197";
+            this.button197.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button197_Click);
+            // 
+            // button198
+            // 
+            this.button198.Label = "随机透明度";
+            this.button198.Name = "button198";
+            this.button198.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button198_Click);
+            // 
+            // button200
+            // 
+            this.button200.Label = "统一线宽";
+            this.button200.Name = "button200";
+            this.button200.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button200_Click);
+            // 
+            // button201
+            // 
+            this.button201.Label = "线宽递增";
+            this.button201.Name = "button201";
+            this.button201.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button201_Click);
+            // 
+            // button199
+            // 
+            this.button199.Label = "线宽递减";
+            this.button199.Name = "button199";
+            this.button199.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button199_Click);
+            // 
+            // group_Pictures
+            // 
+            this.group_Pictures.Items.Add(this.button68);
+            this.group_Pictures.Items.Add(this.button75);
+            this.group_Pictures.Items.Add(this.button88);
+            this.group_Pictures.Items.Add(this.button195);
+            this.group_Pictures.Items.Add(this.button171);
+            this.group_Pictures.Label = "图片";
+            this.group_Pictures.Name = "group_Pictures";
+            // 
+            // button68
+            // 
+            this.button68.Label = "转为图片填充";
+            this.button68.Name = "button68";
+            this.button68.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button68_Click);
+            // 
+            // button75
+            // 
+            this.button75.Label = "长阴影";
+            this.button75.Name = "button75";
+            this.button75.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button75_Click);
+            // 
+            // button88
+            // 
+            this.button88.Label = "形状切图";
+            this.button88.Name = "button88";
+            this.button88.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button88_Click);
+            // 
+            // button195
+            // 
+            this.button195.Label = "色相混合";
+            this.button195.Name = "button195";
+            this.button195.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button195_Click);
+            // 
+            // button171
+            // 
+            this.button171.Label = "全屏背景";
+            this.button171.Name = "button171";
+            this.button171.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button171_Click);
+            // 
+            // group_Slides
+            // 
+            this.group_Slides.Items.Add(this.button163);
+            this.group_Slides.Items.Add(this.button196);
+            this.group_Slides.Label = "幻灯片";
+            this.group_Slides.Name = "group_Slides";
+            // 
+            // button163
+            // 
+            this.button163.Label = "导出长图";
+            this.button163.Name = "button163";
+            this.button163.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button163_Click);
+            // 
+            // button196
+            // 
+            this.button196.Label = "分页粘贴";
+            this.button196.Name = "button196";
+            this.button196.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button196_Click);
+            // 
+            // group_Windows
+            // 
+            this.group_Windows.Items.Add(this.button73);
+            this.group_Windows.Items.Add(this.button74);
+            this.group_Windows.Items.Add(this.button85);
+            this.group_Windows.Items.Add(this.button25);
+            this.group_Windows.Items.Add(this.button26);
+            this.group_Windows.Items.Add(this.button90);
+            this.group_Windows.Items.Add(this.button79);
+            this.group_Windows.Label = "窗口";
+            this.group_Windows.Name = "group_Windows";
+            // 
+            // button73
+            // 
+            this.button73.Label = "对齐工具";
+            this.button73.Name = "button73";
+            this.button73.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button73_Click);
+            // 
+            // button74
+            // 
+            this.button74.Label = "表格计算";
+            this.button74.Name = "button74";
+            this.button74.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button74_Click);
+            // 
+            // button85
+            // 
+            this.button85.Label = "文本设置";
+            this.button85.Name = "button85";
+            this.button85.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button85_Click);
+            // 
+            // button25
+            // 
+            this.button25.Label = "时钟";
+            this.button25.Name = "button25";
+            this.button25.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button25_Click);
+            // 
+            // button26
+            // 
+            this.button26.Label = "倒计时";
+            this.button26.Name = "button26";
+            this.button26.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button26_Click);
+            // 
+            // button90
+            // 
+            this.button90.Label = "快捷工具";
+            this.button90.Name = "button90";
+            this.button90.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button90_Click);
+            // 
+            // button79
+            // 
+            this.button79.Label = "插件主页";
+            this.button79.Name = "button79";
+            this.button79.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button79_Click);
+            // 
+            // OneKeyToolsPPT
+            // 
+            this.Name = "OneKeyToolsPPT";
+            this.RibbonType = "Microsoft.PowerPoint.Presentation";
+            this.Tabs.Add(this.tab1);
+            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.Ribbon1_Load);
+            this.tab1.ResumeLayout(false);
+            this.tab1.PerformLayout();
+            this.group_3Effects.ResumeLayout(false);
+            this.group_3Effects.PerformLayout();
+            this.group_PicEffects.ResumeLayout(false);
+            this.group_PicEffects.PerformLayout();
+            this.group_Guides.ResumeLayout(false);
+            this.group_Guides.PerformLayout();
+            this.group_Select.ResumeLayout(false);
+            this.group_Select.PerformLayout();
+            this.group_ColorText.ResumeLayout(false);
+            this.group_ColorText.PerformLayout();
+            this.group_Lines.ResumeLayout(false);
+            this.group_Lines.PerformLayout();
+            this.group_Pictures.ResumeLayout(false);
+            this.group_Pictures.PerformLayout();
+            this.group_Slides.ResumeLayout(false);
+            this.group_Slides.PerformLayout();
+            this.group_Windows.ResumeLayout(false);
+            this.group_Windows.PerformLayout();
+
         }
 
-        public void button73_Click(object sender, RibbonControlEventArgs e)
+        #endregion
+
+        internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_3Effects;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button69;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button80;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button95;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button96;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button97;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_PicEffects;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button27;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button101;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button104;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Guides;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button70;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button71;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button86;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button87;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button91;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button72;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Select;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button65;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_ColorText;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button34;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button35;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button36;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button37;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button38;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button93;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button76;
+        internal Microsoft.Office.Tools.Ribbon.RibbonCheckBox checkBox2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Lines;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button197;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button198;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button200;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button201;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button199;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Pictures;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button68;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button75;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button88;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button195;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button171;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Slides;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button163;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button196;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Windows;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button73;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button74;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button85;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button25;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button26;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button90;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button79;
+    }
+
+    partial class ThisRibbonCollection
+    {
+        internal Ribbon1 Ribbon1
         {
-            OneKeyTools_PPT.Align_Classics myForm = null;
-            if ((myForm == null || myForm.IsDisposed))
-            {
-                myForm = new OneKeyTools_PPT.Align_Classics();
-                System.Windows.Forms.NativeWindow.FromHandle((IntPtr)System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
-                myForm.Show();
-            }
-            button73.Enabled = false;
+            get { return this.GetRibbon<Ribbon1>(); }
         }
-
-        public void button74_Click(object sender, RibbonControlEventArgs e)
-        {
-            OneKeyTools_PPT.Table_Calculation myForm = null;
-            if ((myForm == null || myForm.IsDisposed))
-            {
-                myForm = new OneKeyTools_PPT.Table_Calculation();
-                System.Windows.Forms.NativeWindow.FromHandle((IntPtr)System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
-                myForm.Show();
-            }
-            button74.Enabled = false;
-        }
-
-        public void button76_Click(object sender, RibbonControlEventArgs e)
-        {
-            PowerPoint.Selection sel = app.ActiveWindow.Selection;
-            if (sel.Type == PowerPoint.PpSelectionType.ppSelectionShapes)
-            {
-
-                PowerPoint.Slide currentslide = app.ActiveWindow.View.Slide;
-                PowerPoint.ShapeRange shprg = sel.ShapeRange;
-                if (sel.HasChildShapeRange)
-                {
-                    shprg = sel.ChildShapeRange;
-                }
-                for (int i = 1; i <= shprg.Count; i++)
-                {
-                    var shp = shprg[i];
-                    if (shp.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
-                    shp.TextFrame2.MarginLeft = 0;
-                    shp.TextFrame2.MarginRight = 0;
-                    shp.TextFrame2.MarginTop = 0;
-                    shp.TextFrame2.MarginBottom = 0;
-                }
-            }
-            else if (sel.Type == PowerPoint.PpSelectionType.ppSelectionSlides)
-            {
-                foreach (PowerPoint.Slide slide in sel.SlideRange)
-                {
-                    foreach (PowerPoint.Shape shp in slide.Shapes)
-                    {
-                        if (shp.HasTextFrame != Microsoft.Office.Core.MsoTriState.msoTrue) continue;
-                        shp.TextFrame2.MarginLeft = 0;
-                        shp.TextFrame2.MarginRight = 0;
-                        shp.TextFrame2.MarginTop = 0;
-                        shp.TextFrame2.MarginBottom = 0;
-                    }
-                }
-            }
-            else
-            {
-                System.Windows.Forms.MessageBox.Show("请选中文本框或包含文本框的幻灯片");
-                return;
-            }
-
-        }
-
-        public void checkBox2_Click(object sender, RibbonControlEventArgs e)
-        {
-            if (checkBox2.Checked)
-            {
-                OneKeyTools_PPT.Properties.Settings.Default.fontcan = true;
-                OneKeyTools_PPT.Properties.Settings.Default.Save();
-            }
-            else
-            {
-                OneKeyTools_PPT.Properties.Settings.Default.fontcan = false;
-                OneKeyTools_PPT.Properties.Settings.Default.Save();
-            }
-        }
-
     }
 }
-
-#pragma warning restore 1591
