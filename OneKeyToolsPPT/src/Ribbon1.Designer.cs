@@ -35,13 +35,13 @@ namespace OneKeyTools_PPT
         private void InitializeComponent()
         {
             this.tab1 = this.Factory.CreateRibbonTab();
-            this.group_3Effects = this.Factory.CreateRibbonGroup();
+            this.group_Effects = this.Factory.CreateRibbonGroup();
             this.button69 = this.Factory.CreateRibbonButton();
             this.button80 = this.Factory.CreateRibbonButton();
             this.button95 = this.Factory.CreateRibbonButton();
             this.button96 = this.Factory.CreateRibbonButton();
             this.button97 = this.Factory.CreateRibbonButton();
-            this.group_PicEffects = this.Factory.CreateRibbonGroup();
+            this.group_Speech = this.Factory.CreateRibbonGroup();
             this.button27 = this.Factory.CreateRibbonButton();
             this.button101 = this.Factory.CreateRibbonButton();
             this.button104 = this.Factory.CreateRibbonButton();
@@ -87,8 +87,8 @@ namespace OneKeyTools_PPT
             this.button90 = this.Factory.CreateRibbonButton();
             this.button79 = this.Factory.CreateRibbonButton();
             this.tab1.SuspendLayout();
-            this.group_3Effects.SuspendLayout();
-            this.group_PicEffects.SuspendLayout();
+            this.group_Effects.SuspendLayout();
+            this.group_Speech.SuspendLayout();
             this.group_Guides.SuspendLayout();
             this.group_Select.SuspendLayout();
             this.group_ColorText.SuspendLayout();
@@ -100,8 +100,8 @@ namespace OneKeyTools_PPT
             // tab1
             // 
             this.tab1.ControlId.ControlIdType = Microsoft.Office.Tools.Ribbon.RibbonControlIdType.Office;
-            this.tab1.Groups.Add(this.group_3Effects);
-            this.tab1.Groups.Add(this.group_PicEffects);
+            this.tab1.Groups.Add(this.group_Effects);
+            this.tab1.Groups.Add(this.group_Speech);
             this.tab1.Groups.Add(this.group_Guides);
             this.tab1.Groups.Add(this.group_Select);
             this.tab1.Groups.Add(this.group_ColorText);
@@ -112,15 +112,15 @@ namespace OneKeyTools_PPT
             this.tab1.Label = "口袋工具";
             this.tab1.Name = "tab1";
             // 
-            // group_3Effects
+            // group_Effects
             // 
-            this.group_3Effects.Items.Add(this.button69);
-            this.group_3Effects.Items.Add(this.button80);
-            this.group_3Effects.Items.Add(this.button95);
-            this.group_3Effects.Items.Add(this.button96);
-            this.group_3Effects.Items.Add(this.button97);
-            this.group_3Effects.Label = "特效";
-            this.group_3Effects.Name = "group_3Effects";
+            this.group_Effects.Items.Add(this.button69);
+            this.group_Effects.Items.Add(this.button80);
+            this.group_Effects.Items.Add(this.button95);
+            this.group_Effects.Items.Add(this.button96);
+            this.group_Effects.Items.Add(this.button97);
+            this.group_Effects.Label = "特效";
+            this.group_Effects.Name = "group_Effects";
             // 
             // button69
             // 
@@ -159,13 +159,13 @@ namespace OneKeyTools_PPT
             this.button97.SuperTip = "选中两张或以上的图片，点击【图片正片叠底】按钮，将两个重合区域的颜色进行正片叠底";
             this.button97.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button97_Click);
             // 
-            // group_PicEffects
+            // group_Speech
             // 
-            this.group_PicEffects.Items.Add(this.button27);
-            this.group_PicEffects.Items.Add(this.button101);
-            this.group_PicEffects.Items.Add(this.button104);
-            this.group_PicEffects.Label = "语音播放";
-            this.group_PicEffects.Name = "group_PicEffects";
+            this.group_Speech.Items.Add(this.button27);
+            this.group_Speech.Items.Add(this.button101);
+            this.group_Speech.Items.Add(this.button104);
+            this.group_Speech.Label = "语音播放";
+            this.group_Speech.Name = "group_Speech";
             // 
             // button27
             // 
@@ -467,10 +467,10 @@ namespace OneKeyTools_PPT
             this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.Ribbon1_Load);
             this.tab1.ResumeLayout(false);
             this.tab1.PerformLayout();
-            this.group_3Effects.ResumeLayout(false);
-            this.group_3Effects.PerformLayout();
-            this.group_PicEffects.ResumeLayout(false);
-            this.group_PicEffects.PerformLayout();
+            this.group_Effects.ResumeLayout(false);
+            this.group_Effects.PerformLayout();
+            this.group_Speech.ResumeLayout(false);
+            this.group_Speech.PerformLayout();
             this.group_Guides.ResumeLayout(false);
             this.group_Guides.PerformLayout();
             this.group_Select.ResumeLayout(false);
@@ -491,13 +491,13 @@ namespace OneKeyTools_PPT
         #endregion
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_3Effects;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Effects;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button69;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button80;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button95;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button96;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button97;
-        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_PicEffects;
+        internal Microsoft.Office.Tools.Ribbon.RibbonGroup group_Speech;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button27;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button101;
         internal Microsoft.Office.Tools.Ribbon.RibbonButton button104;
