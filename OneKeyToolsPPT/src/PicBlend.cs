@@ -43,38 +43,36 @@ namespace OneKeyTools_PPT {
         /// </summary>
         public int Rgb2Hsl(int r, int g, int b) {
             float h = 0, s = 0, l = 0;
-            // As written, var_Min holds the largest channel and var_Max the smallest, and every
-            // formula below depends on that order.
-            float var_Min = (float)Math.Max(Math.Max(r, g), b);    //Max. value of RGB
-            float var_Max = (float)Math.Min(Math.Min(r, g), b);    //Min. value of RGB
+            float var_Max = (float)Math.Max(Math.Max(r, g), b);    //Max. value of RGB
+            float var_Min = (float)Math.Min(Math.Min(r, g), b);    //Min. value of RGB
             // A grey (all channels equal) gets hue 0, and further down saturation 0 as well.
-            if (var_Min == var_Max) {
+            if (var_Max == var_Min) {
                 h = 0;
             } else {
-                if (var_Min == r) {
+                if (var_Max == r) {
                     if (g >= b) {
                         // The hue circle is split into thirds of about 85 units, and each third
                         // spans 42 units on either side of its primary. The + 255 keeps the hue
                         // non-negative when b exceeds g.
-                        h = (int)42 * (g - b) / (var_Min - var_Max) + 0;
+                        h = (int)42 * (g - b) / (var_Max - var_Min) + 0;
                     } else {
-                        h = (int)42 * (g - b) / (var_Min - var_Max) + 255;
+                        h = (int)42 * (g - b) / (var_Max - var_Min) + 255;
                     }
                 }
-                if (var_Min == g && var_Min != r) {
-                    h = (int)42 * (b - r) / (var_Min - var_Max) + 85;
-                } if (var_Min == b && var_Min != g) {
-                    h = (int)42 * (r - g) / (var_Min - var_Max) + 170;
+                if (var_Max == g && var_Max != r) {
+                    h = (int)42 * (b - r) / (var_Max - var_Min) + 85;
+                } if (var_Max == b && var_Max != g) {
+                    h = (int)42 * (r - g) / (var_Max - var_Min) + 170;
                 }
             }
             // Rounds half up to the nearest integer instead of truncating.
             if (h >= (int)h + 0.5) {
                 h = (int)h + 1;
             }
-            l = (var_Min + var_Max) / 2;
+            l = (var_Max + var_Min) / 2;
             // When max + min is exactly 255, l would be 127.5. It is forced to 128 here so that
             // the result is the same as the half-up rounding below.
-            if (var_Min + var_Max == 255) {
+            if (var_Max + var_Min == 255) {
                 l = 128;
             }
             if (l >= (int)l + 0.5) {
@@ -82,14 +80,14 @@ namespace OneKeyTools_PPT {
             }
             // l == 0 only happens for black. That case is checked first so that the division below
             // never runs with a zero sum.
-            if (l == 0 || (var_Min == var_Max)) {
+            if (l == 0 || (var_Max == var_Min)) {
                 s = 0;
             } else if (l <= 127) {
-                s = 255 * (var_Min - var_Max) / (var_Min + var_Max);
+                s = 255 * (var_Max - var_Min) / (var_Max + var_Min);
             } else {
                 // 510 is 2 * 255, the lightness-above-half form of the saturation formula on the
                 // 0..255 scale.
-                s = 255 * (var_Min - var_Max) / (510 - (var_Min + var_Max));
+                s = 255 * (var_Max - var_Min) / (510 - (var_Max + var_Min));
             }
             if (s >= (int)s + 0.5) {
                 s = (int)s + 1;
