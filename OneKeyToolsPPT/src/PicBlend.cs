@@ -54,15 +54,15 @@ namespace OneKeyTools_PPT {
                         // The hue circle is split into thirds of about 85 units, and each third
                         // spans 42 units on either side of its primary. The + 255 keeps the hue
                         // non-negative when b exceeds g.
-                        h = (int)42 * (g - b) / (var_Max - var_Min) + 0;
+                        h = 42 * (g - b) / (var_Max - var_Min) + 0;
                     } else {
-                        h = (int)42 * (g - b) / (var_Max - var_Min) + 255;
+                        h = 42 * (g - b) / (var_Max - var_Min) + 255;
                     }
                 }
                 if (var_Max == g && var_Max != r) {
-                    h = (int)42 * (b - r) / (var_Max - var_Min) + 85;
+                    h = 42 * (b - r) / (var_Max - var_Min) + 85;
                 } if (var_Max == b && var_Max != g) {
-                    h = (int)42 * (r - g) / (var_Max - var_Min) + 170;
+                    h = 42 * (r - g) / (var_Max - var_Min) + 170;
                 }
             }
             // Rounds half up to the nearest integer instead of truncating.
@@ -199,7 +199,7 @@ namespace OneKeyTools_PPT {
             r = (int)(R * 255);
             g = (int)(G * 255);
             b = (int)(B * 255);
-            return (int)r + (int)g * 256 + (int)b * 256 * 256;
+            return r + g * 256 + b * 256 * 256;
         }
         /// <summary>
         /// txt is a command followed by an amount, such as "h 10" or "rgb,-20", separated by a

@@ -17,7 +17,7 @@ namespace OneKeyTools_PPT
             Microsoft.Office.Interop.PowerPoint.Slide currentSlide = app.ActiveWindow.View.Slide;
             Microsoft.Office.Interop.PowerPoint.Selection currenSelection = app.ActiveWindow.Selection;
             //如果选中了幻灯片，直接在幻灯片上添加辅助线
-            if ((int)currenSelection.Type == (int)Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone)//没有选中元素的情况下
+            if (currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone)//没有选中元素的情况下
             {
                 float w = app.ActivePresentation.PageSetup.SlideWidth;
                 float h = app.ActivePresentation.PageSetup.SlideHeight;
@@ -287,7 +287,7 @@ namespace OneKeyTools_PPT
             Microsoft.Office.Interop.PowerPoint.Slide NewSlide = app.ActiveWindow.View.Slide;
             Microsoft.Office.Interop.PowerPoint.Selection currenSelection = app.ActiveWindow.Selection;
             //如果选中了幻灯片，直接在幻灯片上添加辅助线
-            if ((int)currenSelection.Type == (int)Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone)//没有选中元素的情况下
+            if (currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone)//没有选中元素的情况下
             {
                 float w = app.ActivePresentation.PageSetup.SlideWidth;
                 float h = app.ActivePresentation.PageSetup.SlideHeight;
@@ -415,7 +415,7 @@ namespace OneKeyTools_PPT
         {
             Microsoft.Office.Interop.PowerPoint.Selection currenSelection = app.ActiveWindow.Selection;
             //选中文字可多选
-            if ((int)currenSelection.Type == (int)Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone || currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionSlides)//没有选中元素的情况下
+            if (currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone || currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionSlides)//没有选中元素的情况下
             {
                 MessageBox.Show("支持的情形有：" + System.Environment.NewLine + "1.选中至少2个纯色形状，且第1个形状不能是组合" + System.Environment.NewLine
                     + "2.只选中一个组合" + System.Environment.NewLine + "3.选中一个组合内2个以上形状" + System.Environment.NewLine + "4.选中文字");

@@ -39,7 +39,7 @@ namespace OneKeyTools_PPT
 					if (i == 1)
 					{
 						// 计算图片1
-						shape = shaperange[i] as PowerPoint.Shape;
+						shape = shaperange[i];
 						// A rotated picture is pasted back as a flat PNG so the export is
 						// axis-aligned. The PNG's box differs in size from the rotated shape, so
 						// it is re-centred on the original centre.

@@ -261,7 +261,7 @@ namespace OneKeyTools_PPT
             if ((myForm == null || myForm.IsDisposed))
             {
                 myForm = new OneKeyTools_PPT.Align_Classics();
-                System.Windows.Forms.NativeWindow.FromHandle((IntPtr)System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
                 myForm.Show();
             }
             button73.Enabled = false;
@@ -273,7 +273,7 @@ namespace OneKeyTools_PPT
             if ((myForm == null || myForm.IsDisposed))
             {
                 myForm = new OneKeyTools_PPT.Table_Calculation();
-                System.Windows.Forms.NativeWindow.FromHandle((IntPtr)System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
                 myForm.Show();
             }
             button74.Enabled = false;
