@@ -236,7 +236,7 @@ namespace OneKeyTools_PPT
                     // For a rotated target, a PNG paste gives its upright bounding box. Centring
                     // that box on the target supplies the Left and Top used for the offsets.
                     myshapeR.Copy();
-                    Microsoft.Office.Interop.PowerPoint.Shape cprShape = NewSlide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, 0, "", 0, "", 0 ).Item(1);
+                    Microsoft.Office.Interop.PowerPoint.Shape cprShape = NewSlide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse ).Item(1);
                     cprShape.Left = myshapeR.Left + myshapeR.Width / 2 - cprShape.Width / 2;
                     cprShape.Top = myshapeR.Top + myshapeR.Height / 2 - cprShape.Height / 2;
 
@@ -481,9 +481,8 @@ namespace OneKeyTools_PPT
                             }
                         }
                     }
-                    // Fill.Visible == 0 is msoFalse. Shapes with no fill fall back to copying the
-                    // outline colour.
-                    if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoLine || shape.Fill.Visible == 0)
+                    // Shapes with no fill fall back to copying the outline colour.
+                    if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoLine || shape.Fill.Visible == MsoTriState.msoFalse)
                     {
                         if (shape.Line.Visible == MsoTriState.msoTrue)
                         {
@@ -527,7 +526,7 @@ namespace OneKeyTools_PPT
                         }
                     }
                     if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoLine
-                        || shape.Fill.Visible == 0)
+                        || shape.Fill.Visible == MsoTriState.msoFalse)
                     {
                         if (shape.Line.Visible == MsoTriState.msoTrue)
                         {
