@@ -496,9 +496,7 @@ namespace OneKeyTools_PPT
             if (TextUnitys == null || TextUnitys.IsDisposed)        //判断是否多次打开窗体
             {
                 TextUnitys = new Text_Unity();
-                NativeWindow win =
-                        NativeWindow.FromHandle(
-                        System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
                 TextUnitys.Show();
                 // The button is disabled while the window is open, so a second click cannot open
                 // another instance.

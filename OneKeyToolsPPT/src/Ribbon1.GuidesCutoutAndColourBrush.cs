@@ -552,7 +552,7 @@ namespace OneKeyTools_PPT
             if (time==null || time.IsDisposed)
             {
                 time = new Time_Clock();
-                System.Windows.Forms.NativeWindow nw = System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
                 time.Show();
                 this.button25.Enabled = false;
             }
@@ -564,7 +564,7 @@ namespace OneKeyTools_PPT
             {
                 // A new window is created only when none exists or the old one was closed.
                 time_count = new Time_Count();
-                System.Windows.Forms.NativeWindow nw = System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
                 time_count.Show();
                 this.button26.Enabled = false;
             }
@@ -576,7 +576,7 @@ namespace OneKeyTools_PPT
             {
                 // Same single-instance rule as the clock and countdown windows.
                 ok_fast = new OK_Fast();
-                System.Windows.Forms.NativeWindow nw = System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
+                System.Windows.Forms.NativeWindow.FromHandle(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
                 ok_fast.Show();
                 this.button90.Enabled = false;
             }

@@ -191,7 +191,7 @@ using System.Windows.Forms;
             if (_ColorPicker == null || _ColorPicker.IsDisposed == true)
             {
                 _ColorPicker = new Color_Picker();
-                NativeWindow ive = NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
+                NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
                 _ColorPicker.Show();
                 button80.Enabled = false;
             }
@@ -660,7 +660,7 @@ using System.Windows.Forms;
             {
                 Speech = new Teachers();
            
-                NativeWindow ive = NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
+                NativeWindow.FromHandle(Process.GetCurrentProcess().MainWindowHandle);
                 Speech.Show();
                 button27.Enabled = false;
             }
