@@ -98,7 +98,7 @@ using System.Windows.Forms;
                 shp.Fill.Visible = MsoTriState.msoFalse;
                 shp.Line.Visible = MsoTriState.msoFalse;
                 // The left strip is aligned to the left edge of its rectangle, the middle one to
-                // the centre (line 264), and the right one to the right edge (line 272). Each
+                // the centre, and the right one to the right edge. Each
                 // third therefore keeps its side of the wide bounding box, and the groups line up
                 // again when placed at one Left/Top.
                 slide.Shapes.Range(arr1).Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
@@ -132,7 +132,7 @@ using System.Windows.Forms;
                 group1.ThreeD.FieldOfView = 45;
                 // Each outer strip is cos 30° × half its width away from the middle in depth. For
                 // a 100-wide strip that is 100/2 × √3/2 ≈ 43.3. The left one is pushed back by
-                // that amount and the right one (line 297) brought forward by it, so the edges of
+                // that amount and the right one brought forward by it, so the edges of
                 // the tilted strips meet in depth.
                 group1.ThreeD.Z = -paste1.Width / 2 * (float)Math.Sqrt(3) / 2;
                 group2.ThreeD.Visible = MsoTriState.msoTrue;
