@@ -121,10 +121,10 @@ namespace OneKeyTools_PPT
                         S = 255;
 
                     //合并，转为十进制
-                    int magicLine = pb.Hsl2Rgb(H0, S0, S);
+                    int lineColor = pb.Hsl2Rgb(H0, S0, S);
                     // Both guide lines share the colour derived from the selected shape's fill.
-                    newLine.Line.ForeColor.RGB = magicLine;
-                    newLine2.Line.ForeColor.RGB = magicLine;
+                    newLine.Line.ForeColor.RGB = lineColor;
+                    newLine2.Line.ForeColor.RGB = lineColor;
                 }
 
 
@@ -178,7 +178,7 @@ namespace OneKeyTools_PPT
                 MessageBox.Show("至少选中2个图形，并将矢量形状置于要裁剪的图片之上，形状不要旋转");
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint.Slide NewSlide = app.ActiveWindow.View.Slide;
+            Microsoft.Office.Interop.PowerPoint.Slide currentSlide = app.ActiveWindow.View.Slide;
             Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = Sel.ShapeRange;
             int nn = shapeRange.Count;
             List<String> aliaList = new List<String>();//创建别名数组以保存别名
@@ -203,7 +203,7 @@ namespace OneKeyTools_PPT
             for (int i = 2; i <= nn; i++)
             {
                 // aliaList2 starts at selection index 2, hence i - 2.
-                Shape myshapeR = NewSlide.Shapes[aliaList2[i - 2]];
+                Shape myshapeR = currentSlide.Shapes[aliaList2[i - 2]];
                 if (myshapeR.Rotation
               == 0)//没有旋转，直接切图
                 {
@@ -236,7 +236,7 @@ namespace OneKeyTools_PPT
                     // For a rotated target, a PNG paste gives its upright bounding box. Centring
                     // that box on the target supplies the Left and Top used for the offsets.
                     myshapeR.Copy();
-                    Microsoft.Office.Interop.PowerPoint.Shape cprShape = NewSlide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse ).Item(1);
+                    Microsoft.Office.Interop.PowerPoint.Shape cprShape = currentSlide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse ).Item(1);
                     cprShape.Left = myshapeR.Left + myshapeR.Width / 2 - cprShape.Width / 2;
                     cprShape.Top = myshapeR.Top + myshapeR.Height / 2 - cprShape.Height / 2;
 
@@ -272,11 +272,11 @@ namespace OneKeyTools_PPT
             {
                 // Restore the original names. The lists run in the same order, so index i pairs an
                 // alias with its original.
-                NewSlide.Shapes[aliaList2[i]].Name = aliaList[i];
+                currentSlide.Shapes[aliaList2[i]].Name = aliaList[i];
             }
 
             //选中图片
-            NewSlide.Shapes.Range(aliaList.ToArray()).Select();
+            currentSlide.Shapes.Range(aliaList.ToArray()).Select();
 
         }
 
@@ -284,7 +284,7 @@ namespace OneKeyTools_PPT
 
         public void button91_Click(object sender, RibbonControlEventArgs e)
         {
-            Microsoft.Office.Interop.PowerPoint.Slide NewSlide = app.ActiveWindow.View.Slide;
+            Microsoft.Office.Interop.PowerPoint.Slide currentSlide = app.ActiveWindow.View.Slide;
             Microsoft.Office.Interop.PowerPoint.Selection currenSelection = app.ActiveWindow.Selection;
             //如果选中了幻灯片，直接在幻灯片上添加辅助线
             if (currenSelection.Type == Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionNone)//没有选中元素的情况下
@@ -293,13 +293,13 @@ namespace OneKeyTools_PPT
                 float h = app.ActivePresentation.PageSetup.SlideHeight;
                 // These are a vertical line at half the width and a horizontal line at half the
                 // height, crossing at the slide centre.
-                Microsoft.Office.Interop.PowerPoint.Shape newLine = NewSlide.Shapes.AddLine(w * 1 / 2, 0, w * 1 / 2, h);
-                Microsoft.Office.Interop.PowerPoint.Shape newLine2 = NewSlide.Shapes.AddLine(0, h * 1 / 2, w, h * 1 / 2);
+                Microsoft.Office.Interop.PowerPoint.Shape newLine = currentSlide.Shapes.AddLine(w * 1 / 2, 0, w * 1 / 2, h);
+                Microsoft.Office.Interop.PowerPoint.Shape newLine2 = currentSlide.Shapes.AddLine(0, h * 1 / 2, w, h * 1 / 2);
                 newLine.Visible = MsoTriState.msoTrue;
                 newLine2.Visible = MsoTriState.msoTrue;
                 newLine.Name = "line01";
                 newLine2.Name = "line01";
-                if (NewSlide.Background.Fill.ForeColor.RGB > 200 * 65536 + 200 * 256 + 255)
+                if (currentSlide.Background.Fill.ForeColor.RGB > 200 * 65536 + 200 * 256 + 255)
                 {
                     newLine.Line.ForeColor.RGB = 0;
                     newLine2.Line.ForeColor.RGB = 0;
@@ -330,8 +330,8 @@ namespace OneKeyTools_PPT
 
 
                 // For a shape at Left 100 and Width 200, the vertical line sits at x=200.
-                Microsoft.Office.Interop.PowerPoint.Shape newLine = NewSlide.Shapes.AddLine(left + wid * 1 / 2, top, left + wid * 1 / 2, top + hei);
-                Microsoft.Office.Interop.PowerPoint.Shape newLine2 = NewSlide.Shapes.AddLine(left, top + hei * 1 / 2, left + wid, top + hei * 1 / 2);
+                Microsoft.Office.Interop.PowerPoint.Shape newLine = currentSlide.Shapes.AddLine(left + wid * 1 / 2, top, left + wid * 1 / 2, top + hei);
+                Microsoft.Office.Interop.PowerPoint.Shape newLine2 = currentSlide.Shapes.AddLine(left, top + hei * 1 / 2, left + wid, top + hei * 1 / 2);
                 //改变辅助线颜色
                 newLine.Visible = MsoTriState.msoTrue;
                 newLine2.Visible = MsoTriState.msoTrue;
@@ -340,7 +340,7 @@ namespace OneKeyTools_PPT
 
                 if (currentShape.Type == Microsoft.Office.Core.MsoShapeType.msoLine)//如果选中的形状为辅助线
                 {
-                    if (NewSlide.Background.Fill.ForeColor.RGB > 200 * 65536 + 200 * 256 + 255)
+                    if (currentSlide.Background.Fill.ForeColor.RGB > 200 * 65536 + 200 * 256 + 255)
                     {
                         newLine.Line.ForeColor.RGB = 0;
                         newLine2.Line.ForeColor.RGB = 0;
@@ -372,9 +372,9 @@ namespace OneKeyTools_PPT
                         S = 255;
 
                     //合并，转为十进制
-                    int magicLine = pb.Hsl2Rgb(H0, S0, S);
-                    newLine.Line.ForeColor.RGB = magicLine;
-                    newLine2.Line.ForeColor.RGB = magicLine;
+                    int lineColor = pb.Hsl2Rgb(H0, S0, S);
+                    newLine.Line.ForeColor.RGB = lineColor;
+                    newLine2.Line.ForeColor.RGB = lineColor;
                 }
 
 
