@@ -341,12 +341,12 @@ namespace OneKeyTools_PPT
                 // shape after it.
                 for (int i = pptslide.Shapes.Count; i > 0; i--)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape shapes = pptslide.Shapes[i];
+                    Microsoft.Office.Interop.PowerPoint.Shape shape = pptslide.Shapes[i];
                     // Only shapes named exactly "line01" are removed, so a user shape given that
                     // name is deleted too.
-                    if (shapes.Name == "line01")
+                    if (shape.Name == "line01")
                     {
-                        shapes.Delete();
+                        shape.Delete();
                     }
                 }
             }
@@ -358,10 +358,10 @@ namespace OneKeyTools_PPT
                 {
                     for (int i = item.Shapes.Count; i > 0; i--)
                     {
-                        Microsoft.Office.Interop.PowerPoint.Shape shapes = item.Shapes[i];
-                        if (shapes.Name == "line01")
+                        Microsoft.Office.Interop.PowerPoint.Shape shape = item.Shapes[i];
+                        if (shape.Name == "line01")
                         {
-                            shapes.Delete();
+                            shape.Delete();
                         }
                     }
                 }
@@ -399,13 +399,13 @@ namespace OneKeyTools_PPT
                 shapes[i].Name = shapes[i].Name + "_" + i;
                 newshapesname.Add(shapes[i].Name);
             }
-            int shui = 0;
+            int rotatedCount = 0;
             for (int i=1;i<=count;i++ )
             {
                 // The shape is fetched by its temporary name rather than from the selection range,
                 // because the paste inside this loop changes the selection.
                 Microsoft.Office.Interop.PowerPoint.Shape shape = pptslide.Shapes[newshapesname[i-1]];
-                if(shape.Rotation!=0) shui ++;
+                if(shape.Rotation!=0) rotatedCount ++;
                 // A flat-material oblique extrusion of depth 1500 with zero rotation gives the
                 // shape a long straight tail. The copy below captures that tail as a picture.
                 shape.ThreeD.Visible = MsoTriState.msoTrue;
@@ -473,7 +473,7 @@ namespace OneKeyTools_PPT
             }
             // Crops are computed from the unrotated Width and Height, so rotated shapes are only
             // counted here and reported to the user.
-            if (shui != 0) System.Windows.Forms.MessageBox.Show("所选图形中有 " + shui + " 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果");
+            if (rotatedCount != 0) System.Windows.Forms.MessageBox.Show("所选图形中有 " + rotatedCount + " 个图形旋转角度不为0，可以手动裁剪图片以达到最佳长阴影效果");
         }
 
         //打开插件主页#########################################
