@@ -141,7 +141,7 @@ namespace OneKeyTools_PPT
                 bit.SetResolution(dpi, dpi);
                 System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bit);
                 //重新计数
-                int del;
+                int imageNum;
                 //HAHA，拼接图片哦！
                 for (int i = 1; i <= sel.SlideRange.Count; i++)
                 {
@@ -152,10 +152,10 @@ namespace OneKeyTools_PPT
                     //实例化的时候，给定目录的路径
                     dir = new System.IO.DirectoryInfo(path);
                     //得到目录里的文件
-                    int delay = dir.GetFiles().Length + (i - i + 1);
-                    while (System.IO.File.Exists(path + pptname + "_" + delay + ".jpg")) delay++;
+                    int slideNum = dir.GetFiles().Length + 1;
+                    while (System.IO.File.Exists(path + pptname + "_" + slideNum + ".jpg")) slideNum++;
                     //图片名加后缀
-                    string seeimg = pptname + "_" + delay;
+                    string seeimg = pptname + "_" + slideNum;
                     //导出图片
                     ppt.Export(path + seeimg + ".jpg", "jpg", wid, hei);
                     //放入画布
@@ -167,15 +167,15 @@ namespace OneKeyTools_PPT
                 }
 
                 //定义目录对象名
-                System.IO.DirectoryInfo diradc;
+                System.IO.DirectoryInfo saveDir;
                 //实例化的时候，给定目录的路径
-                diradc = new System.IO.DirectoryInfo(path);
+                saveDir = new System.IO.DirectoryInfo(path);
                 //得到目录里的文件
-                del = diradc.GetFiles().Length + 1;
-                while (System.IO.File.Exists(path + pptname + "_" + del + ".jpg")) del++;
+                imageNum = saveDir.GetFiles().Length + 1;
+                while (System.IO.File.Exists(path + pptname + "_" + imageNum + ".jpg")) imageNum++;
 
                 //保存并且释放
-                bit.Save(path + pptname + "_" + del + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                bit.Save(path + pptname + "_" + imageNum + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                 g.Dispose();
                 bit.Dispose();
                 System.Diagnostics.Process.Start("Explorer.exe", path);
@@ -203,48 +203,48 @@ namespace OneKeyTools_PPT
                     shplist[i].Copy();
                     //粘贴高分辨率图片
                     currentslide.Shapes.PasteSpecial(PowerPoint.PpPasteDataType.ppPastePNG, Microsoft.Office.Core.MsoTriState.msoFalse, "", 0, "", Microsoft.Office.Core.MsoTriState.msoFalse);
-                    PowerPoint.Shape yingshadow = currentslide.Shapes[currentslide.Shapes.Count];
-                    float wb = (yingshadow.Width - (pptw / ppth) * yingshadow.Height) / 2;
-                    float hb = (yingshadow.Height - (ppth / pptw) * yingshadow.Width) / 2;
-                    if (yingshadow.Width >= yingshadow.Height)
+                    PowerPoint.Shape backdrop = currentslide.Shapes[currentslide.Shapes.Count];
+                    float wb = (backdrop.Width - (pptw / ppth) * backdrop.Height) / 2;
+                    float hb = (backdrop.Height - (ppth / pptw) * backdrop.Width) / 2;
+                    if (backdrop.Width >= backdrop.Height)
                     {
                         if (wb >= 0)
                         {
-                            yingshadow.PictureFormat.CropLeft = wb;
-                            yingshadow.PictureFormat.CropRight = wb;
+                            backdrop.PictureFormat.CropLeft = wb;
+                            backdrop.PictureFormat.CropRight = wb;
                         }
                         else
                         {
-                            yingshadow.PictureFormat.CropTop = hb;
-                            yingshadow.PictureFormat.CropBottom = hb;
+                            backdrop.PictureFormat.CropTop = hb;
+                            backdrop.PictureFormat.CropBottom = hb;
                         }
-                        yingshadow.Width = pptw;
+                        backdrop.Width = pptw;
                     }
                     else
                     {
                         if (hb >= 0)
                         {
-                            yingshadow.PictureFormat.CropTop = hb;
-                            yingshadow.PictureFormat.CropBottom = hb;
+                            backdrop.PictureFormat.CropTop = hb;
+                            backdrop.PictureFormat.CropBottom = hb;
                         }
                         else
                         {
-                            yingshadow.PictureFormat.CropLeft = wb;
-                            yingshadow.PictureFormat.CropRight = wb;
+                            backdrop.PictureFormat.CropLeft = wb;
+                            backdrop.PictureFormat.CropRight = wb;
                         }
-                        yingshadow.Height = ppth;
+                        backdrop.Height = ppth;
                     }
-                    yingshadow.Left = 0;
-                    yingshadow.Top = 0;
-                    yingshadow.ZOrder(Microsoft.Office.Core.MsoZOrderCmd.msoSendToBack);
-                    yingshadow.PictureFormat.Brightness = 0.2f;
+                    backdrop.Left = 0;
+                    backdrop.Top = 0;
+                    backdrop.ZOrder(Microsoft.Office.Core.MsoZOrderCmd.msoSendToBack);
+                    backdrop.PictureFormat.Brightness = 0.2f;
                     //定位回来
                     shplist[i].Left = (pptw / 2) - (shplist[i].Width / 2);
                     shplist[i].Top = (ppth / 2) - (shplist[i].Height / 2);
                     //获取选择名称
                     List<string> namelist = new List<string>();
                     namelist.Add(shplist[i].Name);
-                    namelist.Add(yingshadow.Name);
+                    namelist.Add(backdrop.Name);
                     currentslide.Shapes.Range(namelist.ToArray()).Group();
                 }
             }
