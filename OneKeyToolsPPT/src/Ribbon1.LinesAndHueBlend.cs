@@ -57,7 +57,7 @@ namespace OneKeyTools_PPT
 						shape.Export(slidepath + "xshape.png", PowerPoint.PpShapeFormat.ppShapeFormatPNG, 0, 0, PowerPoint.PpExportMode.ppRelativeToSlide);
 						bmp1 = new Bitmap(slidepath + "xshape.png");//图1
 						// The bitmap is rescaled to the shape's size in points, so pixel offsets
-						// from ImageSize line up with slide positions.
+						// from Overlap line up with slide positions.
 						bmp1 = ResizeImage(bmp1, shape.Width, shape.Height);  //指定缩放尺寸
 					}
 					else
@@ -84,7 +84,7 @@ namespace OneKeyTools_PPT
 						bmp2 = ResizeImage(bmp2, shape1.Width, shape1.Height);  //指定缩放尺寸                         
 						// A value of -1 in result[0] means the two pictures do not overlap. The
 						// other entries are used only when there is an overlap.
-						int[] result = ImageSize(shape, shape1, bmp1, bmp2);  //返回相交面积的宽、高，C，Y的左上角x、y坐标
+						int[] result = Overlap(shape, shape1, bmp1, bmp2);  //返回相交面积的宽、高，C，Y的左上角x、y坐标
 
 						if (result[0] == -1)
 						{

@@ -7,7 +7,7 @@ namespace OneKeyTools_PPT
     {
         private Microsoft.Office.Interop.PowerPoint.Application app;
         private PicBlend pb = new PicBlend();
-        private Bitmap bmp2;
+        private Bitmap bmp2out;
         private Time_Clock time;
         private Time_Count time_count;
         private OK_Fast ok_fast;
@@ -36,7 +36,7 @@ namespace OneKeyTools_PPT
         /// <summary>
         /// 两张图片在页面上的重合部分：{宽, 高, 在图1中的x, y, 在图2中的x, y}；没有重合时第一个为 -1
         /// </summary>
-        private int[] ImageSize(Shape shape1, Shape shape2, Bitmap bmp1, Bitmap bmp2)
+        private int[] Overlap(Shape shape1, Shape shape2, Bitmap bmp1, Bitmap bmp2)
         {
             float left = System.Math.Max(shape1.Left, shape2.Left);
             float top = System.Math.Max(shape1.Top, shape2.Top);

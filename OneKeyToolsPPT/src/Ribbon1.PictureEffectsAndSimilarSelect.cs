@@ -338,9 +338,9 @@ using System.Windows.Forms;
                     bmp2 = ResizeImage(bmp2, shape2.Width, shape2.Height);
                     #endregion 将后面的图片切换到相同版式
 
-                    // ImageSize returns the overlap as {width, height, x in bmp1, y in bmp1, x in
+                    // Overlap returns the overlap as {width, height, x in bmp1, y in bmp1, x in
                     // bmp2, y in bmp2}. The first element is −1 when the pictures do not overlap.
-                    int[] SizeArr = ImageSize(shape1, shape2, bmp1, bmp2);
+                    int[] SizeArr = Overlap(shape1, shape2, bmp1, bmp2);
                     if (SizeArr[0] == -1)
                     {
                         // The message only shows for a two-picture selection. With three or more,
@@ -367,7 +367,7 @@ using System.Windows.Forms;
                         // the rest of that picture is kept.
                         if (OneKeyTools_PPT.Properties.Settings.Default.PicMix == 1)
                         {
-                            this.bmp2 = new System.Drawing.Bitmap(bmp2.Width, bmp2.Height);
+                            this.bmp2out = new System.Drawing.Bitmap(bmp2.Width, bmp2.Height);
                             for (int i2 = 0; i2 < picWidth; i2++)
                             {
                                 for (int j = 0; j < picHeight; j++)
@@ -409,16 +409,16 @@ using System.Windows.Forms;
                                             B = color2.B;
                                         }
 
-                                        this.bmp2.SetPixel(obj2x + i2, obj2y + j, System.Drawing.Color.FromArgb(newA, R, G, B));
+                                        this.bmp2out.SetPixel(obj2x + i2, obj2y + j, System.Drawing.Color.FromArgb(newA, R, G, B));
 
                                     }
                                 }
                             }
-                            this.bmp2.Save(pptPath + "xshape2.png");
+                            this.bmp2out.Save(pptPath + "xshape2.png");
                             // The result is placed with the second picture's centre and size, so
                             // it covers the same area on the slide.
                             slide.Shapes.AddPicture(pptPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue, left2 - shape2.Width / 2, top2 - shape2.Height / 2, shape2.Width, shape2.Height);
-                            this.bmp2.Dispose();
+                            this.bmp2out.Dispose();
                         }
                         else
                         {
@@ -559,7 +559,7 @@ using System.Windows.Forms;
 
                     #endregion 将后面的图片切换到相同版式
 
-                    int[] SizeArr = ImageSize(shape1, shape2, bmp1, bmp2);
+                    int[] SizeArr = Overlap(shape1, shape2, bmp1, bmp2);
                     if (SizeArr[0] == -1)
                     {
                         if (shapesCount < 3)
@@ -581,7 +581,7 @@ using System.Windows.Forms;
                         #region 将图片混合，并输出一张新图
                         if (OneKeyTools_PPT.Properties.Settings.Default.PicMix == 1)
                         {
-                            this.bmp2 = new System.Drawing.Bitmap(bmp2.Width, bmp2.Height);
+                            this.bmp2out = new System.Drawing.Bitmap(bmp2.Width, bmp2.Height);
                             for (int i2 = 0; i2 < picWidth; i2++)
                             {
                                 for (int j = 0; j < picHeight; j++)
@@ -600,14 +600,14 @@ using System.Windows.Forms;
                                         int newG = color2.G * color1.G / 255;
                                         int newB = color2.B * color1.B / 255;
 
-                                        this.bmp2.SetPixel(obj2x + i2, obj2y + j, System.Drawing.Color.FromArgb(newA, newR, newG, newB));
+                                        this.bmp2out.SetPixel(obj2x + i2, obj2y + j, System.Drawing.Color.FromArgb(newA, newR, newG, newB));
 
                                     }
                                 }
                             }
-                            this.bmp2.Save(pptPath + "xshape2.png");
+                            this.bmp2out.Save(pptPath + "xshape2.png");
                             slide.Shapes.AddPicture(pptPath + "xshape2.png", MsoTriState.msoFalse, MsoTriState.msoTrue, left2 - shape2.Width / 2, top2 - shape2.Height / 2, shape2.Width, shape2.Height);
-                            this.bmp2.Dispose();
+                            this.bmp2out.Dispose();
                         }
                         else
                         {
