@@ -269,20 +269,20 @@ namespace OneKeyTools_PPT
 			for (int i = 1; i <= shrnum; i++)
 			{
 				slds[sldnum].Shapes[sname_new[i - 1]].Copy();   //按名字检索需要复制的 temp shr 的第i个形状
-				PowerPoint.Slide oslds = null;
+				PowerPoint.Slide targetSlide = null;
 				// Shape i goes to slide sldnum+i. For example, with slide 3 selected and 2 shapes,
 				// shape 1 goes to slide 4 and shape 2 to slide 5. Slides past the end are created
 				// with the current slide's layout.
 				if (sldnum + i <= slds.Count)
 				{
-					oslds = slds[sldnum + i];
+					targetSlide = slds[sldnum + i];
 				}
 				else
 				{
 					PowerPoint.CustomLayout customlayout = slds[sldnum].CustomLayout;        //获取当前页的布局格式
-					oslds = slds.AddSlide(sldnum + i, customlayout);
+					targetSlide = slds.AddSlide(sldnum + i, customlayout);
 				}
-				oslds.Shapes.Paste();
+				targetSlide.Shapes.Paste();
 			}
 			//还原selection.shaperange名字
 			for (int i = 0; i < sname_old.Count(); i++)
