@@ -346,8 +346,7 @@ namespace OneKeyTools_PPT
 							// A hidden line is made visible so the new weight can be seen.
 							shr[1].GroupItems[i].Line.Visible = MsoTriState.msoTrue;
 						}
-						// (i - i + 1) always equals 1, so the weight is just rndWidth/100.
-						shr[1].GroupItems[i].Line.Weight = (i - i + 1) * (rndWidth / 100);
+						shr[1].GroupItems[i].Line.Weight = rndWidth / 100;
 
 					}
 				}
@@ -378,7 +377,7 @@ namespace OneKeyTools_PPT
 					{
 						shr[i].Line.Visible = MsoTriState.msoTrue;
 					}
-					shr[i].Line.Weight = (i - i + 1) * (rndWidth / 100);
+					shr[i].Line.Weight = rndWidth / 100;
 
 				}
 			}
@@ -423,7 +422,7 @@ namespace OneKeyTools_PPT
 						// When all transparencies are equal, the full range 0..0.99 is used
 						// instead of an empty one.
 						float rnd_fill = r.Next(0, 100);
-						tf2.TextRange.get_Characters(i, -1).Font.Fill.Transparency = (i - i + 1) * (rnd_fill / 100);
+						tf2.TextRange.get_Characters(i, -1).Font.Fill.Transparency = rnd_fill / 100;
 					}
 					return;
 				}
@@ -433,7 +432,7 @@ namespace OneKeyTools_PPT
 				{
 					// The result lies between min and just under max, in steps of 0.01.
 					float rnd_fill = r1.Next((int)(min * 100), (int)(max * 100));
-					tf2.TextRange.get_Characters(i, -1).Font.Fill.Transparency = (i - i + 1) * (rnd_fill / 100);
+					tf2.TextRange.get_Characters(i, -1).Font.Fill.Transparency = rnd_fill / 100;
 				}
 				return;
 
@@ -507,7 +506,7 @@ namespace OneKeyTools_PPT
 								for (int i = 1; i <= shr_cnt; i++)
 								{
 									float rnd_fill = r.Next(0, 100);
-									shr[1].GroupItems[i].Fill.Transparency = (i - i + 1) * (rnd_fill / 100);
+									shr[1].GroupItems[i].Fill.Transparency = rnd_fill / 100;
 								}
 								return;
 							}
@@ -517,7 +516,7 @@ namespace OneKeyTools_PPT
 							for (int i = 1; i <= shr_cnt; i++)
 							{
 								float rnd_fill = r.Next(0, 100);
-								shr[1].GroupItems[i].Line.Transparency = (i - i + 1) * (rnd_fill / 100);
+								shr[1].GroupItems[i].Line.Transparency = rnd_fill / 100;
 							}
 							return;
 						}
@@ -534,7 +533,7 @@ namespace OneKeyTools_PPT
 								for (int i = 1; i <= shr_cnt; i++)
 								{
 									float rnd_fill = r1.Next((int)(min * 100), (int)(max * 100));
-									shr[1].GroupItems[i].Fill.Transparency = (i - i + 1) * (rnd_fill / 100);
+									shr[1].GroupItems[i].Fill.Transparency = rnd_fill / 100;
 								}
 								return;
 							}
@@ -544,7 +543,7 @@ namespace OneKeyTools_PPT
 							for (int i = 1; i <= shr_cnt; i++)
 							{
 								float rnd_fill = r1.Next((int)(min * 100), (int)(max * 100));
-								shr[1].GroupItems[i].Line.Transparency = (i - i + 1) * (rnd_fill / 100);
+								shr[1].GroupItems[i].Line.Transparency = rnd_fill / 100;
 							}
 							return;
 						}
@@ -604,7 +603,7 @@ namespace OneKeyTools_PPT
 									for (int i = 1; i <= shr_cnt; i++)
 									{
 										float rnd_fill = r.Next(0, 100);
-										shr[i].Fill.Transparency = (i - i + 1) * (rnd_fill / 100);
+										shr[i].Fill.Transparency = rnd_fill / 100;
 									}
 									return;
 								}
@@ -614,7 +613,7 @@ namespace OneKeyTools_PPT
 								for (int i = 1; i <= shr_cnt; i++)
 								{
 									float rnd_fill = r.Next(0, 100);
-									shr[i].Line.Transparency = (i - i + 1) * (rnd_fill / 100);
+									shr[i].Line.Transparency = rnd_fill / 100;
 								}
 							}
 							// The equal-value branch ends here whether or not any transparency was
@@ -632,7 +631,7 @@ namespace OneKeyTools_PPT
 								for (int i = 1; i <= shr_cnt; i++)
 								{
 									float rnd_fill = r1.Next((int)(min * 100), (int)(max * 100));
-									shr[i].Fill.Transparency = (i - i + 1) * (rnd_fill / 100);
+									shr[i].Fill.Transparency = rnd_fill / 100;
 								}
 								return;
 							}
@@ -642,7 +641,7 @@ namespace OneKeyTools_PPT
 							for (int i = 1; i <= shr_cnt; i++)
 							{
 								float rnd_fill = r1.Next((int)(min * 100), (int)(max * 100));
-								shr[i].Line.Transparency = (i - i + 1) * (rnd_fill / 100);
+								shr[i].Line.Transparency = rnd_fill / 100;
 							}
 						}
 					}
