@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using System.Drawing;
 using System.IO;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using Microsoft.Office.Tools.Ribbon;
-using System.Diagnostics;
 namespace OneKeyTools_PPT
 {
     public partial class Ribbon1 : RibbonBase

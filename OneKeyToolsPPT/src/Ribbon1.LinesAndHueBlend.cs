@@ -1,7 +1,5 @@
 using System.Drawing;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
 using MsoTriState = Microsoft.Office.Core.MsoTriState;

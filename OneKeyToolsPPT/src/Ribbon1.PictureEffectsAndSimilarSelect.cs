@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
-using System.Runtime.InteropServices;
 
 using Microsoft.Office.Tools.Ribbon;
 using Microsoft.Office.Core;
@@ -11,9 +10,6 @@ using Microsoft.Office.Interop.PowerPoint;
 
 namespace OneKeyTools_PPT
 {
-    using System.Diagnostics;
-using System.Windows.Forms;
-
     public partial class Ribbon1
     {
         #region //图片3D特效

@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-using System;
 using System.Collections.Generic;
 using Microsoft.Office.Tools.Ribbon;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
