@@ -209,7 +209,7 @@ namespace OneKeyTools_PPT {
         /// </summary>
         public int Nrgb(string txt, int rgb) {
             string[] strarry = txt.Trim().Split(new char[3] { ' ', ',', '，' }).ToArray();
-            string s1 = Convert.ToString(strarry[0]);
+            string s1 = strarry[0];
             int s2 = int.Parse(strarry[1]);
             // The input colour is unpacked with red in the low byte, then green, then blue.
             int r = rgb % 256;
@@ -433,7 +433,7 @@ namespace OneKeyTools_PPT {
         public int Nrgb2(string txt, int rgb, int a) {
             txt = txt.Trim();
             string[] strarry = txt.Split(new char[3] { ' ', ',', '，' }).ToArray();
-            string s1 = Convert.ToString(strarry[0]);
+            string s1 = strarry[0];
             // int.Parse throws the same way as in Nrgb when the second token is missing or not an
             // integer.
             int s2 = int.Parse(strarry[1])*a;

@@ -1,6 +1,5 @@
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Tools.Ribbon;
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -115,7 +114,7 @@ namespace OneKeyTools_PPT
                     {
                         // Stop i-1 sits at (i-2)/(colornum-1); with 3 colours the positions are 0,
                         // 0.5 and 1. A single-item group divides by zero here.
-                        newShape.Fill.GradientStops.Insert2(shaperange[1].GroupItems[i - 1].Fill.ForeColor.RGB, Convert.ToSingle((i - 2.0f) / (colornum - 1)), shaperange[1].GroupItems[i - 1].Fill.Transparency, i, 0.0f);
+                        newShape.Fill.GradientStops.Insert2(shaperange[1].GroupItems[i - 1].Fill.ForeColor.RGB, (i - 2.0f) / (colornum - 1), shaperange[1].GroupItems[i - 1].Fill.Transparency, i, 0.0f);
                         
                     }
                     // Deleting stop 1 first shifts every later stop down by one, so the trailing
@@ -138,7 +137,7 @@ namespace OneKeyTools_PPT
                 {
                     // The same spacing as the group branch: the first selected shape is at 0, the
                     // last at 1, and the rest are evenly spaced between them.
-                    newShape.Fill.GradientStops.Insert2(shaperange[i - 1].Fill.ForeColor.RGB, Convert.ToSingle((i - 2.0f) / (colornum - 1)), shaperange[i - 1].Fill.Transparency, i, 0.0f);
+                    newShape.Fill.GradientStops.Insert2(shaperange[i - 1].Fill.ForeColor.RGB, (i - 2.0f) / (colornum - 1), shaperange[i - 1].Fill.Transparency, i, 0.0f);
                 }
                 // The deletion order matters here as well. The second index is only valid after
                 // the first deletion has shifted the stops.
