@@ -2,20 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Ribbon;
-using Office = Microsoft.Office.Core;
 using System.Linq;
-using app = Microsoft.Office.Interop.PowerPoint.Application;
-using pres = Microsoft.Office.Interop.PowerPoint.Presentation;
-using sli = Microsoft.Office.Interop.PowerPoint.Slide;
-using shp = Microsoft.Office.Interop.PowerPoint.Shape;
 using sel = Microsoft.Office.Interop.PowerPoint.Selection;
-using PPT = Microsoft.Office.Interop.PowerPoint;
 
-using System.Drawing.Imaging;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using ShapeRange = Microsoft.Office.Interop.PowerPoint.ShapeRange;
-using Microsoft.Win32;
 
 namespace OneKeyToolsPlus
 {

@@ -1,19 +1,5 @@
 namespace OneKeyToolsPlus
 {
-    using Microsoft.Office.Core;
-    using Microsoft.Office.Interop.PowerPoint;
-    using Microsoft.Office.Tools.Ribbon;
-    using System.Security.Policy;
-    using System.Windows.Forms;
-    using OneKeyToolsPlus;
-    using System.Net.Sockets;
-    using System.Net.NetworkInformation;
-    using System.Security.Cryptography;
-    using Microsoft.Win32;
-    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-    using Office = Microsoft.Office.Core;
-    using System.Runtime.InteropServices.ComTypes;
-
     public partial class Ribbon1
     {
 
