@@ -217,12 +217,12 @@ namespace OneKeyToolsPlus
             if ((Sel.Type == PpSelectionType.ppSelectionShapes) && (Sel.ShapeRange.Count > 1))
             {
                 ShapeRange NSR = Sel.ShapeRange;
-                List<Shapec> ls = new List<Shapec>();
+                List<ColouredShape> ls = new List<ColouredShape>();
                 float xmax = 0.0f;//宽度
                 float xmin = float.MaxValue;//宽度
                 float ymax = 0.0f;//高度
                 float ymin = float.MaxValue;//高度
-                Shapec nss;
+                ColouredShape nss;
                 foreach(Shape ns in NSR)
                 {
                     // Only shapes with a visible solid or gradient fill join ls; others are left
@@ -231,15 +231,15 @@ namespace OneKeyToolsPlus
                     { 
                         if (ns.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillSolid || ns.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillGradient)
                         {
-                            nss = new Shapec();
+                            nss = new ColouredShape();
                             nss.shape = ns;
-                            nss.c = ns.Fill.ForeColor.RGB;
+                            nss.rgb = ns.Fill.ForeColor.RGB;
                             // In Shift mode only depth is changed, so centres and size ranges are
                             // not collected.
                             if ((Control.ModifierKeys & Keys.Shift) != Keys.Shift)
                             {
-                                nss.mw = ns.Left + ns.Width / 2;
-                                nss.mh = ns.Top + ns.Height / 2;
+                                nss.midX = ns.Left + ns.Width / 2;
+                                nss.midY = ns.Top + ns.Height / 2;
                                 xmax = Math.Max(xmax, ns.Width);
                                 xmin = Math.Min(xmin, ns.Width);
                                 ymax = Math.Max(ymax, ns.Height);
@@ -259,11 +259,11 @@ namespace OneKeyToolsPlus
                 ColorPlus cp = new ColorPlus();
                 // The third byte of the value returned by Rgb2Hsl2 is used as the lightness, the
                 // same extraction in every loop below.
-                int c1 = cp.Rgb2Hsl2(ls[0].c) / 256 / 256 % 256;
+                int c1 = cp.Rgb2Hsl2(ls[0].rgb) / 256 / 256 % 256;
                 int c0 = c1;
                 for (int i = 1; i < ls.Count; i++)
                 {
-                    int li = cp.Rgb2Hsl2(ls[i].c) / 256 / 256 % 256;
+                    int li = cp.Rgb2Hsl2(ls[i].rgb) / 256 / 256 % 256;
                     c1 = Math.Max(c1, li);
                     c0 = Math.Min(c0, li);
                 }
@@ -288,18 +288,18 @@ namespace OneKeyToolsPlus
                     }
                     for (int i = 0; i < ls.Count; i++)
                     {
-                        int c = cp.Rgb2Hsl2(ls[i].c) / 256 / 256 % 256;
+                        int c = cp.Rgb2Hsl2(ls[i].rgb) / 256 / 256 % 256;
                         // The lightest shape gets zoom 0 (smallest) and the darkest gets 1.
                         float zoom = 1 - (float)(c - c0) / (float)(c1 - c0);
                         float rx = xmin + (xmax - xmin) * zoom;
                         ls[i].shape.Width = rx;
-                        ls[i].shape.Left = ls[i].mw - rx / 2;
+                        ls[i].shape.Left = ls[i].midX - rx / 2;
                         if (ls[i].shape.LockAspectRatio == Microsoft.Office.Core.MsoTriState.msoFalse)
                         {
                             float ry = ymin + (ymax - ymin) * zoom;
                             ls[i].shape.Height = ry;
                         }
-                        ls[i].shape.Top = ls[i].mh - ls[i].shape.Height / 2;
+                        ls[i].shape.Top = ls[i].midY - ls[i].shape.Height / 2;
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -344,7 +344,7 @@ namespace OneKeyToolsPlus
                     }
                     for (int i = 0; i < ls.Count; i++)
                     {
-                        int c = cp.Rgb2Hsl2(ls[i].c) / 256 / 256 % 256;
+                        int c = cp.Rgb2Hsl2(ls[i].rgb) / 256 / 256 % 256;
                         float zoom = (float)(c - c0) / (float)(c1 - c0);
                         // The darkest shape goes to mz0 and the lightest to mz1.
                         float rz = mz0 + (mz1 - mz0) * zoom;
@@ -364,17 +364,17 @@ namespace OneKeyToolsPlus
                     }
                     for (int i = 0; i < ls.Count; i++)
                     {
-                        int c = cp.Rgb2Hsl2(ls[i].c) / 256 / 256 % 256;
+                        int c = cp.Rgb2Hsl2(ls[i].rgb) / 256 / 256 % 256;
                         float zoom = (float)(c - c0) / (float)(c1 - c0);
                         float rx = xmin + (xmax - xmin) * zoom;
                         ls[i].shape.Width = rx;
-                        ls[i].shape.Left = ls[i].mw - rx / 2;
+                        ls[i].shape.Left = ls[i].midX - rx / 2;
                         if (ls[i].shape.LockAspectRatio == Microsoft.Office.Core.MsoTriState.msoFalse)
                         {
                             float ry = ymin + (ymax - ymin) * zoom;
                             ls[i].shape.Height = ry;
                         }
-                        ls[i].shape.Top = ls[i].mh - ls[i].shape.Height / 2;
+                        ls[i].shape.Top = ls[i].midY - ls[i].shape.Height / 2;
                     }
                 }
                 

@@ -21,14 +21,14 @@ namespace OneKeyToolsPlus
             public Microsoft.Office.Interop.PowerPoint.Effect ef;
         }
         /// <summary>
-        /// Pairs a slide shape with an integer count and two float sizes.
+        /// Pairs a slide shape with its fill colour (RGB) and the centre it had before resizing.
         /// </summary>
-        public class Shapec
+        public class ColouredShape
         {
             public Microsoft.Office.Interop.PowerPoint.Shape shape;
-            public int c;
-            public float mw;
-            public float mh;
+            public int rgb;
+            public float midX;
+            public float midY;
         }
     }
 
