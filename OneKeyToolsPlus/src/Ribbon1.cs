@@ -15,8 +15,8 @@ namespace OneKeyToolsPlus
         Application app;
         int bullmode;
         int connectType;
-        Shape oselshp;
-        bool isCustumerClick;
+        Shape anchorShape;
+        bool paneHiddenByUser;
         List<int> osl;
         // The windows opened from the ribbon, kept so that a click shows at most one of each.
         ReNew rn;
@@ -110,9 +110,9 @@ namespace OneKeyToolsPlus
                 }
                 // With no anchor yet, this click only records one; nothing is added to the
                 // selection.
-                if (oselshp == null)
+                if (anchorShape == null)
                 {
-                    oselshp = lsel[1];
+                    anchorShape = lsel[1];
                 }
                 else
                 {
@@ -122,15 +122,15 @@ namespace OneKeyToolsPlus
                         {
                             Slide currentSlide = (Slide)app.ActiveWindow.View.Slide;
 
-                            int smallerZ = Math.Min(lsel[1].ZOrderPosition, oselshp.ZOrderPosition);
-                            int biggerZ = Math.Max(lsel[1].ZOrderPosition, oselshp.ZOrderPosition);
+                            int smallerZ = Math.Min(lsel[1].ZOrderPosition, anchorShape.ZOrderPosition);
+                            int biggerZ = Math.Max(lsel[1].ZOrderPosition, anchorShape.ZOrderPosition);
                             // A Shift-click on the anchor itself gives equal positions, so there
                             // is no range to add and the anchor is kept.
                             if (smallerZ != biggerZ)
                             {
                                 // The anchor is re-added first because the Shift-click may have
                                 // replaced the selection with only the new shape.
-                                oselshp.Select(MsoTriState.msoFalse);
+                                anchorShape.Select(MsoTriState.msoFalse);
                                 if (Sel.HasChildShapeRange)
                                 {
                                     // Inside a group, only that group's items are compared; this
@@ -157,21 +157,21 @@ namespace OneKeyToolsPlus
                                 }
                                 // Clearing the anchor means the next click starts a new range
                                 // instead of extending this one.
-                                oselshp = null;
+                                anchorShape = null;
                             }
                         }
                         else
                         {
                             // A plain click moves the anchor to the newly clicked shape.
-                            oselshp = lsel[1];
+                            anchorShape = lsel[1];
                         }
                     }
                     catch
                     {
                         // If any step above throws, the anchor is at least put back in the
                         // selection; an anchor that no longer exists is dropped.
-                        try { oselshp.Select(MsoTriState.msoFalse); }
-                        catch { oselshp = null; }
+                        try { anchorShape.Select(MsoTriState.msoFalse); }
+                        catch { anchorShape = null; }
                     }
                 }
             }
@@ -179,7 +179,7 @@ namespace OneKeyToolsPlus
             {
                 // With no shape selected (the anchor deleted, or another slide shown), the anchor
                 // is dropped, so the next click records a new one.
-                oselshp = null;
+                anchorShape = null;
             }
         }
 
@@ -231,13 +231,13 @@ namespace OneKeyToolsPlus
                 }
                 // Records that the pane was not hidden on purpose, so window activation may show
                 // it again.
-                isCustumerClick = false;
+                paneHiddenByUser = false;
             }
             else
             {
                 // Hiding from the button marks the pane as closed by the user, so activating
                 // another window does not reopen it.
-                isCustumerClick = true;
+                paneHiddenByUser = true;
                 PPane.Visible = false;
             }
         }
@@ -249,7 +249,7 @@ namespace OneKeyToolsPlus
         {
             var hwnd = Globals.ThisAddIn.Application.ActiveWindow.HWND;
             // A Shift-click anchor from the window left behind is dropped.
-            oselshp = null;
+            anchorShape = null;
             if (PPane != null)
             {
                 if (toggleButton1.Checked)
@@ -283,7 +283,7 @@ namespace OneKeyToolsPlus
                     // than the toggle.
                     if (TaskPanels.TryGetValue(hwnd, out PPane))
                     {
-                        if (isCustumerClick)
+                        if (paneHiddenByUser)
                         {
                             PPane.Visible = false;
                         }
@@ -296,7 +296,7 @@ namespace OneKeyToolsPlus
             }
             else if (Properties.Settings.Default.PPane)
             {
-                if (!isCustumerClick)
+                if (!paneHiddenByUser)
                 {
                     toggleButton1.Checked = true;
                 }
