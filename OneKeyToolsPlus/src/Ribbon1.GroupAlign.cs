@@ -31,13 +31,13 @@ namespace OneKeyToolsPlus
             if (b.Type == PpSelectionType.ppSelectionShapes)
             {
                 ShapeRange c = b.ShapeRange;
-                bool ddd = false;
-                // Shapes picked inside a group come as a child range. ddd remembers this so that
+                bool isChildRange = false;
+                // Shapes picked inside a group come as a child range. isChildRange remembers this so that
                 // every later re-read of the selection uses the same kind of range.
                 if (b.HasChildShapeRange)
                 {
                     c = b.ChildShapeRange;
-                    ddd = true;
+                    isChildRange = true;
                 }
 
                 // Each entry pairs a shape with its sort key in x: Top for row alignments, Left
@@ -146,7 +146,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
-                                    if (ddd)
+                                    if (isChildRange)
                                     {
                                         // The range is fetched again after the selection has
                                         // changed, so c holds just the shapes picked so far.
@@ -171,7 +171,7 @@ namespace OneKeyToolsPlus
                             // Two shapes always end up here, since layers is always [1] for them.
                             shapes[0].shape.Select(MsoTriState.msoFalse);
                             shapes[1].shape.Select(MsoTriState.msoFalse);
-                            if (ddd)
+                            if (isChildRange)
                             {
                                 c = b.ChildShapeRange;
                             }
@@ -198,7 +198,7 @@ namespace OneKeyToolsPlus
                                     // shape replaces the selection.
                                     if (i == layers[j])
                                     {
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -220,7 +220,7 @@ namespace OneKeyToolsPlus
                                         // The shape joins the current group. At the end of the
                                         // list the last group is aligned here.
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -330,7 +330,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
-                                    if (ddd)
+                                    if (isChildRange)
                                     {
                                         c = b.ChildShapeRange;
                                     }
@@ -349,7 +349,7 @@ namespace OneKeyToolsPlus
                         {
                             shapes[0].shape.Select(MsoTriState.msoFalse);
                             shapes[1].shape.Select(MsoTriState.msoFalse);
-                            if (ddd)
+                            if (isChildRange)
                             {
                                 c = b.ChildShapeRange;
                             }
@@ -368,7 +368,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == layers[j])
                                     {
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -387,7 +387,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -495,7 +495,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
-                                    if (ddd)
+                                    if (isChildRange)
                                     {
                                         c = b.ChildShapeRange;
                                     }
@@ -514,7 +514,7 @@ namespace OneKeyToolsPlus
                         {
                             shapes[0].shape.Select(MsoTriState.msoFalse);
                             shapes[1].shape.Select(MsoTriState.msoFalse);
-                            if (ddd)
+                            if (isChildRange)
                             {
                                 c = b.ChildShapeRange;
                             }
@@ -533,7 +533,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == layers[j])
                                     {
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -552,7 +552,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -659,7 +659,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
-                                    if (ddd)
+                                    if (isChildRange)
                                     {
                                         c = b.ChildShapeRange;
                                     }
@@ -678,7 +678,7 @@ namespace OneKeyToolsPlus
                         {
                             shapes[0].shape.Select(MsoTriState.msoFalse);
                             shapes[1].shape.Select(MsoTriState.msoFalse);
-                            if (ddd)
+                            if (isChildRange)
                             {
                                 c = b.ChildShapeRange;
                             }
@@ -697,7 +697,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == layers[j])
                                     {
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -716,7 +716,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -821,7 +821,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
-                                    if (ddd)
+                                    if (isChildRange)
                                     {
                                         c = b.ChildShapeRange;
                                     }
@@ -842,7 +842,7 @@ namespace OneKeyToolsPlus
                         {
                             shapes[0].shape.Select(MsoTriState.msoFalse);
                             shapes[1].shape.Select(MsoTriState.msoFalse);
-                            if (ddd)
+                            if (isChildRange)
                             {
                                 c = b.ChildShapeRange;
                             }
@@ -861,7 +861,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == layers[j])
                                     {
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -880,7 +880,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -985,7 +985,7 @@ namespace OneKeyToolsPlus
                                 else
                                 {
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
-                                    if (ddd)
+                                    if (isChildRange)
                                     {
                                         c = b.ChildShapeRange;
                                     }
@@ -1006,7 +1006,7 @@ namespace OneKeyToolsPlus
                         {
                             shapes[0].shape.Select(MsoTriState.msoFalse);
                             shapes[1].shape.Select(MsoTriState.msoFalse);
-                            if (ddd)
+                            if (isChildRange)
                             {
                                 c = b.ChildShapeRange;
                             }
@@ -1025,7 +1025,7 @@ namespace OneKeyToolsPlus
                                 {
                                     if (i == layers[j])
                                     {
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
@@ -1044,7 +1044,7 @@ namespace OneKeyToolsPlus
                                     else
                                     {
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
-                                        if (ddd)
+                                        if (isChildRange)
                                         {
                                             c = b.ChildShapeRange;
                                         }
