@@ -174,7 +174,7 @@ namespace OneKeyToolsPlus
                     splitShps.Add(splitShp);
                  } 
 
-                int pasteColor = 0xFFFFFF; //如果渐变色在最右面，修改为白色
+                int fadeColor = 0xFFFFFF; //如果渐变色在最右面，修改为白色
 
                 for (int v = 0; v < splitShps.Count; v++)
                 {
@@ -191,30 +191,30 @@ namespace OneKeyToolsPlus
                     // character fades from opaque to clear across its width.
                     shape.TextFrame2.TextRange.Font.Fill.Solid();
                     shape.TextFrame2.TextRange.Font.Fill.OneColorGradient(MsoGradientStyle.msoGradientHorizontal, 1, 1f);
-                    shape.TextFrame2.TextRange.Font.Fill.GradientStops[1].Color.RGB = pasteColor;
+                    shape.TextFrame2.TextRange.Font.Fill.GradientStops[1].Color.RGB = fadeColor;
                     shape.TextFrame2.TextRange.Font.Fill.GradientStops[1].Transparency = 0;
-                    shape.TextFrame2.TextRange.Font.Fill.GradientStops[2].Color.RGB = pasteColor;
+                    shape.TextFrame2.TextRange.Font.Fill.GradientStops[2].Color.RGB = fadeColor;
                     shape.TextFrame2.TextRange.Font.Fill.GradientStops[2].Transparency = 1;
                     shape.TextFrame2.TextRange.Font.Fill.GradientAngle = 0;
 
 
                     // Length counts paragraph marks too, so "AB\rC" gives 4.
-                    var shapeIndex = shape.TextFrame2.TextRange.Text.Length;
+                    var textLength = shape.TextFrame2.TextRange.Text.Length;
                     float tempTop = shape.Top;
                     float tempLeft = shape.Left;
 
-                    if (shapeIndex > 1)
+                    if (textLength > 1)
                     {
                         // Each pass makes a copy that keeps only character n. The text after n is
                         // deleted first, while position n+1 is still valid, and then the n-1
                         // characters before it. For "AB\rC" and n=2, "\rC" is removed and then
                         // "A", leaving "B".
-                        for (int n = 1; n <= shapeIndex; n++)
+                        for (int n = 1; n <= textLength; n++)
                         {
                             var newShape = shape.Duplicate()[1];
-                            if (n < shapeIndex)
+                            if (n < textLength)
                             {
-                                newShape.TextFrame2.TextRange[n + 1, shapeIndex - n].Delete();
+                                newShape.TextFrame2.TextRange[n + 1, textLength - n].Delete();
                             }
 
                             if (n >= 2)
@@ -268,7 +268,7 @@ namespace OneKeyToolsPlus
                     shpList = selection.ChildShapeRange;
                 }
 
-                int isNotValid = 0;
+                int invalidCount = 0;
                 foreach (Shape shap in shpList)
                 {
                     if (shap.Type == MsoShapeType.msoAutoShape || shap.Type == MsoShapeType.msoFreeform ||
@@ -333,12 +333,12 @@ namespace OneKeyToolsPlus
                     }
                     // Counts top-level shapes that are neither a drawable or text type nor a
                     // group, such as pictures or tables.
-                    isNotValid++;
+                    invalidCount++;
                 }
 
-                if (isNotValid > 0)
+                if (invalidCount > 0)
                 {
-                    System.Windows.Forms.MessageBox.Show("有 " + isNotValid + " 个对象不能切换");
+                    System.Windows.Forms.MessageBox.Show("有 " + invalidCount + " 个对象不能切换");
                 }
             }
             else
@@ -371,7 +371,7 @@ namespace OneKeyToolsPlus
             if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
                 var ss = editBox1.Text;
-                var isNotValid = 0;
+                var invalidCount = 0;
 
                 var shpList = selection.ShapeRange;
                 if (selection.HasChildShapeRange)
@@ -410,12 +410,12 @@ namespace OneKeyToolsPlus
                         continue;
                     }
 
-                    isNotValid++;
+                    invalidCount++;
                 }
 
-                if (isNotValid > 0)
+                if (invalidCount > 0)
                 {
-                    System.Windows.Forms.MessageBox.Show("有 " + isNotValid + " 个不支持的对象");
+                    System.Windows.Forms.MessageBox.Show("有 " + invalidCount + " 个不支持的对象");
 
                 }
             }
