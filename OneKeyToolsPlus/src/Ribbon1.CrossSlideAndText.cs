@@ -239,7 +239,7 @@ namespace OneKeyToolsPlus
                                 // Each next character starts at two thirds of this one's width, so
                                 // the pieces overlap. For example, a piece 30 wide moves the next
                                 // one 20 to the right.
-                                tempLeft = tempLeft + newShape.Width * (float)2 / 3;
+                                tempLeft = tempLeft + newShape.Width * 2 / 3;
                             }
                             else
                             {

@@ -296,8 +296,7 @@ namespace OneKeyToolsPlus
                         ls[i].shape.Left = ls[i].midX - rx / 2;
                         if (ls[i].shape.LockAspectRatio == Microsoft.Office.Core.MsoTriState.msoFalse)
                         {
-                            float ry = ymin + (ymax - ymin) * zoom;
-                            ls[i].shape.Height = ry;
+                            ls[i].shape.Height = ymin + (ymax - ymin) * zoom;
                         }
                         ls[i].shape.Top = ls[i].midY - ls[i].shape.Height / 2;
                     }
@@ -347,8 +346,7 @@ namespace OneKeyToolsPlus
                         int c = cp.Rgb2Hsl2(ls[i].rgb) / 256 / 256 % 256;
                         float zoom = (float)(c - c0) / (float)(c1 - c0);
                         // The darkest shape goes to mz0 and the lightest to mz1.
-                        float rz = mz0 + (mz1 - mz0) * zoom;
-                        ls[i].shape.ThreeD.Z = rz;
+                        ls[i].shape.ThreeD.Z = mz0 + (mz1 - mz0) * zoom;
                     }
                 }
                 else
@@ -371,8 +369,7 @@ namespace OneKeyToolsPlus
                         ls[i].shape.Left = ls[i].midX - rx / 2;
                         if (ls[i].shape.LockAspectRatio == Microsoft.Office.Core.MsoTriState.msoFalse)
                         {
-                            float ry = ymin + (ymax - ymin) * zoom;
-                            ls[i].shape.Height = ry;
+                            ls[i].shape.Height = ymin + (ymax - ymin) * zoom;
                         }
                         ls[i].shape.Top = ls[i].midY - ls[i].shape.Height / 2;
                     }

@@ -294,9 +294,7 @@ namespace OneKeyToolsPlus
                         float pad = list[1].x - list[0].x - list[0].shape.Height;
                         if ((len + pad) > 0)
                         {
-                            // Wd1 has the same value as Wd, the slide height.
-                            float Wd1 = app.ActivePresentation.PageSetup.SlideHeight;
-                            float times = (Wd1 / (len + pad));
+                            float times = (Wd / (len + pad));
                             if ((int)times < times)
                             {
                                 times = (int)times + 1;

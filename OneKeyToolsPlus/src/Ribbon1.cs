@@ -41,7 +41,7 @@ namespace OneKeyToolsPlus
             Selection sel = app.ActiveWindow.Selection;
             Shape newShape = ((Slide)app.ActiveWindow.View.Slide).Shapes.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRoundedRectangle,
                 0, 0, 160, 90);
-            newShape.Adjustments[1] = (float)0.1;
+            newShape.Adjustments[1] = 0.1f;
 
             if (newShape.Line.Visible == MsoTriState.msoTrue)
             {
