@@ -9,14 +9,14 @@ namespace OneKeyToolsPlus
     public partial class Ribbon1 : RibbonBase
     {
         // Kept so that a click opens a second window only once the first is closed.
-        RandShow nForm;
+        RandShow randShow;
 
         private void Button11_Click(object sender, RibbonControlEventArgs e)
         {
-            if (nForm == null || nForm.IsDisposed)
+            if (randShow == null || randShow.IsDisposed)
             {
-                nForm = new RandShow();
-                nForm.Show();
+                randShow = new RandShow();
+                randShow.Show();
             }
         }
 

@@ -218,13 +218,13 @@ namespace OneKeyToolsPlus
             {
                 if (TaskPanels.TryGetValue(hwnd, out PPane))
                 {
-                    GetPPaneLocation();
+                    SetPPaneLocation();
                     PPane.Visible = true;
                 }
                 else
                 {
                     PPane = Globals.ThisAddIn.CustomTaskPanes.Add(new PlusPane(), "便捷");
-                    GetPPaneLocation();
+                    SetPPaneLocation();
                     PPane.Visible = true;
                     TaskPanels.Add(hwnd, PPane);
                     PPane.VisibleChanged += new EventHandler(Ppane_VisibleChanged);
@@ -259,7 +259,7 @@ namespace OneKeyToolsPlus
                     oldPPane = PPane;
                     if (TaskPanels.TryGetValue(hwnd, out PPane))
                     {
-                        GetPPaneLocation();
+                        SetPPaneLocation();
                         PPane.Visible = true;
                     }
                     else
@@ -271,7 +271,7 @@ namespace OneKeyToolsPlus
                             oldPPane = null;
                         }
                         PPane = Globals.ThisAddIn.CustomTaskPanes.Add(new PlusPane(), "便捷");
-                        GetPPaneLocation();
+                        SetPPaneLocation();
                         PPane.VisibleChanged += new EventHandler(Ppane_VisibleChanged);
                         PPane.Visible = true;
                         TaskPanels.Add(hwnd, PPane);
@@ -305,7 +305,7 @@ namespace OneKeyToolsPlus
                     if (!TaskPanels.TryGetValue(hwnd, out PPane))
                     {
                         PPane = Globals.ThisAddIn.CustomTaskPanes.Add(new PlusPane(), "便捷");
-                        GetPPaneLocation();
+                        SetPPaneLocation();
                         PPane.VisibleChanged += new EventHandler(Ppane_VisibleChanged);
                         PPane.Visible = true;
                         TaskPanels.Add(hwnd, PPane);
@@ -318,7 +318,7 @@ namespace OneKeyToolsPlus
         /// Saved location 0–3 gives left, right, top, bottom; side docks use the saved width, top
         /// and bottom the saved height. Any other value leaves the default dock.
         /// </summary>
-        private void GetPPaneLocation()
+        private void SetPPaneLocation()
         {
             if (Properties.Settings.Default.PPanelLocation == 0)
             {
