@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Ribbon;
 using System.Linq;
-using sel = Microsoft.Office.Interop.PowerPoint.Selection;
 
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
@@ -26,17 +25,17 @@ namespace OneKeyToolsPlus
         private void AlignGroup(object sender, RibbonControlEventArgs e)
         {
             // Only a shape selection is handled; anything else gets a prompt and nothing moves.
-            sel b = app.ActiveWindow.Selection;
+            Selection selection = app.ActiveWindow.Selection;
 
-            if (b.Type == PpSelectionType.ppSelectionShapes)
+            if (selection.Type == PpSelectionType.ppSelectionShapes)
             {
-                ShapeRange c = b.ShapeRange;
+                ShapeRange range = selection.ShapeRange;
                 bool isChildRange = false;
                 // Shapes picked inside a group come as a child range. isChildRange remembers this so that
                 // every later re-read of the selection uses the same kind of range.
-                if (b.HasChildShapeRange)
+                if (selection.HasChildShapeRange)
                 {
-                    c = b.ChildShapeRange;
+                    range = selection.ChildShapeRange;
                     isChildRange = true;
                 }
 
@@ -53,21 +52,21 @@ namespace OneKeyToolsPlus
                 {
                     // Ctrl+Alt is tested before Ctrl+Shift and Ctrl alone, because those tests
                     // would also match while Ctrl is held. Ctrl+Alt+Shift therefore lands here.
-                    if (c.Count == 1)
+                    if (range.Count == 1)
                     {
                         // Bottom edge on the slide's bottom, e.g. slide height 540 and shape
                         // height 100 give Top 440.
-                        c[1].Top = app.ActivePresentation.PageSetup.SlideHeight - c[1].Height;
+                        range[1].Top = app.ActivePresentation.PageSetup.SlideHeight - range[1].Height;
                     }
                     else
                     {
                         // Interop collections are 1-based, while the list built here is 0-based.
-                        for (int i = 1; i <= c.Count; i++)
+                        for (int i = 1; i <= range.Count; i++)
                         {
                             Shapex x = new Shapex
                             {
-                                shape = c[i],
-                                x = c[i].Top
+                                shape = range[i],
+                                x = range[i].Top
                             };
                             shapes.Add(x);
                         }
@@ -131,7 +130,7 @@ namespace OneKeyToolsPlus
                         // Clearing first lets each Select(msoFalse) below build a group from
                         // nothing. Otherwise the first group would still hold the whole original
                         // selection.
-                        b.Unselect();
+                        selection.Unselect();
 
                         // No break was found: every shape is added to the selection, and the
                         // single group is aligned once, after the last one is added.
@@ -149,19 +148,19 @@ namespace OneKeyToolsPlus
                                     if (isChildRange)
                                     {
                                         // The range is fetched again after the selection has
-                                        // changed, so c holds just the shapes picked so far.
-                                        c = b.ChildShapeRange;
+                                        // changed, so range holds just the shapes picked so far.
+                                        range = selection.ChildShapeRange;
                                     }
                                     else
                                     {
-                                        c = b.ShapeRange;
+                                        range = selection.ShapeRange;
                                     }
                                     // A group of one is left where it is.
-                                    if (c.Count > 1)
+                                    if (range.Count > 1)
                                     {
                                         // msoFalse aligns the shapes to each other rather than to
                                         // the slide.
-                                        c.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
+                                        range.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
                                     }
                                 }
                             }
@@ -173,13 +172,13 @@ namespace OneKeyToolsPlus
                             shapes[1].shape.Select(MsoTriState.msoFalse);
                             if (isChildRange)
                             {
-                                c = b.ChildShapeRange;
+                                range = selection.ChildShapeRange;
                             }
                             else
                             {
-                                c = b.ShapeRange;
+                                range = selection.ShapeRange;
                             }
-                            c.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
+                            range.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
                         }
                         else
                         {
@@ -200,15 +199,15 @@ namespace OneKeyToolsPlus
                                     {
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (c.Count > 1)
+                                        if (range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
                                         }
 
                                         // msoTrue replaces the selection, so this shape opens the
@@ -222,18 +221,18 @@ namespace OneKeyToolsPlus
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
                                         // When the final group begins at the last shape, it
                                         // arrives through the break path and has one member, so it
                                         // is never aligned.
-                                        if (i == shapes.Count - 1 && c.Count > 1)
+                                        if (i == shapes.Count - 1 && range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignBottoms, MsoTriState.msoFalse);
                                         }
                                     }
 
@@ -258,18 +257,18 @@ namespace OneKeyToolsPlus
                 else if ((Control.ModifierKeys & Keys.Control) == Keys.Control && (Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
                     // Same grouping into rows as for bottoms. A single shape goes to Top 0.
-                    if (c.Count == 1)
+                    if (range.Count == 1)
                     {
-                        c[1].Top = 0;
+                        range[1].Top = 0;
                     }
                     else
                     {
-                        for (int i = 1; i <= c.Count; i++)
+                        for (int i = 1; i <= range.Count; i++)
                         {
                             Shapex x = new Shapex
                             {
-                                shape = c[i],
-                                x = c[i].Top
+                                shape = range[i],
+                                x = range[i].Top
                             };
                             shapes.Add(x);
                         }
@@ -317,7 +316,7 @@ namespace OneKeyToolsPlus
                         int j = 0;
 
                         // Cleared so that groups are built from an empty selection.
-                        b.Unselect();
+                        selection.Unselect();
 
                         if (layers.Count == 0)
                         {
@@ -332,15 +331,15 @@ namespace OneKeyToolsPlus
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
                                     if (isChildRange)
                                     {
-                                        c = b.ChildShapeRange;
+                                        range = selection.ChildShapeRange;
                                     }
                                     else
                                     {
-                                        c = b.ShapeRange;
+                                        range = selection.ShapeRange;
                                     }
-                                    if (c.Count > 1)
+                                    if (range.Count > 1)
                                     {
-                                        c.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
+                                        range.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
                                     }
                                 }
                             }
@@ -351,14 +350,14 @@ namespace OneKeyToolsPlus
                             shapes[1].shape.Select(MsoTriState.msoFalse);
                             if (isChildRange)
                             {
-                                c = b.ChildShapeRange;
+                                range = selection.ChildShapeRange;
                             }
                             else
                             {
-                                c = b.ShapeRange;
+                                range = selection.ShapeRange;
                             }
                             // Two shapes are always aligned together.
-                            c.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
+                            range.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
                         }
                         else
                         {
@@ -370,15 +369,15 @@ namespace OneKeyToolsPlus
                                     {
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (c.Count > 1)
+                                        if (range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
                                         }
 
                                         // Replaces the selection to start the next row.
@@ -389,15 +388,15 @@ namespace OneKeyToolsPlus
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (i == shapes.Count - 1 && c.Count > 1)
+                                        if (i == shapes.Count - 1 && range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignTops, MsoTriState.msoFalse);
                                         }
                                     }
 
@@ -419,19 +418,19 @@ namespace OneKeyToolsPlus
                 {
                     // Reached only with Ctrl held and neither Alt nor Shift, since both
                     // combinations are tested first.
-                    if (c.Count == 1)
+                    if (range.Count == 1)
                     {
                         // Left edge on the slide's left edge.
-                        c[1].Left = 0;
+                        range[1].Left = 0;
                     }
                     else
                     {
-                        for (int i = 1; i <= c.Count; i++)
+                        for (int i = 1; i <= range.Count; i++)
                         {
                             Shapex x = new Shapex
                             {
-                                shape = c[i],
-                                x = c[i].Left
+                                shape = range[i],
+                                x = range[i].Left
                             };
                             shapes.Add(x);
                         }
@@ -482,7 +481,7 @@ namespace OneKeyToolsPlus
                         int j = 0;
 
                         // Cleared so that groups are built from an empty selection.
-                        b.Unselect();
+                        selection.Unselect();
 
                         if (layers.Count == 0)
                         {
@@ -497,15 +496,15 @@ namespace OneKeyToolsPlus
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
                                     if (isChildRange)
                                     {
-                                        c = b.ChildShapeRange;
+                                        range = selection.ChildShapeRange;
                                     }
                                     else
                                     {
-                                        c = b.ShapeRange;
+                                        range = selection.ShapeRange;
                                     }
-                                    if (c.Count > 1)
+                                    if (range.Count > 1)
                                     {
-                                        c.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
+                                        range.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
                                     }
                                 }
                             }
@@ -516,14 +515,14 @@ namespace OneKeyToolsPlus
                             shapes[1].shape.Select(MsoTriState.msoFalse);
                             if (isChildRange)
                             {
-                                c = b.ChildShapeRange;
+                                range = selection.ChildShapeRange;
                             }
                             else
                             {
-                                c = b.ShapeRange;
+                                range = selection.ShapeRange;
                             }
                             // Two shapes are always aligned together.
-                            c.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
+                            range.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
                         }
                         else
                         {
@@ -535,15 +534,15 @@ namespace OneKeyToolsPlus
                                     {
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (c.Count > 1)
+                                        if (range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
                                         }
 
                                         // Replaces the selection to start the next column.
@@ -554,15 +553,15 @@ namespace OneKeyToolsPlus
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (i == shapes.Count - 1 && c.Count > 1)
+                                        if (i == shapes.Count - 1 && range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignLefts, MsoTriState.msoFalse);
                                         }
                                     }
 
@@ -585,20 +584,20 @@ namespace OneKeyToolsPlus
                 {
                     // Reached only without Ctrl, so Alt+Shift lands here rather than on the
                     // middle.
-                    if (c.Count == 1)
+                    if (range.Count == 1)
                     {
                         // Right edge on the slide's right edge, e.g. slide width 960 and shape
                         // width 200 give Left 760.
-                        c[1].Left = app.ActivePresentation.PageSetup.SlideWidth - c[1].Width;
+                        range[1].Left = app.ActivePresentation.PageSetup.SlideWidth - range[1].Width;
                     }
                     else
                     {
-                        for (int i = 1; i <= c.Count; i++)
+                        for (int i = 1; i <= range.Count; i++)
                         {
                             Shapex x = new Shapex
                             {
-                                shape = c[i],
-                                x = c[i].Left
+                                shape = range[i],
+                                x = range[i].Left
                             };
                             shapes.Add(x);
                         }
@@ -646,7 +645,7 @@ namespace OneKeyToolsPlus
                         int j = 0;
 
                         // Cleared so that groups are built from an empty selection.
-                        b.Unselect();
+                        selection.Unselect();
 
                         if (layers.Count == 0)
                         {
@@ -661,15 +660,15 @@ namespace OneKeyToolsPlus
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
                                     if (isChildRange)
                                     {
-                                        c = b.ChildShapeRange;
+                                        range = selection.ChildShapeRange;
                                     }
                                     else
                                     {
-                                        c = b.ShapeRange;
+                                        range = selection.ShapeRange;
                                     }
-                                    if (c.Count > 1)
+                                    if (range.Count > 1)
                                     {
-                                        c.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
+                                        range.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
                                     }
                                 }
                             }
@@ -680,14 +679,14 @@ namespace OneKeyToolsPlus
                             shapes[1].shape.Select(MsoTriState.msoFalse);
                             if (isChildRange)
                             {
-                                c = b.ChildShapeRange;
+                                range = selection.ChildShapeRange;
                             }
                             else
                             {
-                                c = b.ShapeRange;
+                                range = selection.ShapeRange;
                             }
                             // Two shapes are always aligned together.
-                            c.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
+                            range.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
                         }
                         else
                         {
@@ -699,15 +698,15 @@ namespace OneKeyToolsPlus
                                     {
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (c.Count > 1)
+                                        if (range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
                                         }
 
                                         // Replaces the selection to start the next column.
@@ -718,15 +717,15 @@ namespace OneKeyToolsPlus
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (i == shapes.Count - 1 && c.Count > 1)
+                                        if (i == shapes.Count - 1 && range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignRights, MsoTriState.msoFalse);
                                         }
                                     }
 
@@ -748,20 +747,20 @@ namespace OneKeyToolsPlus
                 {
                     // Reached only with Shift and neither Ctrl nor Alt. The result is vertical
                     // centring within rows.
-                    if (c.Count == 1)
+                    if (range.Count == 1)
                     {
                         // Centred vertically on the slide, e.g. slide height 540 and shape height
                         // 100 give Top 220.
-                        c[1].Top = (app.ActivePresentation.PageSetup.SlideHeight - c[1].Height) / 2;
+                        range[1].Top = (app.ActivePresentation.PageSetup.SlideHeight - range[1].Height) / 2;
                     }
                     else
                     {
-                        for (int i = 1; i <= c.Count; i++)
+                        for (int i = 1; i <= range.Count; i++)
                         {
                             Shapex x = new Shapex
                             {
-                                shape = c[i],
-                                x = c[i].Top
+                                shape = range[i],
+                                x = range[i].Top
                             };
                             shapes.Add(x);
                         }
@@ -808,7 +807,7 @@ namespace OneKeyToolsPlus
                         int j = 0;
 
                         // Cleared so that groups are built from an empty selection.
-                        b.Unselect();
+                        selection.Unselect();
 
                         if (layers.Count == 0)
                         {
@@ -823,17 +822,17 @@ namespace OneKeyToolsPlus
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
                                     if (isChildRange)
                                     {
-                                        c = b.ChildShapeRange;
+                                        range = selection.ChildShapeRange;
                                     }
                                     else
                                     {
-                                        c = b.ShapeRange;
+                                        range = selection.ShapeRange;
                                     }
-                                    if (c.Count > 1)
+                                    if (range.Count > 1)
                                     {
                                         // msoAlignMiddles lines up vertical centres within the
                                         // row.
-                                        c.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
+                                        range.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
                                     }
                                 }
                             }
@@ -844,14 +843,14 @@ namespace OneKeyToolsPlus
                             shapes[1].shape.Select(MsoTriState.msoFalse);
                             if (isChildRange)
                             {
-                                c = b.ChildShapeRange;
+                                range = selection.ChildShapeRange;
                             }
                             else
                             {
-                                c = b.ShapeRange;
+                                range = selection.ShapeRange;
                             }
                             // Two shapes are always aligned together.
-                            c.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
+                            range.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
                         }
                         else
                         {
@@ -863,15 +862,15 @@ namespace OneKeyToolsPlus
                                     {
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (c.Count > 1)
+                                        if (range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
                                         }
 
                                         // Replaces the selection to start the next row.
@@ -882,15 +881,15 @@ namespace OneKeyToolsPlus
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (i == shapes.Count - 1 && c.Count > 1)
+                                        if (i == shapes.Count - 1 && range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignMiddles, MsoTriState.msoFalse);
                                         }
                                     }
 
@@ -912,20 +911,20 @@ namespace OneKeyToolsPlus
                 {
                     // With no modifier held, shapes are centred horizontally, in columns. Shift
                     // centres vertically, in rows.
-                    if (c.Count == 1)
+                    if (range.Count == 1)
                     {
                         // Centred horizontally on the slide, e.g. slide width 960 and shape width
                         // 200 give Left 380.
-                        c[1].Left = (app.ActivePresentation.PageSetup.SlideWidth - c[1].Width) / 2;
+                        range[1].Left = (app.ActivePresentation.PageSetup.SlideWidth - range[1].Width) / 2;
                     }
                     else
                     {
-                        for (int i = 1; i <= c.Count; i++)
+                        for (int i = 1; i <= range.Count; i++)
                         {
                             Shapex x = new Shapex
                             {
-                                shape = c[i],
-                                x = c[i].Left
+                                shape = range[i],
+                                x = range[i].Left
                             };
                             shapes.Add(x);
                         }
@@ -972,7 +971,7 @@ namespace OneKeyToolsPlus
                         int j = 0;
 
                         // Cleared so that groups are built from an empty selection.
-                        b.Unselect();
+                        selection.Unselect();
 
                         if (layers.Count == 0)
                         {
@@ -987,17 +986,17 @@ namespace OneKeyToolsPlus
                                     shapes[i].shape.Select(MsoTriState.msoFalse);
                                     if (isChildRange)
                                     {
-                                        c = b.ChildShapeRange;
+                                        range = selection.ChildShapeRange;
                                     }
                                     else
                                     {
-                                        c = b.ShapeRange;
+                                        range = selection.ShapeRange;
                                     }
-                                    if (c.Count > 1)
+                                    if (range.Count > 1)
                                     {
                                         // msoAlignCenters lines up horizontal centres within the
                                         // column.
-                                        c.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
+                                        range.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
                                     }
                                 }
                             }
@@ -1008,14 +1007,14 @@ namespace OneKeyToolsPlus
                             shapes[1].shape.Select(MsoTriState.msoFalse);
                             if (isChildRange)
                             {
-                                c = b.ChildShapeRange;
+                                range = selection.ChildShapeRange;
                             }
                             else
                             {
-                                c = b.ShapeRange;
+                                range = selection.ShapeRange;
                             }
                             // Two shapes are always aligned together.
-                            c.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
+                            range.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
                         }
                         else
                         {
@@ -1027,15 +1026,15 @@ namespace OneKeyToolsPlus
                                     {
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (c.Count > 1)
+                                        if (range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
                                         }
 
                                         // Replaces the selection to start the next column.
@@ -1046,15 +1045,15 @@ namespace OneKeyToolsPlus
                                         shapes[i].shape.Select(MsoTriState.msoFalse);
                                         if (isChildRange)
                                         {
-                                            c = b.ChildShapeRange;
+                                            range = selection.ChildShapeRange;
                                         }
                                         else
                                         {
-                                            c = b.ShapeRange;
+                                            range = selection.ShapeRange;
                                         }
-                                        if (i == shapes.Count - 1 && c.Count > 1)
+                                        if (i == shapes.Count - 1 && range.Count > 1)
                                         {
-                                            c.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
+                                            range.Align(MsoAlignCmd.msoAlignCenters, MsoTriState.msoFalse);
                                         }
                                     }
 
