@@ -1,19 +1,5 @@
 namespace OneKeyToolsPlus
 {
-    using Microsoft.Office.Core;
-    using Microsoft.Office.Interop.PowerPoint;
-    using Microsoft.Office.Tools.Ribbon;
-    using System.Security.Policy;
-    using System.Windows.Forms;
-    using OneKeyToolsPlus;
-    using System.Net.Sockets;
-    using System.Net.NetworkInformation;
-    using System.Security.Cryptography;
-    using Microsoft.Win32;
-    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-    using Office = Microsoft.Office.Core;
-    using System.Runtime.InteropServices.ComTypes;
-
     public partial class Ribbon1
     {
 
@@ -35,14 +21,14 @@ namespace OneKeyToolsPlus
             public Microsoft.Office.Interop.PowerPoint.Effect ef;
         }
         /// <summary>
-        /// Pairs a slide shape with an integer count and two float sizes.
+        /// Pairs a slide shape with its fill colour (RGB) and the centre it had before resizing.
         /// </summary>
-        public class Shapec
+        public class ColouredShape
         {
             public Microsoft.Office.Interop.PowerPoint.Shape shape;
-            public int c;
-            public float mw;
-            public float mh;
+            public int rgb;
+            public float midX;
+            public float midY;
         }
     }
 
