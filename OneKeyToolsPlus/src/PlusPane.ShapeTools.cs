@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 using System.IO;
-using System.Drawing;
 using System.Linq;
 
 using Microsoft.Office.Core;
-using Button = System.Windows.Forms.Button;
 
-using System.Drawing.Text;
-using System.Security.Policy;
-using Microsoft.Office.Interop.PowerPoint;
 
 
 namespace OneKeyToolsPlus

@@ -1,7 +1,6 @@
 using Microsoft.Office.Interop.PowerPoint;
 using MSCore = Microsoft.Office.Core;
 using System;
-using System.Linq;
 using System.Windows.Forms;
 
 

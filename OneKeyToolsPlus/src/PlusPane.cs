@@ -6,7 +6,6 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using OneKeyToolsPlus.Properties;
 using Application = Microsoft.Office.Interop.PowerPoint.Application;
-using Point = System.Drawing.Point;
 
 namespace OneKeyToolsPlus
 {
