@@ -442,7 +442,7 @@ namespace OneKeyToolsPlus
 
 
         //批量重命名，递归子集的所有组及子组内形状（支持占位符）
-        private void RepeatGroup(Shape shp, String txt)
+        private void RenameRecursive(Shape shp, String txt)
         {
             // Groups are renamed and then recursed into. Any other shape, placeholders included,
             // only has its own Name set.
@@ -454,7 +454,7 @@ namespace OneKeyToolsPlus
                 {
                     // Names follow the nesting path. A group named "A" with two items gives "A-1"
                     // and "A-2", and a subgroup inside "A-2" gives "A-2-1" and so on.
-                    RepeatGroup(shp.GroupItems[h], txt + "-" + h);
+                    RenameRecursive(shp.GroupItems[h], txt + "-" + h);
                 }
             }
             else
@@ -471,8 +471,8 @@ namespace OneKeyToolsPlus
 
                 // Both the full-width and the ASCII comma split the input. With no comma there is
                 // one part, so the single-name branch runs.
-                string[] clock = txt.Trim().Split(char.Parse("，"), char.Parse(",")).ToArray();
-                if (clock.Count() < 2) //单命名
+                string[] parts = txt.Trim().Split(char.Parse("，"), char.Parse(",")).ToArray();
+                if (parts.Count() < 2) //单命名
                 {
                     if (Sel.Type == PpSelectionType.ppSelectionShapes)
                     {
@@ -484,13 +484,13 @@ namespace OneKeyToolsPlus
                         }
 
                         // A blank name numbers the shapes plainly as "1", "2", and so on.
-                        if (clock[0].Trim() != "")
+                        if (parts[0].Trim() != "")
                         {
                             // One shape takes the name unchanged. Several shapes get a suffix such
                             // as "Box1", "Box2", so each name differs.
                             if (shpRange.Count == 1)
                             {
-                                this.RepeatGroup(shpRange[1], txt);
+                                this.RenameRecursive(shpRange[1], txt);
                             }
                             else
                             {
@@ -498,7 +498,7 @@ namespace OneKeyToolsPlus
                                 {
                                     // The full txt is used here, not its trimmed form, so any
                                     // outer spaces stay in the names.
-                                    this.RepeatGroup(shpRange[i], txt + i);
+                                    this.RenameRecursive(shpRange[i], txt + i);
                                 }
                             }
                         }
@@ -506,7 +506,7 @@ namespace OneKeyToolsPlus
                         {
                             for (int i = 1; i <= shpRange.Count; i++)
                             {
-                                this.RepeatGroup(shpRange[i], i + "");
+                                this.RenameRecursive(shpRange[i], i + "");
                             }
                         }
                     }
@@ -514,17 +514,17 @@ namespace OneKeyToolsPlus
                     {
                         foreach (Slide oSld in Sel.SlideRange)
                         {
-                            if (clock[0].Trim() != "")
+                            if (parts[0].Trim() != "")
                             {
                                 if (oSld.Shapes.Count == 1)
                                 {
-                                    this.RepeatGroup(oSld.Shapes[1], txt);
+                                    this.RenameRecursive(oSld.Shapes[1], txt);
                                 }
                                 else
                                 {
                                     for (int i = 1; i <= oSld.Shapes.Count; i++)
                                     {
-                                        this.RepeatGroup(oSld.Shapes[i], txt + i);
+                                        this.RenameRecursive(oSld.Shapes[i], txt + i);
                                     }
                                 }
                             }
@@ -532,7 +532,7 @@ namespace OneKeyToolsPlus
                             {
                                 for (int i = 1; i <= oSld.Shapes.Count; i++)
                                 {
-                                    this.RepeatGroup(oSld.Shapes[i], i + "");
+                                    this.RenameRecursive(oSld.Shapes[i], i + "");
                                 }
                             }
                         }
@@ -548,11 +548,11 @@ namespace OneKeyToolsPlus
                             shpRange = Sel.ChildShapeRange;
                         }
 
-                        if (clock[0].Trim() != "")
+                        if (parts[0].Trim() != "")
                         {
                             for (int i = 1; i <= shpRange.Count; i++)
                             {
-                                this.RepeatGroup(shpRange[i], clock[0].ToString());
+                                this.RenameRecursive(shpRange[i], parts[0].ToString());
                             }
                         }
                         else
@@ -562,13 +562,13 @@ namespace OneKeyToolsPlus
                     }
                     else if (Sel.Type == PpSelectionType.ppSelectionSlides)
                     {
-                        if (clock[0].Trim() != "")
+                        if (parts[0].Trim() != "")
                         {
                             foreach (Slide oSld in Sel.SlideRange)
                             {
                                 for (int i = 1; i <= oSld.Shapes.Count; i++)
                                 {
-                                    this.RepeatGroup(oSld.Shapes[i], clock[0]);
+                                    this.RenameRecursive(oSld.Shapes[i], parts[0]);
                                 }
                             }
                         }
@@ -601,13 +601,13 @@ namespace OneKeyToolsPlus
 
                     // Space, full-width comma and ASCII comma all separate the fields. Repeated
                     // separators leave empty fields, which change the count or fail to parse.
-                    string[] clock = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
+                    string[] parts = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
                     // Two fields are start and step. Three add a prefix, and four add a prefix and
                     // a suffix, with the number always taken from fields 2 and 3.
-                    if (clock.Count() == 2) //编号
+                    if (parts.Count() == 2) //编号
                     {
-                        float first = float.Parse(clock[0]);
-                        float increment = float.Parse(clock[1]);
+                        float first = float.Parse(parts[0]);
+                        float increment = float.Parse(parts[1]);
                         int shpCount = shpRange.Count;
                         for (int i = 1; i <= shpCount; i++)
                         {
@@ -617,24 +617,24 @@ namespace OneKeyToolsPlus
                             shpRange[i].TextFrame2.TextRange.Characters[-1, -1].Text = Convert.ToString(first + (increment * (i - 1)));
                         }
                     }
-                    else if (clock.Count() == 3) //编号(前置编号)
+                    else if (parts.Count() == 3) //编号(前置编号)
                     {
-                        float first = float.Parse(clock[1]);
-                        float increment = float.Parse(clock[2]);
+                        float first = float.Parse(parts[1]);
+                        float increment = float.Parse(parts[2]);
                         int shpCount = shpRange.Count;
                         for (int i = 1; i <= shpCount; i++)
                         {
-                            shpRange[i].TextFrame2.TextRange.Characters[-1, -1].Text = clock[0] + Convert.ToString(first + (increment * (i - 1)));
+                            shpRange[i].TextFrame2.TextRange.Characters[-1, -1].Text = parts[0] + Convert.ToString(first + (increment * (i - 1)));
                         }
                     }
-                    else if (clock.Count() == 4) //编号(前置后置编号)
+                    else if (parts.Count() == 4) //编号(前置后置编号)
                     {
-                        float first = float.Parse(clock[1]);
-                        float increment = float.Parse(clock[2]);
+                        float first = float.Parse(parts[1]);
+                        float increment = float.Parse(parts[2]);
                         int shpCount = shpRange.Count;
                         for (int i = 1; i <= shpCount; i++)
                         {
-                            shpRange[i].TextFrame2.TextRange.Characters[-1, -1].Text = clock[0] + Convert.ToString(first + (increment * (i - 1))) + clock[3];
+                            shpRange[i].TextFrame2.TextRange.Characters[-1, -1].Text = parts[0] + Convert.ToString(first + (increment * (i - 1))) + parts[3];
                         }
                     }
                 }
