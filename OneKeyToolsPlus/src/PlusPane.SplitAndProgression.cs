@@ -958,44 +958,44 @@ namespace OneKeyToolsPlus
                     // Dispatch is by the displayed combo text, so renaming an item in the designer
                     // breaks this routing.
                     string M_mycombo = comboBoxPlus2.Text.ToString();
-                    string propProofreadtexts = textBoxPlus2.Text;
+                    string paramText = textBoxPlus2.Text;
 
                     //添加执行代码
                     if (M_mycombo == "增改文字")
                     {
-                        ModifyWord(propProofreadtexts);
+                        ModifyWord(paramText);
                     }
                     else if (M_mycombo == "批量原位复制")
                     {
-                        DuplicateEx(propProofreadtexts);
+                        DuplicateEx(paramText);
                     }
                     else if (M_mycombo == "批量改名")
                     {
-                        ModifyName(propProofreadtexts);
+                        ModifyName(paramText);
                     }
                     else if (M_mycombo == "数字递进")
                     {
-                        ModifyNum(propProofreadtexts);
+                        ModifyNum(paramText);
                     }
                     else if (M_mycombo == "图形比例裁剪")
                     {
-                        ShpRatio(propProofreadtexts);
+                        ShpRatio(paramText);
                     }
                     else if (M_mycombo == "图形分割")
                     {
-                        ShpSplit(propProofreadtexts);
+                        ShpSplit(paramText);
                     }
                     else if (M_mycombo == "饼形分割")
                     {
-                        PieSplit(propProofreadtexts);
+                        PieSplit(paramText);
                     }
                     else if (M_mycombo == "尺寸比例递进")
                     {
-                        SizeDegree(propProofreadtexts);
+                        SizeDegree(paramText);
                     }
                     else if (M_mycombo == "三维旋转递进")
                     {
-                        ThreeDRotationDegree(propProofreadtexts);
+                        ThreeDRotationDegree(paramText);
                     }
                     e.Handled = true;
                 }
@@ -1012,17 +1012,17 @@ namespace OneKeyToolsPlus
         private void TextBoxPlus2_TextChanged(object sender, EventArgs e)   //当前活动文本框文本改变响应函数
         {
             string M_mycombo = comboBoxPlus2.Text.ToString();
-            string propProofreadtexts = textBoxPlus2.Text;
+            string paramText = textBoxPlus2.Text;
 
 
 
             if (M_mycombo == "旋转递进")
             {
-                RotationDegree(propProofreadtexts);
+                RotationDegree(paramText);
             }
             else if (M_mycombo == "底边递进")
             {
-                ThreeDZDegree(propProofreadtexts);
+                ThreeDZDegree(paramText);
             }
         }
 
