@@ -666,13 +666,13 @@ namespace OneKeyToolsPlus
             }
 
             // Each tile is one cell of an n1-by-n2 grid. For a 300x200 picture split 2 rows by 3
-            // columns, swp = 100 and shp = 100. n1 or n2 of zero gives an infinite size.
-            float swp = pic.Width / n2;
-            float shp = pic.Height / n1;
-            // This is how far a centred tile of size swp x shp sits inside the full picture. For
+            // columns, tileW = 100 and tileH = 100. n1 or n2 of zero gives an infinite size.
+            float tileW = pic.Width / n2;
+            float tileH = pic.Height / n1;
+            // This is how far a centred tile of size tileW x tileH sits inside the full picture. For
             // the example above, cropW = (300-100)/2 = 100 and cropT = (200-100)/2 = 50.
-            float cropW = (pic.Width - swp) / 2;
-            float cropT = (pic.Height - shp) / 2;
+            float cropW = (pic.Width - tileW) / 2;
+            float cropT = (pic.Height - tileH) / 2;
 
             Microsoft.Office.Interop.PowerPoint.Selection Sel = this.app.ActiveWindow.Selection;
             // The selection is cleared so that the only selected shapes are the tiles added below.
@@ -686,17 +686,17 @@ namespace OneKeyToolsPlus
                     // is set before the offsets, because the offsets are relative to that crop
                     // box.
                     Microsoft.Office.Interop.PowerPoint.Shape ssp = pic.Duplicate()[1];
-                    ssp.PictureFormat.Crop.ShapeWidth = swp;
-                    ssp.PictureFormat.Crop.ShapeHeight = shp;
+                    ssp.PictureFormat.Crop.ShapeWidth = tileW;
+                    ssp.PictureFormat.Crop.ShapeHeight = tileH;
                     // hp and vp add gaps between tiles. The grid therefore grows by (n2-1)*hp
                     // across and (n1-1)*vp down beyond the picture's size.
-                    ssp.Left = pic.Left + (swp + hp) * j;
-                    ssp.Top = pic.Top + (shp + vp) * i;
+                    ssp.Left = pic.Left + (tileW + hp) * j;
+                    ssp.Top = pic.Top + (tileH + vp) * i;
                     // The picture offset is measured from the centre of the crop box, so shifting
                     // by one tile width per column shows the next slice. For j = 0, 1, 2 the
                     // offsets are 100, 0 and -100, which show the left, middle and right thirds.
-                    ssp.PictureFormat.Crop.PictureOffsetX = cropW - swp * j;
-                    ssp.PictureFormat.Crop.PictureOffsetY = cropT - shp * i;
+                    ssp.PictureFormat.Crop.PictureOffsetX = cropW - tileW * j;
+                    ssp.PictureFormat.Crop.PictureOffsetY = cropT - tileH * i;
                     ssp.Select(MsoTriState.msoFalse);
                 }
             }
