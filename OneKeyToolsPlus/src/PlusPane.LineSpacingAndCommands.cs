@@ -676,7 +676,7 @@ namespace OneKeyToolsPlus
 
             Microsoft.Office.Interop.PowerPoint.Selection Sel = this.app.ActiveWindow.Selection;
             // The selection is cleared so that the only selected shapes are the tiles added below.
-            // Line 645 groups exactly that selection.
+            // The Group call below groups exactly that selection.
             Sel.Unselect();
             for (int i = 0; i < n1; i++)
             {
