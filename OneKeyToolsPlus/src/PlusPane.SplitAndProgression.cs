@@ -609,12 +609,12 @@ namespace OneKeyToolsPlus
                     // 150, the factors are 0.5, 1.0 and 1.5.
                     float p_a = (float.Parse(p[0])) * 0.01f;//起始
                     float p_b = (float.Parse(p[1])) * 0.01f;//中止
-                    float p_angle;
+                    float p_step;
                     if (n == 1 && shapes.Type == MsoShapeType.msoGroup)   //如果选中只有一个组，则将组碎片化
                     {
                         // A group with one member divides by zero here. In float this gives
                         // infinity or NaN rather than an exception.
-                        p_angle = (p_b - p_a) / (shapes.GroupItems.Count - 1);
+                        p_step = (p_b - p_a) / (shapes.GroupItems.Count - 1);
                         for (int i = 1; i <= shapes.GroupItems.Count; i++)
                         {
                             //获取当前形状的高度、宽度、中心位置
@@ -623,8 +623,8 @@ namespace OneKeyToolsPlus
                             float aa = shapes[1].GroupItems[i].Left + w / 2;
                             float bb = shapes[1].GroupItems[i].Top + h / 2;
                             //计算缩放后的比例
-                            w = w * (p_a + p_angle * (i - 1));
-                            h = h * (p_a + p_angle * (i - 1));
+                            w = w * (p_a + p_step * (i - 1));
+                            h = h * (p_a + p_step * (i - 1));
                             //定位到正确的位置
                             shapes[1].GroupItems[i].Width = w;
                             shapes[1].GroupItems[i].Height = h;
@@ -636,11 +636,11 @@ namespace OneKeyToolsPlus
                     {
                         if (n == 1)
                         {
-                            p_angle = 0;
+                            p_step = 0;
                         }
                         else
                         {
-                            p_angle = (p_b - p_a) / (n - 1);//比例(默认对象按顺序排列布局)
+                            p_step = (p_b - p_a) / (n - 1);//比例(默认对象按顺序排列布局)
                         }
 
                         for (int i = 1; i <= n; i++)
@@ -651,8 +651,8 @@ namespace OneKeyToolsPlus
                             float a = shapes[i].Left + w / 2;
                             float b = shapes[i].Top + h / 2;
                             //计算缩放后的比例
-                            w = w * (p_a + p_angle * (i - 1));
-                            h = h * (p_a + p_angle * (i - 1));
+                            w = w * (p_a + p_step * (i - 1));
+                            h = h * (p_a + p_step * (i - 1));
                             //定位到正确的位置
                             shapes[i].Width = w;
                             shapes[i].Height = h;
@@ -915,8 +915,8 @@ namespace OneKeyToolsPlus
                             {
                                 // The step is worked out again on each pass. One shape (n = 1
                                 // below) takes the start depth.
-                                float z_angle2 = (z_end - z_start) / (shapes[1].GroupItems.Count - 1);
-                                shapes[1].GroupItems[i].ThreeD.Z = z_start + z_angle2 * (i - 1);
+                                float z_step2 = (z_end - z_start) / (shapes[1].GroupItems.Count - 1);
+                                shapes[1].GroupItems[i].ThreeD.Z = z_start + z_step2 * (i - 1);
 
                             }
                         }
@@ -924,9 +924,9 @@ namespace OneKeyToolsPlus
                         {
                             for (int i = 1; i <= n; i++)
                             {
-                                float z_angle = (z_end - z_start) / Math.Max(n - 1, 1);
+                                float z_step = (z_end - z_start) / Math.Max(n - 1, 1);
                                 PPT.Shape shp = shapes[i];
-                                shp.ThreeD.Z = z_start + z_angle * (i - 1);
+                                shp.ThreeD.Z = z_start + z_step * (i - 1);
                             }
                         }
                     }
