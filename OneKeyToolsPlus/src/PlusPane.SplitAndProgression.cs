@@ -103,27 +103,27 @@ namespace OneKeyToolsPlus
                 for (int x = 0; x < n2; x++)
                 {
                     // Cutting rectangle for cell (y, x), in the unrotated shape's bounds.
-                    PPT.Shape nnpshp = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, pic.Left + p_width * x, pic.Top + p_height * y, p_width, p_height);
+                    PPT.Shape cutRect = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, pic.Left + p_width * x, pic.Top + p_height * y, p_width, p_height);
                     // 框
-                    PPT.Shape wa = pic.Duplicate()[1]; //复制图片
-                    wa.Left = pic.Left;
-                    wa.Top = pic.Top;    //贴到同一个位置
+                    PPT.Shape picCopy = pic.Duplicate()[1]; //复制图片
+                    picCopy.Left = pic.Left;
+                    picCopy.Top = pic.Top;    //贴到同一个位置
                     // The order matters. msoTrue replaces the selection with the copy, then
                     // msoFalse adds the rectangle. Intersect keeps the first-selected shape's
                     // formatting.
-                    wa.Select(MsoTriState.msoTrue);  //选择形状
+                    picCopy.Select(MsoTriState.msoTrue);  //选择形状
 
-                    nnpshp.Select(MsoTriState.msoFalse);   //选择框
+                    cutRect.Select(MsoTriState.msoFalse);   //选择框
                     Globals.ThisAddIn.Application.CommandBars.ExecuteMso("ShapesIntersect");  //执行梱包命令（图片，框）+
 
                     // Assumes the intersect result is added last in z-order. If the intersect
                     // fails or yields nothing, this picks up some other shape.
-                    PPT.Shape wb = newslide.Shapes[newslide.Shapes.Count];  //选择梱包结果
+                    PPT.Shape piece = newslide.Shapes[newslide.Shapes.Count];  //选择梱包结果
 
-                    wb.Left = wb.Left + hp * x;        //加偏移
-                    wb.Top = wb.Top + vp * y;
+                    piece.Left = piece.Left + hp * x;        //加偏移
+                    piece.Top = piece.Top + vp * y;
 
-                    newshps.Add(wb);
+                    newshps.Add(piece);
 
                 }
             }
@@ -140,19 +140,19 @@ namespace OneKeyToolsPlus
                     {
                         oldshp.Select(MsoTriState.msoFalse);   //选择框
                     }
-                    PPT.Shape wc = sel.ShapeRange.Group();   //组合
+                    PPT.Shape grouped = sel.ShapeRange.Group();   //组合
                     if (mode == 1)
                     {
-                        wc.Width = pic.Width;
-                        wc.Height = pic.Height;
-                        wc.Left = pic.Left;
-                        wc.Top = pic.Top;
+                        grouped.Width = pic.Width;
+                        grouped.Height = pic.Height;
+                        grouped.Left = pic.Left;
+                        grouped.Top = pic.Top;
                     }
                     if (p_rotation != 0)
                     {
-                        wc.Rotation = p_rotation;
+                        grouped.Rotation = p_rotation;
                     }
-                    wc.Ungroup();    //解组
+                    grouped.Ungroup();    //解组
                 }
             }
 
