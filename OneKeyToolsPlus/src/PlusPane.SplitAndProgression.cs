@@ -27,8 +27,8 @@ namespace OneKeyToolsPlus
             float newheight = pastepic.Height / n1;
             // Crop offsets are measured from the centre, so the centred tile needs an offset of
             // half the leftover width. For 300 wide and 100-point tiles this is 100.
-            float i = (pastepic.Width - newwidth) / 2;   //中间值
-            float j = (pastepic.Height - newheight) / 2;  //中间值
+            float offsetX = (pastepic.Width - newwidth) / 2;   //中间值
+            float offsetY = (pastepic.Height - newheight) / 2;  //中间值
             // Must run before the loop. Each tile is added to the selection with msoFalse, so
             // anything left selected would also end up in the group below.
             sel.Unselect();   //避免选择形状比图片要大，导致複制后面图层较大形状
@@ -48,10 +48,10 @@ namespace OneKeyToolsPlus
                     newobj.Top = pastepic.Top + (newheight + vp) * y;
 
                     // Slide the picture inside the crop window so that tile x shows column x. With
-                    // i = 100 and tiles 100 wide, column 0 gets 100, column 1 gets 0 and column 2
+                    // offsetX = 100 and tiles 100 wide, column 0 gets 100, column 1 gets 0 and column 2
                     // gets -100.
-                    newobj.PictureFormat.Crop.PictureOffsetX = i - newwidth * x;
-                    newobj.PictureFormat.Crop.PictureOffsetY = j - newheight * y;
+                    newobj.PictureFormat.Crop.PictureOffsetX = offsetX - newwidth * x;
+                    newobj.PictureFormat.Crop.PictureOffsetY = offsetY - newheight * y;
                     newobj.Select(MsoTriState.msoFalse);  //选择形状
 
                 }
