@@ -37,7 +37,7 @@ namespace OneKeyToolsPlus
             // The items are in mode order: item 0 is mode 1 (horizontal position), item 8 is
             // mode 9 (ring).
             mode = comboBoxPlus1.SelectedIndex + 1;
-            isCan = mode > 0;
+            livePick = mode > 0;
             RefreshShp();
         }
 

@@ -22,7 +22,7 @@ namespace OneKeyToolsPlus
         private List<string> fntname = new List<string>();
         private ShapeRange copyshps;
         //是否启用实时取色
-        private bool isCan;
+        private bool livePick;
         private int mode = 0;
         public int ppwidth;
         //记录智能比例模式线宽与直径
@@ -201,9 +201,9 @@ namespace OneKeyToolsPlus
         //监视活动窗口的shapes选取
         private void App_WindowSelectionChange(Selection Sel)
         {
-            // Selection changes only refresh the live colour pick while isCan is set. This keeps
+            // Selection changes only refresh the live colour pick while livePick is set. This keeps
             // work out of every selection event otherwise.
-            if (isCan == true)
+            if (livePick == true)
                 RefreshShp();
         }
         private void ShowPanel()
