@@ -14,7 +14,7 @@ namespace OneKeyToolsPlus
         //申明全局变量
         private Application app = Globals.ThisAddIn.Application;
         private float adjshpratio;
-        private bool paralloroval;
+        private bool isParallelogram;
         private Shape fmtshp; //保存用于格式复制的图形
         private ColorPlus cp = new ColorPlus();
         private PlusSmart ps = new PlusSmart();
@@ -659,7 +659,7 @@ namespace OneKeyToolsPlus
             var d = app.ActiveWindow.Selection;
 
             // Holding Ctrl while clicking reads the source shape, and a plain click pastes. Until
-            // something has been read, adjshpratio and paralloroval keep their defaults, so a
+            // something has been read, adjshpratio and isParallelogram keep their defaults, so a
             // paste then writes a zero adjustment.
             if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
             {
@@ -677,7 +677,7 @@ namespace OneKeyToolsPlus
                         // This flag decides which shape kind later pastes touch, so reading a
                         // rounded rectangle makes pastes skip parallelograms, and reading a
                         // parallelogram makes them skip rounded rectangles.
-                        paralloroval = false;
+                        isParallelogram = false;
                         // The corner is stored as an absolute length in points: the adjustment is
                         // a fraction of the shorter side, so 100 × 50 with an adjustment of 0.2
                         // gives 50 × 0.2 = 10 points.
@@ -685,7 +685,7 @@ namespace OneKeyToolsPlus
                     }
                     else if (s[1].AutoShapeType == MsoAutoShapeType.msoShapeParallelogram)
                     {
-                        paralloroval = true;
+                        isParallelogram = true;
                         adjshpratio = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
                     }
                     else
@@ -708,24 +708,24 @@ namespace OneKeyToolsPlus
                         {
                             foreach (Shape s2 in s1.GroupItems)
                                 if (s2.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle &&
-                                    !paralloroval)
+                                    !isParallelogram)
                                     s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
                                 else if (s2.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram &&
-                                         paralloroval)
+                                         isParallelogram)
                                     s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
                         }
                         else
                         {
-                            if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !paralloroval)
+                            if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !isParallelogram)
                                 s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
-                            else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && paralloroval)
+                            else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && isParallelogram)
                                 s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
                             else
                             {
                                 // An ungrouped shape of the other kind, or of any kind at all, is
                                 // turned into the remembered kind first, so the adjustment is
                                 // written to a shape that has this handle.
-                                if (paralloroval)
+                                if (isParallelogram)
                                     s1.AutoShapeType = MsoAutoShapeType.msoShapeParallelogram;
                                 else
                                     s1.AutoShapeType = MsoAutoShapeType.msoShapeRoundedRectangle;
@@ -743,17 +743,17 @@ namespace OneKeyToolsPlus
                             {
                                 foreach (Shape s2 in s1.GroupItems)
                                     if (s2.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle &&
-                                        !paralloroval)
+                                        !isParallelogram)
                                         s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
                                     else if (s2.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram &&
-                                             paralloroval)
+                                             isParallelogram)
                                         s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
                             }
                             else
                             {
-                                if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !paralloroval)
+                                if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !isParallelogram)
                                     s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
-                                else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && paralloroval)
+                                else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && isParallelogram)
                                     s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
                             }
                 }
