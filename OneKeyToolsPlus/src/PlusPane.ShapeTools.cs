@@ -250,8 +250,7 @@ namespace OneKeyToolsPlus
                         selShapeList1[i].Select(MsoTriState.msoTrue);
                         noteRct.Select(MsoTriState.msoFalse);
 
-                        string strCommand = "ShapesIntersect";
-                        Globals.ThisAddIn.Application.CommandBars.ExecuteMso(strCommand);
+                        Globals.ThisAddIn.Application.CommandBars.ExecuteMso("ShapesIntersect");
                     }
                 }
 

@@ -213,10 +213,9 @@ namespace OneKeyToolsPlus
 
 
 
-                    string ver = Globals.ThisAddIn.Application.Version;
                     // The major version comes from the Application.Version string. Only its first
                     // dotted part is used.
-                    int officever = int.Parse(ver.Split(char.Parse(".")).ToArray()[0]);
+                    int officever = int.Parse(Globals.ThisAddIn.Application.Version.Split(char.Parse(".")).ToArray()[0]);
                     for (int i = 0; i < objs.Count; i++)
                     {
 
