@@ -552,7 +552,7 @@ namespace OneKeyToolsPlus
                         {
                             for (int i = 1; i <= shpRange.Count; i++)
                             {
-                                this.RenameRecursive(shpRange[i], parts[0].ToString());
+                                this.RenameRecursive(shpRange[i], parts[0]);
                             }
                         }
                         else

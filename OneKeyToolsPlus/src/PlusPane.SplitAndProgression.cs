@@ -748,7 +748,7 @@ namespace OneKeyToolsPlus
                     var p = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
                     if (p.Count() == 2)
                     {
-                        string drvect = p[0].ToString();
+                        string drvect = p[0];
                         float start = float.Parse(p[1]); //起始角度
 
                         for (int i = 1; i <= n; i++)
@@ -800,7 +800,7 @@ namespace OneKeyToolsPlus
                     else if (p.Count() == 3)
                     {
 
-                        string drvect = p[0].ToString();
+                        string drvect = p[0];
                         float start = float.Parse(p[1]); //起始角度
                         float end = float.Parse(p[2]); //终止角度
                         float angle = 0;
@@ -956,7 +956,7 @@ namespace OneKeyToolsPlus
                 {
                     // Dispatch is by the displayed combo text, so renaming an item in the designer
                     // breaks this routing.
-                    string M_mycombo = comboBoxPlus2.Text.ToString();
+                    string M_mycombo = comboBoxPlus2.Text;
                     string paramText = textBoxPlus2.Text;
 
                     //添加执行代码
@@ -1010,7 +1010,7 @@ namespace OneKeyToolsPlus
         /// </summary>
         private void TextBoxPlus2_TextChanged(object sender, EventArgs e)   //当前活动文本框文本改变响应函数
         {
-            string M_mycombo = comboBoxPlus2.Text.ToString();
+            string M_mycombo = comboBoxPlus2.Text;
             string paramText = textBoxPlus2.Text;
 
 
