@@ -85,7 +85,7 @@ namespace OneKeyToolsPlus
             Microsoft.Office.Interop.PowerPoint.Selection sel = app.ActiveWindow.Selection;
             // Intersect results are read back from the active view's slide. This assumes it is the
             // same slide that was passed in.
-            PPT.Slide newslide = app.ActiveWindow.View.Slide;
+            PPT.Slide viewSlide = app.ActiveWindow.View.Slide;
             List<PPT.Shape> newshps = new List<PPT.Shape>();
             float p_width = pic.Width / n2;
             float p_height = pic.Height / n1;
@@ -118,7 +118,7 @@ namespace OneKeyToolsPlus
 
                     // Assumes the intersect result is added last in z-order. If the intersect
                     // fails or yields nothing, this picks up some other shape.
-                    PPT.Shape piece = newslide.Shapes[newslide.Shapes.Count];  //选择梱包结果
+                    PPT.Shape piece = viewSlide.Shapes[viewSlide.Shapes.Count];  //选择梱包结果
 
                     piece.Left = piece.Left + hp * x;        //加偏移
                     piece.Top = piece.Top + vp * y;
@@ -174,7 +174,7 @@ namespace OneKeyToolsPlus
                 Microsoft.Office.Interop.PowerPoint.Selection sel = app.ActiveWindow.Selection;
                 if (sel.Type == PPT.PpSelectionType.ppSelectionShapes)   //如果选中了图形
                 {
-                    PPT.Slide newslide = app.ActiveWindow.View.Slide;     //获取窗口被激活的演示文稿的幻灯片对象
+                    PPT.Slide viewSlide = app.ActiveWindow.View.Slide;     //获取窗口被激活的演示文稿的幻灯片对象
                     PPT.ShapeRange shapes = sel.ShapeRange;
                     int n = shapes.Count;    //选中的图形数量
 
@@ -236,17 +236,17 @@ namespace OneKeyToolsPlus
                                 }
                                 else
                                 {
-                                    OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                    OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                                 }
                             }
                             else if (officever >= 14)
                             {
                                 //旧版office不支持Intersect方法
-                                ShapeSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                ShapeSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                             else
                             {
-                                OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                         }
                         else if (obj.Type == MsoShapeType.msoPicture)
@@ -258,14 +258,14 @@ namespace OneKeyToolsPlus
                             }
                             else
                             {
-                                OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                         }
                         else
                         {
                             // Any other kind, such as groups or charts, goes through the PNG
                             // raster path.
-                            OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                            OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                         }
                     }
                 }
@@ -292,7 +292,7 @@ namespace OneKeyToolsPlus
                      string[] p = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
                     if (p.Length > 0)
                     {
-                        PPT.Slide newslide = app.ActiveWindow.View.Slide;
+                        PPT.Slide viewSlide = app.ActiveWindow.View.Slide;
                        
                         PPT.ShapeRange shapes = sel.ShapeRange;
                        
@@ -338,7 +338,7 @@ namespace OneKeyToolsPlus
                                 //转换为图片
 
                                 objs[j].Copy();//复制
-                                pic = newslide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
+                                pic = viewSlide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
                                 pic.Left = objs[j].Left + objs[j].Width / 2 - pic.Width / 2;
                                 pic.Top = objs[j].Top + objs[j].Height / 2 - pic.Height / 2;
                                 flag = true;
@@ -352,7 +352,7 @@ namespace OneKeyToolsPlus
                             {
                                 // The pie is centred on the shape so that all the wedges meet at
                                 // its centre.
-                                PPT.Shape pie = newslide.Shapes.AddShape(MsoAutoShapeType.msoShapePie, pic.Left + pic.Width / 2 - pieWidth / 2, pic.Top + pic.Height / 2 - pieWidth / 2, pieWidth, pieWidth);
+                                PPT.Shape pie = viewSlide.Shapes.AddShape(MsoAutoShapeType.msoShapePie, pic.Left + pic.Width / 2 - pieWidth / 2, pic.Top + pic.Height / 2 - pieWidth / 2, pieWidth, pieWidth);
                                 // Adjustments 1 and 2 are the pie's start and end angles in
                                 // degrees.
                                 pie.Adjustments[1] = angle + ((i - 1) * operangle);
