@@ -964,7 +964,7 @@ namespace OneKeyToolsPlus
             this.buttonLight5.Text = "设置行距";
             this.toolTip1.SetToolTip(this.buttonLight5, "将多行文字设为输入的行距，按Ctrl设置全部文字");
             this.buttonLight5.UseVisualStyleBackColor = false;
-            this.buttonLight5.Click += new System.EventHandler(this.MultiSpaceWidth);
+            this.buttonLight5.Click += new System.EventHandler(this.SetLineSpacing);
             // 
             // buttonLight6
             // 
@@ -981,7 +981,7 @@ namespace OneKeyToolsPlus
             this.buttonLight6.Text = "单倍行距";
             this.toolTip1.SetToolTip(this.buttonLight6, "单行文字设为1倍行距，按Ctrl全部设为1倍，按Shift设为0磅");
             this.buttonLight6.UseVisualStyleBackColor = false;
-            this.buttonLight6.Click += new System.EventHandler(this.SpaceWidth);
+            this.buttonLight6.Click += new System.EventHandler(this.SingleLineSpacing);
             // 
             // label7
             // 

@@ -10,7 +10,7 @@ namespace OneKeyToolsPlus
     public partial class PlusPane : UserControl
     {
         //行距设置（Ctrl设1倍行距，Shift设0倍行距，否则仅单行文字设1倍行距）
-        private void SpaceWidth(object sender, EventArgs e)
+        private void SingleLineSpacing(object sender, EventArgs e)
         {
             // Ctrl sets 1x line spacing on all text. Shift sets spacing to 0 points. With no key,
             // only text that fits on one line is set to 1x.

@@ -470,13 +470,13 @@ namespace OneKeyToolsPlus
         /// Without Ctrl, only text that wraps onto more than one line is changed. With Ctrl, all
         /// text is changed.
         /// </summary>
-        private void MultiSpaceWidth(object sender, EventArgs e)
+        private void SetLineSpacing(object sender, EventArgs e)
         {
             try
             {
                 // The value is read from the text box on each click, not from the saved setting. A
                 // value that cannot be parsed ends in the catch below before anything is changed.
-                float spacewidth = float.Parse(this.textBoxPlus1.Text.Trim());
+                float spacing = float.Parse(this.textBoxPlus1.Text.Trim());
                 Selection selection = app.ActiveWindow.Selection;
                 if (selection.Type == PpSelectionType.ppSelectionSlides)
                 {
@@ -503,12 +503,12 @@ namespace OneKeyToolsPlus
                                                 // read as a number of lines rather than points. For
                                                 // example, 1.5 means one and a half lines.
                                                 shpgr.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                                shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                                shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                             }
                                             else if (shpgr.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1)
                                             {
                                                 shpgr.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                                shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                                shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                             }
                                         }
                                     }
@@ -521,12 +521,12 @@ namespace OneKeyToolsPlus
                                     if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                                     {
                                         shp.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                        shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                        shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                     }
                                     else if (shp.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1)
                                     {
                                         shp.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                        shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                        shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                     }
                                 }
                             }
@@ -543,12 +543,12 @@ namespace OneKeyToolsPlus
                                         if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                                         {
                                             shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                            shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                            shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                         }
                                         else if (shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1)
                                         {
                                             shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                            shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                            shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                         }
                                     }
                                 }
@@ -575,12 +575,12 @@ namespace OneKeyToolsPlus
                                         if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                                         {
                                             shpgr.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                            shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                            shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                         }
                                         else if (shpgr.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1)
                                         {
                                             shpgr.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                            shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                            shpgr.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                         }
                                     }
                                 }
@@ -593,12 +593,12 @@ namespace OneKeyToolsPlus
                                 if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                                 {
                                     shp.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                    shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                    shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                 }
                                 else if (shp.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1)
                                 {
                                     shp.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                    shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                    shp.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                 }
                             }
                         }
@@ -613,12 +613,12 @@ namespace OneKeyToolsPlus
                                     if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                                     {
                                         shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                        shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                        shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                     }
                                     else if (shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.get_Lines(-1, -1).Count > 1)
                                     {
                                         shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MSCore.MsoTriState.msoTrue;
-                                        shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacewidth;
+                                        shp.Table.Rows[r].Cells[c].Shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = spacing;
                                     }
                                 }
                             }
