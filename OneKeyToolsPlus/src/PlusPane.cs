@@ -13,7 +13,7 @@ namespace OneKeyToolsPlus
     {
         //申明全局变量
         private Application app = Globals.ThisAddIn.Application;
-        private float adjshpratio;
+        private float cornerSize;
         private bool isParallelogram;
         private Shape fmtshp; //保存用于格式复制的图形
         private ColorPlus cp = new ColorPlus();
@@ -659,7 +659,7 @@ namespace OneKeyToolsPlus
             var d = app.ActiveWindow.Selection;
 
             // Holding Ctrl while clicking reads the source shape, and a plain click pastes. Until
-            // something has been read, adjshpratio and isParallelogram keep their defaults, so a
+            // something has been read, cornerSize and isParallelogram keep their defaults, so a
             // paste then writes a zero adjustment.
             if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
             {
@@ -681,12 +681,12 @@ namespace OneKeyToolsPlus
                         // The corner is stored as an absolute length in points: the adjustment is
                         // a fraction of the shorter side, so 100 × 50 with an adjustment of 0.2
                         // gives 50 × 0.2 = 10 points.
-                        adjshpratio = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
+                        cornerSize = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
                     }
                     else if (s[1].AutoShapeType == MsoAutoShapeType.msoShapeParallelogram)
                     {
                         isParallelogram = true;
-                        adjshpratio = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
+                        cornerSize = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
                     }
                     else
                         MessageBox.Show("需要选中圆角矩形或平行四边形");
@@ -709,17 +709,17 @@ namespace OneKeyToolsPlus
                             foreach (Shape s2 in s1.GroupItems)
                                 if (s2.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle &&
                                     !isParallelogram)
-                                    s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                    s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                                 else if (s2.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram &&
                                          isParallelogram)
-                                    s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                    s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                         }
                         else
                         {
                             if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !isParallelogram)
-                                s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && isParallelogram)
-                                s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             else
                             {
                                 // An ungrouped shape of the other kind, or of any kind at all, is
@@ -729,7 +729,7 @@ namespace OneKeyToolsPlus
                                     s1.AutoShapeType = MsoAutoShapeType.msoShapeParallelogram;
                                 else
                                     s1.AutoShapeType = MsoAutoShapeType.msoShapeRoundedRectangle;
-                                s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             }
                         }
                 }
@@ -744,17 +744,17 @@ namespace OneKeyToolsPlus
                                 foreach (Shape s2 in s1.GroupItems)
                                     if (s2.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle &&
                                         !isParallelogram)
-                                        s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                        s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                                     else if (s2.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram &&
                                              isParallelogram)
-                                        s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                        s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                             }
                             else
                             {
                                 if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !isParallelogram)
-                                    s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                    s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                                 else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && isParallelogram)
-                                    s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                    s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             }
                 }
                 else
