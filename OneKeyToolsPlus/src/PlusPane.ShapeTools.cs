@@ -246,9 +246,9 @@ namespace OneKeyToolsPlus
                         // whatever lies outside the slide. The shape is selected first and the
                         // rectangle second, and the intersect result keeps the first shape's
                         // format.
-                        var noteRct = XSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, sliW, sliH);
+                        var slideRect = XSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, sliW, sliH);
                         selShapeList1[i].Select(MsoTriState.msoTrue);
-                        noteRct.Select(MsoTriState.msoFalse);
+                        slideRect.Select(MsoTriState.msoFalse);
 
                         Globals.ThisAddIn.Application.CommandBars.ExecuteMso("ShapesIntersect");
                     }
