@@ -6,7 +6,6 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using OneKeyToolsPlus.Properties;
 using Application = Microsoft.Office.Interop.PowerPoint.Application;
-using Point = System.Drawing.Point;
 
 namespace OneKeyToolsPlus
 {
@@ -14,8 +13,8 @@ namespace OneKeyToolsPlus
     {
         //申明全局变量
         private Application app = Globals.ThisAddIn.Application;
-        private float adjshpratio;
-        private bool paralloroval;
+        private float cornerSize;
+        private bool isParallelogram;
         private Shape fmtshp; //保存用于格式复制的图形
         private ColorPlus cp = new ColorPlus();
         private PlusSmart ps = new PlusSmart();
@@ -23,7 +22,7 @@ namespace OneKeyToolsPlus
         private List<string> fntname = new List<string>();
         private ShapeRange copyshps;
         //是否启用实时取色
-        private bool isCan;
+        private bool livePick;
         private int mode = 0;
         public int ppwidth;
         //记录智能比例模式线宽与直径
@@ -202,9 +201,9 @@ namespace OneKeyToolsPlus
         //监视活动窗口的shapes选取
         private void App_WindowSelectionChange(Selection Sel)
         {
-            // Selection changes only refresh the live colour pick while isCan is set. This keeps
+            // Selection changes only refresh the live colour pick while livePick is set. This keeps
             // work out of every selection event otherwise.
-            if (isCan == true)
+            if (livePick == true)
                 RefreshShp();
         }
         private void ShowPanel()
@@ -660,7 +659,7 @@ namespace OneKeyToolsPlus
             var d = app.ActiveWindow.Selection;
 
             // Holding Ctrl while clicking reads the source shape, and a plain click pastes. Until
-            // something has been read, adjshpratio and paralloroval keep their defaults, so a
+            // something has been read, cornerSize and isParallelogram keep their defaults, so a
             // paste then writes a zero adjustment.
             if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
             {
@@ -678,16 +677,16 @@ namespace OneKeyToolsPlus
                         // This flag decides which shape kind later pastes touch, so reading a
                         // rounded rectangle makes pastes skip parallelograms, and reading a
                         // parallelogram makes them skip rounded rectangles.
-                        paralloroval = false;
+                        isParallelogram = false;
                         // The corner is stored as an absolute length in points: the adjustment is
                         // a fraction of the shorter side, so 100 × 50 with an adjustment of 0.2
                         // gives 50 × 0.2 = 10 points.
-                        adjshpratio = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
+                        cornerSize = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
                     }
                     else if (s[1].AutoShapeType == MsoAutoShapeType.msoShapeParallelogram)
                     {
-                        paralloroval = true;
-                        adjshpratio = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
+                        isParallelogram = true;
+                        cornerSize = Math.Min(s[1].Width, s[1].Height) * s[1].Adjustments[1];
                     }
                     else
                         MessageBox.Show("需要选中圆角矩形或平行四边形");
@@ -709,28 +708,28 @@ namespace OneKeyToolsPlus
                         {
                             foreach (Shape s2 in s1.GroupItems)
                                 if (s2.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle &&
-                                    !paralloroval)
-                                    s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                    !isParallelogram)
+                                    s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                                 else if (s2.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram &&
-                                         paralloroval)
-                                    s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                         isParallelogram)
+                                    s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                         }
                         else
                         {
-                            if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !paralloroval)
-                                s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
-                            else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && paralloroval)
-                                s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                            if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !isParallelogram)
+                                s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
+                            else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && isParallelogram)
+                                s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             else
                             {
                                 // An ungrouped shape of the other kind, or of any kind at all, is
                                 // turned into the remembered kind first, so the adjustment is
                                 // written to a shape that has this handle.
-                                if (paralloroval)
+                                if (isParallelogram)
                                     s1.AutoShapeType = MsoAutoShapeType.msoShapeParallelogram;
                                 else
                                     s1.AutoShapeType = MsoAutoShapeType.msoShapeRoundedRectangle;
-                                s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             }
                         }
                 }
@@ -744,18 +743,18 @@ namespace OneKeyToolsPlus
                             {
                                 foreach (Shape s2 in s1.GroupItems)
                                     if (s2.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle &&
-                                        !paralloroval)
-                                        s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                        !isParallelogram)
+                                        s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                                     else if (s2.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram &&
-                                             paralloroval)
-                                        s2.Adjustments[1] = adjshpratio / Math.Min(s2.Width, s2.Height);
+                                             isParallelogram)
+                                        s2.Adjustments[1] = cornerSize / Math.Min(s2.Width, s2.Height);
                             }
                             else
                             {
-                                if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !paralloroval)
-                                    s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
-                                else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && paralloroval)
-                                    s1.Adjustments[1] = adjshpratio / Math.Min(s1.Width, s1.Height);
+                                if (s1.AutoShapeType == MsoAutoShapeType.msoShapeRoundedRectangle && !isParallelogram)
+                                    s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
+                                else if (s1.AutoShapeType == MsoAutoShapeType.msoShapeParallelogram && isParallelogram)
+                                    s1.Adjustments[1] = cornerSize / Math.Min(s1.Width, s1.Height);
                             }
                 }
                 else

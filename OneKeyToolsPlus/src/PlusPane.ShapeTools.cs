@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 using System.IO;
-using System.Drawing;
 using System.Linq;
 
 using Microsoft.Office.Core;
-using Button = System.Windows.Forms.Button;
 
-using System.Drawing.Text;
-using System.Security.Policy;
-using Microsoft.Office.Interop.PowerPoint;
 
 
 namespace OneKeyToolsPlus
@@ -251,12 +246,11 @@ namespace OneKeyToolsPlus
                         // whatever lies outside the slide. The shape is selected first and the
                         // rectangle second, and the intersect result keeps the first shape's
                         // format.
-                        var noteRct = XSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, sliW, sliH);
+                        var slideRect = XSlide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 0, 0, sliW, sliH);
                         selShapeList1[i].Select(MsoTriState.msoTrue);
-                        noteRct.Select(MsoTriState.msoFalse);
+                        slideRect.Select(MsoTriState.msoFalse);
 
-                        string strCommand = "ShapesIntersect";
-                        Globals.ThisAddIn.Application.CommandBars.ExecuteMso(strCommand);
+                        Globals.ThisAddIn.Application.CommandBars.ExecuteMso("ShapesIntersect");
                     }
                 }
 

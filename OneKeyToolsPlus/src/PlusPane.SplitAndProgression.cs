@@ -2,7 +2,6 @@ using Microsoft.Office.Interop.PowerPoint;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using PPT = Microsoft.Office.Interop.PowerPoint;
@@ -28,8 +27,8 @@ namespace OneKeyToolsPlus
             float newheight = pastepic.Height / n1;
             // Crop offsets are measured from the centre, so the centred tile needs an offset of
             // half the leftover width. For 300 wide and 100-point tiles this is 100.
-            float i = (pastepic.Width - newwidth) / 2;   //中间值
-            float j = (pastepic.Height - newheight) / 2;  //中间值
+            float offsetX = (pastepic.Width - newwidth) / 2;   //中间值
+            float offsetY = (pastepic.Height - newheight) / 2;  //中间值
             // Must run before the loop. Each tile is added to the selection with msoFalse, so
             // anything left selected would also end up in the group below.
             sel.Unselect();   //避免选择形状比图片要大，导致複制后面图层较大形状
@@ -49,10 +48,10 @@ namespace OneKeyToolsPlus
                     newobj.Top = pastepic.Top + (newheight + vp) * y;
 
                     // Slide the picture inside the crop window so that tile x shows column x. With
-                    // i = 100 and tiles 100 wide, column 0 gets 100, column 1 gets 0 and column 2
+                    // offsetX = 100 and tiles 100 wide, column 0 gets 100, column 1 gets 0 and column 2
                     // gets -100.
-                    newobj.PictureFormat.Crop.PictureOffsetX = i - newwidth * x;
-                    newobj.PictureFormat.Crop.PictureOffsetY = j - newheight * y;
+                    newobj.PictureFormat.Crop.PictureOffsetX = offsetX - newwidth * x;
+                    newobj.PictureFormat.Crop.PictureOffsetY = offsetY - newheight * y;
                     newobj.Select(MsoTriState.msoFalse);  //选择形状
 
                 }
@@ -86,7 +85,7 @@ namespace OneKeyToolsPlus
             Microsoft.Office.Interop.PowerPoint.Selection sel = app.ActiveWindow.Selection;
             // Intersect results are read back from the active view's slide. This assumes it is the
             // same slide that was passed in.
-            PPT.Slide newslide = app.ActiveWindow.View.Slide;
+            PPT.Slide viewSlide = app.ActiveWindow.View.Slide;
             List<PPT.Shape> newshps = new List<PPT.Shape>();
             float p_width = pic.Width / n2;
             float p_height = pic.Height / n1;
@@ -104,27 +103,27 @@ namespace OneKeyToolsPlus
                 for (int x = 0; x < n2; x++)
                 {
                     // Cutting rectangle for cell (y, x), in the unrotated shape's bounds.
-                    PPT.Shape nnpshp = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, pic.Left + p_width * x, pic.Top + p_height * y, p_width, p_height);
+                    PPT.Shape cutRect = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, pic.Left + p_width * x, pic.Top + p_height * y, p_width, p_height);
                     // 框
-                    PPT.Shape wa = pic.Duplicate()[1]; //复制图片
-                    wa.Left = pic.Left;
-                    wa.Top = pic.Top;    //贴到同一个位置
+                    PPT.Shape picCopy = pic.Duplicate()[1]; //复制图片
+                    picCopy.Left = pic.Left;
+                    picCopy.Top = pic.Top;    //贴到同一个位置
                     // The order matters. msoTrue replaces the selection with the copy, then
                     // msoFalse adds the rectangle. Intersect keeps the first-selected shape's
                     // formatting.
-                    wa.Select(MsoTriState.msoTrue);  //选择形状
+                    picCopy.Select(MsoTriState.msoTrue);  //选择形状
 
-                    nnpshp.Select(MsoTriState.msoFalse);   //选择框
+                    cutRect.Select(MsoTriState.msoFalse);   //选择框
                     Globals.ThisAddIn.Application.CommandBars.ExecuteMso("ShapesIntersect");  //执行梱包命令（图片，框）+
 
                     // Assumes the intersect result is added last in z-order. If the intersect
                     // fails or yields nothing, this picks up some other shape.
-                    PPT.Shape wb = newslide.Shapes[newslide.Shapes.Count];  //选择梱包结果
+                    PPT.Shape piece = viewSlide.Shapes[viewSlide.Shapes.Count];  //选择梱包结果
 
-                    wb.Left = wb.Left + hp * x;        //加偏移
-                    wb.Top = wb.Top + vp * y;
+                    piece.Left = piece.Left + hp * x;        //加偏移
+                    piece.Top = piece.Top + vp * y;
 
-                    newshps.Add(wb);
+                    newshps.Add(piece);
 
                 }
             }
@@ -141,19 +140,19 @@ namespace OneKeyToolsPlus
                     {
                         oldshp.Select(MsoTriState.msoFalse);   //选择框
                     }
-                    PPT.Shape wc = sel.ShapeRange.Group();   //组合
+                    PPT.Shape grouped = sel.ShapeRange.Group();   //组合
                     if (mode == 1)
                     {
-                        wc.Width = pic.Width;
-                        wc.Height = pic.Height;
-                        wc.Left = pic.Left;
-                        wc.Top = pic.Top;
+                        grouped.Width = pic.Width;
+                        grouped.Height = pic.Height;
+                        grouped.Left = pic.Left;
+                        grouped.Top = pic.Top;
                     }
                     if (p_rotation != 0)
                     {
-                        wc.Rotation = p_rotation;
+                        grouped.Rotation = p_rotation;
                     }
-                    wc.Ungroup();    //解组
+                    grouped.Ungroup();    //解组
                 }
             }
 
@@ -175,7 +174,7 @@ namespace OneKeyToolsPlus
                 Microsoft.Office.Interop.PowerPoint.Selection sel = app.ActiveWindow.Selection;
                 if (sel.Type == PPT.PpSelectionType.ppSelectionShapes)   //如果选中了图形
                 {
-                    PPT.Slide newslide = app.ActiveWindow.View.Slide;     //获取窗口被激活的演示文稿的幻灯片对象
+                    PPT.Slide viewSlide = app.ActiveWindow.View.Slide;     //获取窗口被激活的演示文稿的幻灯片对象
                     PPT.ShapeRange shapes = sel.ShapeRange;
                     int n = shapes.Count;    //选中的图形数量
 
@@ -214,10 +213,9 @@ namespace OneKeyToolsPlus
 
 
 
-                    string ver = Globals.ThisAddIn.Application.Version;
                     // The major version comes from the Application.Version string. Only its first
                     // dotted part is used.
-                    int officever = int.Parse(ver.Split(char.Parse(".")).ToArray()[0]);
+                    int officever = int.Parse(Globals.ThisAddIn.Application.Version.Split(char.Parse(".")).ToArray()[0]);
                     for (int i = 0; i < objs.Count; i++)
                     {
 
@@ -238,17 +236,17 @@ namespace OneKeyToolsPlus
                                 }
                                 else
                                 {
-                                    OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                    OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                                 }
                             }
                             else if (officever >= 14)
                             {
                                 //旧版office不支持Intersect方法
-                                ShapeSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                ShapeSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                             else
                             {
-                                OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                         }
                         else if (obj.Type == MsoShapeType.msoPicture)
@@ -260,14 +258,14 @@ namespace OneKeyToolsPlus
                             }
                             else
                             {
-                                OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                                OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                             }
                         }
                         else
                         {
                             // Any other kind, such as groups or charts, goes through the PNG
                             // raster path.
-                            OtherSplit(newslide, obj, rows, cols, h_hp, h_vp, mode);
+                            OtherSplit(viewSlide, obj, rows, cols, h_hp, h_vp, mode);
                         }
                     }
                 }
@@ -294,7 +292,7 @@ namespace OneKeyToolsPlus
                      string[] p = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
                     if (p.Length > 0)
                     {
-                        PPT.Slide newslide = app.ActiveWindow.View.Slide;
+                        PPT.Slide viewSlide = app.ActiveWindow.View.Slide;
                        
                         PPT.ShapeRange shapes = sel.ShapeRange;
                        
@@ -340,7 +338,7 @@ namespace OneKeyToolsPlus
                                 //转换为图片
 
                                 objs[j].Copy();//复制
-                                pic = newslide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
+                                pic = viewSlide.Shapes.PasteSpecial(Microsoft.Office.Interop.PowerPoint.PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse)[1];
                                 pic.Left = objs[j].Left + objs[j].Width / 2 - pic.Width / 2;
                                 pic.Top = objs[j].Top + objs[j].Height / 2 - pic.Height / 2;
                                 flag = true;
@@ -354,7 +352,7 @@ namespace OneKeyToolsPlus
                             {
                                 // The pie is centred on the shape so that all the wedges meet at
                                 // its centre.
-                                PPT.Shape pie = newslide.Shapes.AddShape(MsoAutoShapeType.msoShapePie, pic.Left + pic.Width / 2 - pieWidth / 2, pic.Top + pic.Height / 2 - pieWidth / 2, pieWidth, pieWidth);
+                                PPT.Shape pie = viewSlide.Shapes.AddShape(MsoAutoShapeType.msoShapePie, pic.Left + pic.Width / 2 - pieWidth / 2, pic.Top + pic.Height / 2 - pieWidth / 2, pieWidth, pieWidth);
                                 // Adjustments 1 and 2 are the pie's start and end angles in
                                 // degrees.
                                 pie.Adjustments[1] = angle + ((i - 1) * operangle);
@@ -610,12 +608,12 @@ namespace OneKeyToolsPlus
                     // 150, the factors are 0.5, 1.0 and 1.5.
                     float p_a = (float.Parse(p[0])) * 0.01f;//起始
                     float p_b = (float.Parse(p[1])) * 0.01f;//中止
-                    float p_angle;
+                    float p_step;
                     if (n == 1 && shapes.Type == MsoShapeType.msoGroup)   //如果选中只有一个组，则将组碎片化
                     {
                         // A group with one member divides by zero here. In float this gives
                         // infinity or NaN rather than an exception.
-                        p_angle = (p_b - p_a) / (shapes.GroupItems.Count - 1);
+                        p_step = (p_b - p_a) / (shapes.GroupItems.Count - 1);
                         for (int i = 1; i <= shapes.GroupItems.Count; i++)
                         {
                             //获取当前形状的高度、宽度、中心位置
@@ -624,8 +622,8 @@ namespace OneKeyToolsPlus
                             float aa = shapes[1].GroupItems[i].Left + w / 2;
                             float bb = shapes[1].GroupItems[i].Top + h / 2;
                             //计算缩放后的比例
-                            w = w * (p_a + p_angle * (i - 1));
-                            h = h * (p_a + p_angle * (i - 1));
+                            w = w * (p_a + p_step * (i - 1));
+                            h = h * (p_a + p_step * (i - 1));
                             //定位到正确的位置
                             shapes[1].GroupItems[i].Width = w;
                             shapes[1].GroupItems[i].Height = h;
@@ -637,11 +635,11 @@ namespace OneKeyToolsPlus
                     {
                         if (n == 1)
                         {
-                            p_angle = 0;
+                            p_step = 0;
                         }
                         else
                         {
-                            p_angle = (p_b - p_a) / (n - 1);//比例(默认对象按顺序排列布局)
+                            p_step = (p_b - p_a) / (n - 1);//比例(默认对象按顺序排列布局)
                         }
 
                         for (int i = 1; i <= n; i++)
@@ -652,8 +650,8 @@ namespace OneKeyToolsPlus
                             float a = shapes[i].Left + w / 2;
                             float b = shapes[i].Top + h / 2;
                             //计算缩放后的比例
-                            w = w * (p_a + p_angle * (i - 1));
-                            h = h * (p_a + p_angle * (i - 1));
+                            w = w * (p_a + p_step * (i - 1));
+                            h = h * (p_a + p_step * (i - 1));
                             //定位到正确的位置
                             shapes[i].Width = w;
                             shapes[i].Height = h;
@@ -750,7 +748,7 @@ namespace OneKeyToolsPlus
                     var p = txt.Trim().Split(char.Parse(" "), char.Parse("，"), char.Parse(",")).ToArray();
                     if (p.Count() == 2)
                     {
-                        string drvect = p[0].ToString();
+                        string drvect = p[0];
                         float start = float.Parse(p[1]); //起始角度
 
                         for (int i = 1; i <= n; i++)
@@ -802,7 +800,7 @@ namespace OneKeyToolsPlus
                     else if (p.Count() == 3)
                     {
 
-                        string drvect = p[0].ToString();
+                        string drvect = p[0];
                         float start = float.Parse(p[1]); //起始角度
                         float end = float.Parse(p[2]); //终止角度
                         float angle = 0;
@@ -916,8 +914,8 @@ namespace OneKeyToolsPlus
                             {
                                 // The step is worked out again on each pass. One shape (n = 1
                                 // below) takes the start depth.
-                                float z_angle2 = (z_end - z_start) / (shapes[1].GroupItems.Count - 1);
-                                shapes[1].GroupItems[i].ThreeD.Z = z_start + z_angle2 * (i - 1);
+                                float z_step2 = (z_end - z_start) / (shapes[1].GroupItems.Count - 1);
+                                shapes[1].GroupItems[i].ThreeD.Z = z_start + z_step2 * (i - 1);
 
                             }
                         }
@@ -925,9 +923,9 @@ namespace OneKeyToolsPlus
                         {
                             for (int i = 1; i <= n; i++)
                             {
-                                float z_angle = (z_end - z_start) / Math.Max(n - 1, 1);
+                                float z_step = (z_end - z_start) / Math.Max(n - 1, 1);
                                 PPT.Shape shp = shapes[i];
-                                shp.ThreeD.Z = z_start + z_angle * (i - 1);
+                                shp.ThreeD.Z = z_start + z_step * (i - 1);
                             }
                         }
                     }
@@ -958,45 +956,45 @@ namespace OneKeyToolsPlus
                 {
                     // Dispatch is by the displayed combo text, so renaming an item in the designer
                     // breaks this routing.
-                    string M_mycombo = comboBoxPlus2.Text.ToString();
-                    string propProofreadtexts = textBoxPlus2.Text;
+                    string M_mycombo = comboBoxPlus2.Text;
+                    string paramText = textBoxPlus2.Text;
 
                     //添加执行代码
                     if (M_mycombo == "增改文字")
                     {
-                        ModifyWord(propProofreadtexts);
+                        ModifyWord(paramText);
                     }
                     else if (M_mycombo == "批量原位复制")
                     {
-                        DuplicateEx(propProofreadtexts);
+                        DuplicateEx(paramText);
                     }
                     else if (M_mycombo == "批量改名")
                     {
-                        ModifyName(propProofreadtexts);
+                        ModifyName(paramText);
                     }
                     else if (M_mycombo == "数字递进")
                     {
-                        ModifyNum(propProofreadtexts);
+                        ModifyNum(paramText);
                     }
                     else if (M_mycombo == "图形比例裁剪")
                     {
-                        ShpRatio(propProofreadtexts);
+                        ShpRatio(paramText);
                     }
                     else if (M_mycombo == "图形分割")
                     {
-                        ShpSplit(propProofreadtexts);
+                        ShpSplit(paramText);
                     }
                     else if (M_mycombo == "饼形分割")
                     {
-                        PieSplit(propProofreadtexts);
+                        PieSplit(paramText);
                     }
                     else if (M_mycombo == "尺寸比例递进")
                     {
-                        SizeDegree(propProofreadtexts);
+                        SizeDegree(paramText);
                     }
                     else if (M_mycombo == "三维旋转递进")
                     {
-                        ThreeDRotationDegree(propProofreadtexts);
+                        ThreeDRotationDegree(paramText);
                     }
                     e.Handled = true;
                 }
@@ -1012,18 +1010,18 @@ namespace OneKeyToolsPlus
         /// </summary>
         private void TextBoxPlus2_TextChanged(object sender, EventArgs e)   //当前活动文本框文本改变响应函数
         {
-            string M_mycombo = comboBoxPlus2.Text.ToString();
-            string propProofreadtexts = textBoxPlus2.Text;
+            string M_mycombo = comboBoxPlus2.Text;
+            string paramText = textBoxPlus2.Text;
 
 
 
             if (M_mycombo == "旋转递进")
             {
-                RotationDegree(propProofreadtexts);
+                RotationDegree(paramText);
             }
             else if (M_mycombo == "底边递进")
             {
-                ThreeDZDegree(propProofreadtexts);
+                ThreeDZDegree(paramText);
             }
         }
 
