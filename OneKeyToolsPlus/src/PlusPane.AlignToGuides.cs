@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Application = Microsoft.Office.Interop.PowerPoint.Application;
 using Microsoft.Office.Core;
-using Microsoft.Office.Tools;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 

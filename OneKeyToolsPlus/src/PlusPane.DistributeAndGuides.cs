@@ -1,4 +1,3 @@
-using Microsoft.Office.Tools;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,8 +3,6 @@ using Office = Microsoft.Office.Core;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
-using System.IO.Compression;
 using ppt = Microsoft.Office.Interop.PowerPoint;
 
 namespace OneKeyToolsPlus

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using Core = Microsoft.Office.Core;
-using Microsoft.Win32;
 
 namespace OneKeyToolsPlus
 {

@@ -1,9 +1,6 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
-using System.Linq;
 
 namespace OneKeyToolsPlus
 {

@@ -1,8 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.PowerPoint;
-using Point = System.Drawing.Point;
 
 namespace OneKeyToolsPlus
 {

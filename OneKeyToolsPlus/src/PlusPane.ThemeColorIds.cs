@@ -1,8 +1,4 @@
-using System;
 using System.Windows.Forms;
-using System.Drawing;
-using Microsoft.Office.Interop.PowerPoint;
-using Microsoft.Office.Tools.Ribbon;
 
 
 namespace OneKeyToolsPlus

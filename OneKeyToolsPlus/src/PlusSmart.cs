@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;//菜单和工具条
 using System.Drawing;//RGB arry
 using Microsoft.Office.Core;
-using Microsoft.Office.Tools.Ribbon;
 namespace OneKeyToolsPlus
 {
     /// <summary>
