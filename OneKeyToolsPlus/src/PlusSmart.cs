@@ -10,7 +10,7 @@ namespace OneKeyToolsPlus
     internal class PlusSmart
     {
         /// <summary>
-        /// Holds one candidate shape together with its score from ShapeComparison2, so ranking can
+        /// Holds one candidate shape together with its score from ShapeComparison, so ranking can
         /// keep the two side by side.
         /// </summary>
         public class ShapeScore
@@ -24,7 +24,7 @@ namespace OneKeyToolsPlus
         /// score is not symmetric: shp decides which type branches run, and only shp is checked
         /// against the kind filter further down.
         /// </summary>
-        public float ShapeComparison2(Microsoft.Office.Interop.PowerPoint.Shape osh, Microsoft.Office.Interop.PowerPoint.Shape shp)
+        public float ShapeComparison(Microsoft.Office.Interop.PowerPoint.Shape osh, Microsoft.Office.Interop.PowerPoint.Shape shp)
         {
             float score = 0;
             // If either shape is hidden, nothing is compared, so a hidden shape scores 0.
@@ -717,9 +717,9 @@ namespace OneKeyToolsPlus
                 // test alone may not keep shp out of the candidates.
                 if (shp != orange[i])
                 {
-                    float temp = ShapeComparison2(shp, orange[i]);
+                    float temp = ShapeComparison(shp, orange[i]);
                     // A candidate that scores zero is dropped. Hidden shapes always score zero,
-                    // because ShapeComparison2 returns 0 unless both shapes are visible. So hidden
+                    // because ShapeComparison returns 0 unless both shapes are visible. So hidden
                     // shapes never make it into the result.
                     if (temp > 0)
                     {
@@ -769,7 +769,7 @@ namespace OneKeyToolsPlus
             {
                 if (shp != orange[i])
                 {
-                    float temp = ShapeComparison2(shp, orange[i]);
+                    float temp = ShapeComparison(shp, orange[i]);
                     if (temp > 0)
                     {
                         ShapeScore t = new ShapeScore();
