@@ -26,7 +26,7 @@ namespace OneKeyToolsPlus
                         }
                         // The text box holds a fraction of the slide width, so 0.5 on a 960-point
                         // slide sets the slider to 480.
-                        trackBarPlus1.Value = (int)(tmp * (float)(app.ActivePresentation.PageSetup.SlideWidth));
+                        trackBarPlus1.Value = (int)(tmp * app.ActivePresentation.PageSetup.SlideWidth);
                     }
                     if (oshps.Count == 1)
                     {
@@ -34,7 +34,7 @@ namespace OneKeyToolsPlus
                         // the slide width.
                         oshps[0].Left = (float)(trackBarPlus1.Value) - oshps[0].Width / 2;
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / (float)(app.ActivePresentation.PageSetup.SlideWidth), 2).ToString();
+                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / app.ActivePresentation.PageSetup.SlideWidth, 2).ToString();
                     }
                     else
                     {
@@ -44,7 +44,7 @@ namespace OneKeyToolsPlus
                             oshp.Left += (float)(trackBarPlus1.Value) - mid;
                         mid = (float)(trackBarPlus1.Value);
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)mid / (float)(app.ActivePresentation.PageSetup.SlideWidth), 2).ToString();
+                            textBoxPlus3.Text = Math.Round(mid / app.ActivePresentation.PageSetup.SlideWidth, 2).ToString();
                     }
                 }
                 else if (mode == 2)//2是上下移动
@@ -58,13 +58,13 @@ namespace OneKeyToolsPlus
                             MessageBox.Show("数值只能是[0, 1]之间");
                             return;
                         }
-                        trackBarPlus1.Value = (int)(tmp * (float)(app.ActivePresentation.PageSetup.SlideHeight));
+                        trackBarPlus1.Value = (int)(tmp * app.ActivePresentation.PageSetup.SlideHeight);
                     }
                     if (oshps.Count == 1)
                     {
                         oshps[0].Top = (float)(trackBarPlus1.Value) - oshps[0].Height / 2;
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / (float)(app.ActivePresentation.PageSetup.SlideHeight), 2).ToString();
+                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / app.ActivePresentation.PageSetup.SlideHeight, 2).ToString();
                     }
                     else
                     {
@@ -72,7 +72,7 @@ namespace OneKeyToolsPlus
                             oshp.Top += (float)(trackBarPlus1.Value) - mid;
                         mid = (float)(trackBarPlus1.Value);
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)mid / (float)(app.ActivePresentation.PageSetup.SlideHeight), 2).ToString();
+                            textBoxPlus3.Text = Math.Round(mid / app.ActivePresentation.PageSetup.SlideHeight, 2).ToString();
                     }
                 }
                 else if (mode == 3)//3色相偏移
