@@ -344,9 +344,9 @@ namespace OneKeyToolsPlus
                                 int all = trackBarPlus1.Value - dshps78.Count;
                                 for (int i = 1; i <= all; i++)
                                 {
-                                    // i / i is always 1, so this takes the first shape of the
+                                    // The copy is the first shape of the
                                     // duplicate range; the interop collection starts at index 1.
-                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[i / i];
+                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[1];
                                     // Copies are laid edge to edge along the row: each starts at
                                     // lwth78, the right edge of the previous copy, and lwth78 then
                                     // grows by its width.
@@ -462,7 +462,7 @@ namespace OneKeyToolsPlus
                                 int all = trackBarPlus1.Value - dshps78.Count;
                                 for (int i = 1; i <= all; i++)
                                 {
-                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[i / i];
+                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[1];
                                     tsh.Top = lwth78;
                                     tsh.Left = oshps[0].Left;
                                     lwth78 += tsh.Height;
