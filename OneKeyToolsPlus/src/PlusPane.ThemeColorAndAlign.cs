@@ -104,7 +104,7 @@ namespace OneKeyToolsPlus
                                                     // The second argument picks the target: 1 is fill, 2
                                                     // is outline and 3 is text, going by every call in
                                                     // this method.
-                                                    getThemeRGB(s2, 3, tColor);
+                                                    SetThemeColor(s2, 3, tColor);
                                                 }
                                                 else
                                                 {
@@ -125,7 +125,7 @@ namespace OneKeyToolsPlus
                                                     tBrightness = gs.Color.Brightness;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB2(gs, tColor);
+                                                        SetStopThemeColor(gs, tColor);
                                                     }
                                                     else
                                                     {
@@ -141,7 +141,7 @@ namespace OneKeyToolsPlus
                                                 // their transparency is not saved or restored.
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 3, tColor);
+                                                    SetThemeColor(s2, 3, tColor);
                                                 }
                                                 else
                                                 {
@@ -164,7 +164,7 @@ namespace OneKeyToolsPlus
                                         tTransparency = s.TextFrame2.TextRange.Font.Fill.Transparency;
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 3, tColor);
+                                            SetThemeColor(s, 3, tColor);
                                         }
                                         else
                                         {
@@ -180,7 +180,7 @@ namespace OneKeyToolsPlus
                                             tBrightness = gs.Color.Brightness;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB2(gs, tColor);
+                                                SetStopThemeColor(gs, tColor);
                                             }
                                             else
                                             {
@@ -194,7 +194,7 @@ namespace OneKeyToolsPlus
                                     {
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 3, tColor);
+                                            SetThemeColor(s, 3, tColor);
                                         }
                                         else
                                         {
@@ -223,7 +223,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = s2.Line.Transparency;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s2, 2, tColor);
+                                                SetThemeColor(s2, 2, tColor);
                                             }
                                             else
                                             {
@@ -241,7 +241,7 @@ namespace OneKeyToolsPlus
                                     tTransparency = s.Line.Transparency;
                                     if (tColor < 0)
                                     {
-                                        getThemeRGB(s, 2, tColor);
+                                        SetThemeColor(s, 2, tColor);
                                     }
                                     else
                                     {
@@ -275,7 +275,7 @@ namespace OneKeyToolsPlus
                                                 tTransparency = s2.Fill.Transparency;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 1, tColor);
+                                                    SetThemeColor(s2, 1, tColor);
                                                 }
                                                 else
                                                 {
@@ -291,7 +291,7 @@ namespace OneKeyToolsPlus
                                                     tBrightness = gs.Color.Brightness;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB2(gs, tColor);
+                                                        SetStopThemeColor(gs, tColor);
                                                     }
                                                     else
                                                     {
@@ -305,7 +305,7 @@ namespace OneKeyToolsPlus
                                             {
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 1, tColor);
+                                                    SetThemeColor(s2, 1, tColor);
                                                 }
                                                 else
                                                 {
@@ -325,7 +325,7 @@ namespace OneKeyToolsPlus
                                         tTransparency = s.Fill.Transparency;
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 1, tColor);
+                                            SetThemeColor(s, 1, tColor);
                                         }
                                         else
                                         {
@@ -341,7 +341,7 @@ namespace OneKeyToolsPlus
                                             tBrightness = gs.Color.Brightness;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB2(gs, tColor);
+                                                SetStopThemeColor(gs, tColor);
                                             }
                                             else
                                             {
@@ -355,7 +355,7 @@ namespace OneKeyToolsPlus
                                     {
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 1, tColor);
+                                            SetThemeColor(s, 1, tColor);
                                         }
                                         else
                                         {
@@ -394,7 +394,7 @@ namespace OneKeyToolsPlus
                                                     tTransparency = s2.TextFrame2.TextRange.Font.Fill.Transparency;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 3, tColor);
+                                                        SetThemeColor(s2, 3, tColor);
                                                     }
                                                     else
                                                     {
@@ -412,7 +412,7 @@ namespace OneKeyToolsPlus
                                                         tBrightness = gs.Color.Brightness;
                                                         if (tColor < 0)
                                                         {
-                                                            getThemeRGB2(gs, tColor);
+                                                            SetStopThemeColor(gs, tColor);
                                                         }
                                                         else
                                                         {
@@ -426,7 +426,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 3, tColor);
+                                                        SetThemeColor(s2, 3, tColor);
                                                     }
                                                     else
                                                     {
@@ -446,7 +446,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = s.TextFrame2.TextRange.Font.Fill.Transparency;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 3, tColor);
+                                                SetThemeColor(s, 3, tColor);
                                             }
                                             else
                                             {
@@ -462,7 +462,7 @@ namespace OneKeyToolsPlus
                                                 tBrightness = gs.Color.Brightness;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB2(gs, tColor);
+                                                    SetStopThemeColor(gs, tColor);
                                                 }
                                                 else
                                                 {
@@ -476,7 +476,7 @@ namespace OneKeyToolsPlus
                                         {
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 3, tColor);
+                                                SetThemeColor(s, 3, tColor);
                                             }
                                             else
                                             {
@@ -503,7 +503,7 @@ namespace OneKeyToolsPlus
                                                 tTransparency = s2.Line.Transparency;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 2, tColor);
+                                                    SetThemeColor(s2, 2, tColor);
                                                 }
                                                 else
                                                 {
@@ -521,7 +521,7 @@ namespace OneKeyToolsPlus
                                         tTransparency = s.Line.Transparency;
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 2, tColor);
+                                            SetThemeColor(s, 2, tColor);
                                         }
                                         else
                                         {
@@ -550,7 +550,7 @@ namespace OneKeyToolsPlus
                                                     tTransparency = s2.Fill.Transparency;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 1, tColor);
+                                                        SetThemeColor(s2, 1, tColor);
                                                     }
                                                     else
                                                     {
@@ -566,7 +566,7 @@ namespace OneKeyToolsPlus
                                                         tBrightness = gs.Color.Brightness;
                                                         if (tColor < 0)
                                                         {
-                                                            getThemeRGB2(gs, tColor);
+                                                            SetStopThemeColor(gs, tColor);
                                                         }
                                                         else
                                                         {
@@ -580,7 +580,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 1, tColor);
+                                                        SetThemeColor(s2, 1, tColor);
                                                     }
                                                     else
                                                     {
@@ -600,7 +600,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = s.Fill.Transparency;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 1, tColor);
+                                                SetThemeColor(s, 1, tColor);
                                             }
                                             else
                                             {
@@ -616,7 +616,7 @@ namespace OneKeyToolsPlus
                                                 tBrightness = gs.Color.Brightness;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB2(gs, tColor);
+                                                    SetStopThemeColor(gs, tColor);
                                                 }
                                                 else
                                                 {
@@ -630,7 +630,7 @@ namespace OneKeyToolsPlus
                                         {
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 1, tColor);
+                                                SetThemeColor(s, 1, tColor);
                                             }
                                             else
                                             {

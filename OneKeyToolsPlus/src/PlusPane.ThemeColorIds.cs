@@ -13,7 +13,7 @@ namespace OneKeyToolsPlus
             switch (((ToolStripMenuItem)sender).Text)
             {
                 case "文字1":
-                    // Colour codes are negative ids shared with getThemeRGB and getThemeRGB2: -1
+                    // Colour codes are negative ids shared with SetThemeColor and SetStopThemeColor: -1
                     // Background1, -2 Text1, -3 Background2, -4 Text2, and -5 to -10 Accent1 to
                     // Accent6. Any change here must be made in all three switches, or a saved code
                     // will no longer map to the same theme colour.
@@ -62,7 +62,7 @@ namespace OneKeyToolsPlus
         /// outline and type 3 the text. Any other type, or a colorid outside -1 to -10, leaves the
         /// shape unchanged without raising an error.
         /// </summary>
-        private void getThemeRGB(Microsoft.Office.Interop.PowerPoint.Shape shp, int type, int colorid) {
+        private void SetThemeColor(Microsoft.Office.Interop.PowerPoint.Shape shp, int type, int colorid) {
             // Setting ObjectThemeColor links the colour to the presentation theme, so the shape
             // follows later theme changes instead of keeping a fixed RGB value.
             if (type == 1) {
@@ -178,11 +178,11 @@ namespace OneKeyToolsPlus
         }
 
         /// <summary>
-        /// Same id-to-theme mapping as getThemeRGB, applied to a single gradient stop. The other
+        /// Same id-to-theme mapping as SetThemeColor, applied to a single gradient stop. The other
         /// stops of the gradient are not touched. An id outside -1 to -10 leaves the stop
         /// unchanged.
         /// </summary>
-        private void getThemeRGB2(Microsoft.Office.Core.GradientStop gd, int colorid)
+        private void SetStopThemeColor(Microsoft.Office.Core.GradientStop gd, int colorid)
         {
             switch (colorid)
             {
