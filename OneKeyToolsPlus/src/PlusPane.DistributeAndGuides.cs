@@ -566,8 +566,7 @@ namespace OneKeyToolsPlus
                 {
                     // A non-numeric entry, as well as a failed Save, ends up in the single catch
                     // below. The value is stored without any range check.
-                    int i = int.Parse(this.textBoxPlus4.Text.Trim());
-                    Properties.Settings.Default.guidesNum = i;
+                    Properties.Settings.Default.guidesNum = int.Parse(this.textBoxPlus4.Text.Trim());
                     Properties.Settings.Default.Save();
                 }
                 catch

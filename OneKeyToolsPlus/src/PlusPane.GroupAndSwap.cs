@@ -56,8 +56,7 @@ namespace OneKeyToolsPlus
                         // its pad before Group.
                         shp.Select();
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
@@ -72,8 +71,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -88,8 +86,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
@@ -104,8 +101,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else
@@ -137,8 +133,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 // The new groups are reselected together so the user sees every result of the run.
