@@ -3,8 +3,6 @@ using Office = Microsoft.Office.Core;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
-using System.IO.Compression;
 using ppt = Microsoft.Office.Interop.PowerPoint;
 
 namespace OneKeyToolsPlus
@@ -58,8 +56,7 @@ namespace OneKeyToolsPlus
                         // its pad before Group.
                         shp.Select();
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt)
@@ -74,8 +71,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
@@ -90,8 +86,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
@@ -106,8 +101,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 else
@@ -139,8 +133,7 @@ namespace OneKeyToolsPlus
                         addshp.ZOrder(Office.MsoZOrderCmd.msoSendToBack);
                         shp.Select(Office.MsoTriState.msoTrue);
                         addshp.Select(Office.MsoTriState.msoFalse);
-                        ppt.Shape newshp = slcs.ShapeRange.Group();
-                        shprgrouplist.Add(newshp);
+                        shprgrouplist.Add(slcs.ShapeRange.Group());
                     }
                 }
                 // The new groups are reselected together so the user sees every result of the run.

@@ -1,9 +1,6 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
-using System.Linq;
 
 namespace OneKeyToolsPlus
 {
@@ -29,7 +26,7 @@ namespace OneKeyToolsPlus
                         }
                         // The text box holds a fraction of the slide width, so 0.5 on a 960-point
                         // slide sets the slider to 480.
-                        trackBarPlus1.Value = (int)(tmp * (float)(app.ActivePresentation.PageSetup.SlideWidth));
+                        trackBarPlus1.Value = (int)(tmp * app.ActivePresentation.PageSetup.SlideWidth);
                     }
                     if (oshps.Count == 1)
                     {
@@ -37,7 +34,7 @@ namespace OneKeyToolsPlus
                         // the slide width.
                         oshps[0].Left = (float)(trackBarPlus1.Value) - oshps[0].Width / 2;
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / (float)(app.ActivePresentation.PageSetup.SlideWidth), 2).ToString();
+                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / app.ActivePresentation.PageSetup.SlideWidth, 2).ToString();
                     }
                     else
                     {
@@ -47,7 +44,7 @@ namespace OneKeyToolsPlus
                             oshp.Left += (float)(trackBarPlus1.Value) - mid;
                         mid = (float)(trackBarPlus1.Value);
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)mid / (float)(app.ActivePresentation.PageSetup.SlideWidth), 2).ToString();
+                            textBoxPlus3.Text = Math.Round(mid / app.ActivePresentation.PageSetup.SlideWidth, 2).ToString();
                     }
                 }
                 else if (mode == 2)//2是上下移动
@@ -61,13 +58,13 @@ namespace OneKeyToolsPlus
                             MessageBox.Show("数值只能是[0, 1]之间");
                             return;
                         }
-                        trackBarPlus1.Value = (int)(tmp * (float)(app.ActivePresentation.PageSetup.SlideHeight));
+                        trackBarPlus1.Value = (int)(tmp * app.ActivePresentation.PageSetup.SlideHeight);
                     }
                     if (oshps.Count == 1)
                     {
                         oshps[0].Top = (float)(trackBarPlus1.Value) - oshps[0].Height / 2;
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / (float)(app.ActivePresentation.PageSetup.SlideHeight), 2).ToString();
+                            textBoxPlus3.Text = Math.Round((float)(trackBarPlus1.Value) / app.ActivePresentation.PageSetup.SlideHeight, 2).ToString();
                     }
                     else
                     {
@@ -75,7 +72,7 @@ namespace OneKeyToolsPlus
                             oshp.Top += (float)(trackBarPlus1.Value) - mid;
                         mid = (float)(trackBarPlus1.Value);
                         if (isTrack)
-                            textBoxPlus3.Text = Math.Round((float)mid / (float)(app.ActivePresentation.PageSetup.SlideHeight), 2).ToString();
+                            textBoxPlus3.Text = Math.Round(mid / app.ActivePresentation.PageSetup.SlideHeight, 2).ToString();
                     }
                 }
                 else if (mode == 3)//3色相偏移
@@ -347,9 +344,9 @@ namespace OneKeyToolsPlus
                                 int all = trackBarPlus1.Value - dshps78.Count;
                                 for (int i = 1; i <= all; i++)
                                 {
-                                    // i / i is always 1, so this takes the first shape of the
+                                    // The copy is the first shape of the
                                     // duplicate range; the interop collection starts at index 1.
-                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[i / i];
+                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[1];
                                     // Copies are laid edge to edge along the row: each starts at
                                     // lwth78, the right edge of the previous copy, and lwth78 then
                                     // grows by its width.
@@ -465,7 +462,7 @@ namespace OneKeyToolsPlus
                                 int all = trackBarPlus1.Value - dshps78.Count;
                                 for (int i = 1; i <= all; i++)
                                 {
-                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[i / i];
+                                    Microsoft.Office.Interop.PowerPoint.Shape tsh = oshps[0].Duplicate()[1];
                                     tsh.Top = lwth78;
                                     tsh.Left = oshps[0].Left;
                                     lwth78 += tsh.Height;

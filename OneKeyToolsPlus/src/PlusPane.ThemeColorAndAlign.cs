@@ -1,8 +1,5 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.PowerPoint;
-using Point = System.Drawing.Point;
 
 namespace OneKeyToolsPlus
 {
@@ -107,7 +104,7 @@ namespace OneKeyToolsPlus
                                                     // The second argument picks the target: 1 is fill, 2
                                                     // is outline and 3 is text, going by every call in
                                                     // this method.
-                                                    getThemeRGB(s2, 3, tColor);
+                                                    SetThemeColor(s2, 3, tColor);
                                                 }
                                                 else
                                                 {
@@ -128,7 +125,7 @@ namespace OneKeyToolsPlus
                                                     tBrightness = gs.Color.Brightness;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB2(gs, tColor);
+                                                        SetStopThemeColor(gs, tColor);
                                                     }
                                                     else
                                                     {
@@ -144,7 +141,7 @@ namespace OneKeyToolsPlus
                                                 // their transparency is not saved or restored.
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 3, tColor);
+                                                    SetThemeColor(s2, 3, tColor);
                                                 }
                                                 else
                                                 {
@@ -167,7 +164,7 @@ namespace OneKeyToolsPlus
                                         tTransparency = s.TextFrame2.TextRange.Font.Fill.Transparency;
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 3, tColor);
+                                            SetThemeColor(s, 3, tColor);
                                         }
                                         else
                                         {
@@ -183,7 +180,7 @@ namespace OneKeyToolsPlus
                                             tBrightness = gs.Color.Brightness;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB2(gs, tColor);
+                                                SetStopThemeColor(gs, tColor);
                                             }
                                             else
                                             {
@@ -197,7 +194,7 @@ namespace OneKeyToolsPlus
                                     {
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 3, tColor);
+                                            SetThemeColor(s, 3, tColor);
                                         }
                                         else
                                         {
@@ -226,7 +223,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = s2.Line.Transparency;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s2, 2, tColor);
+                                                SetThemeColor(s2, 2, tColor);
                                             }
                                             else
                                             {
@@ -244,7 +241,7 @@ namespace OneKeyToolsPlus
                                     tTransparency = s.Line.Transparency;
                                     if (tColor < 0)
                                     {
-                                        getThemeRGB(s, 2, tColor);
+                                        SetThemeColor(s, 2, tColor);
                                     }
                                     else
                                     {
@@ -278,7 +275,7 @@ namespace OneKeyToolsPlus
                                                 tTransparency = s2.Fill.Transparency;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 1, tColor);
+                                                    SetThemeColor(s2, 1, tColor);
                                                 }
                                                 else
                                                 {
@@ -294,7 +291,7 @@ namespace OneKeyToolsPlus
                                                     tBrightness = gs.Color.Brightness;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB2(gs, tColor);
+                                                        SetStopThemeColor(gs, tColor);
                                                     }
                                                     else
                                                     {
@@ -308,7 +305,7 @@ namespace OneKeyToolsPlus
                                             {
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 1, tColor);
+                                                    SetThemeColor(s2, 1, tColor);
                                                 }
                                                 else
                                                 {
@@ -328,7 +325,7 @@ namespace OneKeyToolsPlus
                                         tTransparency = s.Fill.Transparency;
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 1, tColor);
+                                            SetThemeColor(s, 1, tColor);
                                         }
                                         else
                                         {
@@ -344,7 +341,7 @@ namespace OneKeyToolsPlus
                                             tBrightness = gs.Color.Brightness;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB2(gs, tColor);
+                                                SetStopThemeColor(gs, tColor);
                                             }
                                             else
                                             {
@@ -358,7 +355,7 @@ namespace OneKeyToolsPlus
                                     {
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 1, tColor);
+                                            SetThemeColor(s, 1, tColor);
                                         }
                                         else
                                         {
@@ -397,7 +394,7 @@ namespace OneKeyToolsPlus
                                                     tTransparency = s2.TextFrame2.TextRange.Font.Fill.Transparency;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 3, tColor);
+                                                        SetThemeColor(s2, 3, tColor);
                                                     }
                                                     else
                                                     {
@@ -415,7 +412,7 @@ namespace OneKeyToolsPlus
                                                         tBrightness = gs.Color.Brightness;
                                                         if (tColor < 0)
                                                         {
-                                                            getThemeRGB2(gs, tColor);
+                                                            SetStopThemeColor(gs, tColor);
                                                         }
                                                         else
                                                         {
@@ -429,7 +426,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 3, tColor);
+                                                        SetThemeColor(s2, 3, tColor);
                                                     }
                                                     else
                                                     {
@@ -449,7 +446,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = s.TextFrame2.TextRange.Font.Fill.Transparency;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 3, tColor);
+                                                SetThemeColor(s, 3, tColor);
                                             }
                                             else
                                             {
@@ -465,7 +462,7 @@ namespace OneKeyToolsPlus
                                                 tBrightness = gs.Color.Brightness;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB2(gs, tColor);
+                                                    SetStopThemeColor(gs, tColor);
                                                 }
                                                 else
                                                 {
@@ -479,7 +476,7 @@ namespace OneKeyToolsPlus
                                         {
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 3, tColor);
+                                                SetThemeColor(s, 3, tColor);
                                             }
                                             else
                                             {
@@ -506,7 +503,7 @@ namespace OneKeyToolsPlus
                                                 tTransparency = s2.Line.Transparency;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB(s2, 2, tColor);
+                                                    SetThemeColor(s2, 2, tColor);
                                                 }
                                                 else
                                                 {
@@ -524,7 +521,7 @@ namespace OneKeyToolsPlus
                                         tTransparency = s.Line.Transparency;
                                         if (tColor < 0)
                                         {
-                                            getThemeRGB(s, 2, tColor);
+                                            SetThemeColor(s, 2, tColor);
                                         }
                                         else
                                         {
@@ -553,7 +550,7 @@ namespace OneKeyToolsPlus
                                                     tTransparency = s2.Fill.Transparency;
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 1, tColor);
+                                                        SetThemeColor(s2, 1, tColor);
                                                     }
                                                     else
                                                     {
@@ -569,7 +566,7 @@ namespace OneKeyToolsPlus
                                                         tBrightness = gs.Color.Brightness;
                                                         if (tColor < 0)
                                                         {
-                                                            getThemeRGB2(gs, tColor);
+                                                            SetStopThemeColor(gs, tColor);
                                                         }
                                                         else
                                                         {
@@ -583,7 +580,7 @@ namespace OneKeyToolsPlus
                                                 {
                                                     if (tColor < 0)
                                                     {
-                                                        getThemeRGB(s2, 1, tColor);
+                                                        SetThemeColor(s2, 1, tColor);
                                                     }
                                                     else
                                                     {
@@ -603,7 +600,7 @@ namespace OneKeyToolsPlus
                                             tTransparency = s.Fill.Transparency;
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 1, tColor);
+                                                SetThemeColor(s, 1, tColor);
                                             }
                                             else
                                             {
@@ -619,7 +616,7 @@ namespace OneKeyToolsPlus
                                                 tBrightness = gs.Color.Brightness;
                                                 if (tColor < 0)
                                                 {
-                                                    getThemeRGB2(gs, tColor);
+                                                    SetStopThemeColor(gs, tColor);
                                                 }
                                                 else
                                                 {
@@ -633,7 +630,7 @@ namespace OneKeyToolsPlus
                                         {
                                             if (tColor < 0)
                                             {
-                                                getThemeRGB(s, 1, tColor);
+                                                SetThemeColor(s, 1, tColor);
                                             }
                                             else
                                             {
