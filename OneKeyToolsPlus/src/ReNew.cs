@@ -39,11 +39,11 @@ namespace OneKeyToolsPlus
         {
             // Both buttons act only when whole slides are selected. A shape or text selection only
             // shows a message.
-            Selection app2 = app.ActiveWindow.Selection;
-            if (app2.Type == PpSelectionType.ppSelectionSlides)
+            Selection sel = app.ActiveWindow.Selection;
+            if (sel.Type == PpSelectionType.ppSelectionSlides)
             {
                 // Every shape on every selected slide is visited, not just selected shapes.
-                foreach (_Slide slide in app2.SlideRange)
+                foreach (_Slide slide in sel.SlideRange)
                 {
                     // Iterate through shapes on each slide
                     foreach (Shape shape in slide.Shapes)
@@ -172,10 +172,10 @@ namespace OneKeyToolsPlus
         // Event handler for buttonLight1 button click
         private void ButtonLight1_Click(object sender, EventArgs e)
         {
-            Selection app2 = app.ActiveWindow.Selection;
-            if (app2.Type == PpSelectionType.ppSelectionSlides)
+            Selection sel = app.ActiveWindow.Selection;
+            if (sel.Type == PpSelectionType.ppSelectionSlides)
             {
-                foreach (_Slide slide in app2.SlideRange)
+                foreach (_Slide slide in sel.SlideRange)
                 {
                     // Iterate through shapes on each slide
                     foreach (Shape shape in slide.Shapes)
