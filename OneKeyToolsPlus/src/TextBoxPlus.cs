@@ -221,11 +221,6 @@ namespace OneKeyToolsPlus
         {
             string s = "";
             bool b = false;
-            int ssss = 0;
-            if (m.Msg == 0x0204)
-            {
-                ssss++;
-            }
             // When line breaks are not allowed, the clipboard text is replaced with a copy
             // stripped of CR and LF before the base paste runs, so the pasted text has no line
             // breaks.
