@@ -220,7 +220,7 @@ namespace OneKeyToolsPlus
         protected override void WndProc(ref Message m)
         {
             string s = "";
-            bool b = false;
+            bool restoreClipboard = false;
             // When line breaks are not allowed, the clipboard text is replaced with a copy
             // stripped of CR and LF before the base paste runs, so the pasted text has no line
             // breaks.
@@ -230,16 +230,16 @@ namespace OneKeyToolsPlus
                 Clipboard.Clear();
                 // Text of line breaks only leaves the clipboard empty, so nothing is pasted.
                 if (s.Trim('\r', '\n').Length > 0) Clipboard.SetText(s.Replace(char.ConvertFromUtf32(13), "").Replace(char.ConvertFromUtf32(10), ""));
-                if (s.Length > 0) { b = true; }
+                if (s.Length > 0) { restoreClipboard = true; }
             }
             // 调用基类函数
             base.WndProc(ref m);
             // Puts the user's original clipboard text back after the paste, so stripping the
             // breaks does not change what the user copied. This runs only when text that was not
             // empty was read.
-            if (b)
+            if (restoreClipboard)
             {
-                b = false;
+                restoreClipboard = false;
                 Clipboard.SetText(s);
                 s = "";
             }
