@@ -67,15 +67,15 @@ namespace OneKeyToolsPlus
 
 
         #endregion
-        private  Panel p;
-        private Panel l;
+        private  Panel titlePanel;
+        private Panel closePanel;
         private readonly Image TBGImage = Properties.Resources.OKPLUS_1;
         private readonly Image HoverTBGImage = Properties.Resources.OKPLUS_2;
         public FormPlus()
         {
             // Top-centre tab, 34×30. Its x uses the width at construction time, so OnResize
             // recentres it later. For example, at a width of 257 the tab sits at 128 - 17 = 111.
-            p = new Panel
+            titlePanel = new Panel
             {
                 Name = "TitlePanel"
                ,
@@ -87,27 +87,27 @@ namespace OneKeyToolsPlus
                 Location = new Point(this.Width / 2 - 17, 0)
             };
 
-            this.Controls.Add(p);
+            this.Controls.Add(titlePanel);
             //关闭按钮
-            l = new Panel
+            closePanel = new Panel
             {
                 Name = "Title",
                 Size = new Size(14, 14),
                 BackColor = Color.Transparent,
                 BackgroundImage = Properties.Resources.OKPLUS_3,              
-                Location = new Point(p.Width/2 - 7, p.Width / 2 - 10),
+                Location = new Point(titlePanel.Width/2 - 7, titlePanel.Width / 2 - 10),
                 BackgroundImageLayout = ImageLayout.Stretch,
                 
             };
 
-            p.Controls.Add(l);
+            titlePanel.Controls.Add(closePanel);
             //事件
-            l.MouseHover += PanelHover;
-            l.MouseLeave += PanelNormal;
-            l.Click += FormClose;
-            p.MouseHover += PanelHover;
-            p.MouseLeave += PanelNormal;
-            p.Click += FormClose;
+            closePanel.MouseHover += PanelHover;
+            closePanel.MouseLeave += PanelNormal;
+            closePanel.Click += FormClose;
+            titlePanel.MouseHover += PanelHover;
+            titlePanel.MouseLeave += PanelNormal;
+            titlePanel.Click += FormClose;
             MouseClick += FormQ_MouseClick;
             Icon = Properties.Resources.okplus;
             // With no system frame, the drag in WndProc and the border in OnPaint take the frame's
@@ -115,7 +115,7 @@ namespace OneKeyToolsPlus
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             TopMost = true;
-            // This must come after p and l are created. Setting ClientSize here raises OnResize,
+            // This must come after both panels are created. Setting ClientSize here raises OnResize,
             // which dereferences both panels and recentres them.
             InitializeComponent();
         }
@@ -131,14 +131,14 @@ namespace OneKeyToolsPlus
         private void PanelNormal(object sender, EventArgs e)
         {
             this.Cursor = Cursors.Default;
-            p.BackgroundImage = TBGImage;
+            titlePanel.BackgroundImage = TBGImage;
 
         }
 
         private void PanelHover(object sender, EventArgs e)
         {
             this.Cursor = Cursors.Hand;
-            p.BackgroundImage = HoverTBGImage;
+            titlePanel.BackgroundImage = HoverTBGImage;
         }
 
         private void FormClose(object sender, EventArgs e)
@@ -149,8 +149,8 @@ namespace OneKeyToolsPlus
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            p.Left = this.Width / 2 - p.Width / 2;
-            l.Left = p.Width/2 - l.Width / 2;
+            titlePanel.Left = this.Width / 2 - titlePanel.Width / 2;
+            closePanel.Left = titlePanel.Width/2 - closePanel.Width / 2;
             
         }
         protected override void OnPaint(PaintEventArgs e)
