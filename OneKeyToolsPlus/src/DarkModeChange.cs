@@ -1,7 +1,6 @@
 #pragma warning disable 0162, 0429
 
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Reflection;
