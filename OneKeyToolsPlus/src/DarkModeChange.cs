@@ -171,7 +171,7 @@ namespace OneKeyToolsPlus
             }
         }
         /// <summary>
-        /// ThemeChange must run first, because CtlBat and the menu block below read the fields it
+        /// ThemeChange must run first, because ApplyToControl and the menu block below read the fields it
         /// sets. Only one level of nesting is walked: top-level controls, plus the direct children
         /// of controls whose names contain "panel". The panels themselves keep their colours.
         /// </summary>
@@ -190,13 +190,13 @@ namespace OneKeyToolsPlus
                     {
                         foreach (Control ct in ctl.Controls)
                         {
-                            CtlBat(ct);
+                            ApplyToControl(ct);
                         }
                     }
                 }
                 else
                 {
-                    CtlBat(ctl);
+                    ApplyToControl(ctl);
                 }
             }
 
@@ -244,13 +244,13 @@ namespace OneKeyToolsPlus
                     {
                         foreach (Control ct in ctl.Controls)
                         {
-                            CtlBat(ct);
+                            ApplyToControl(ct);
                         }
                     }
                 }
                 else
                 {
-                    CtlBat(ctl);
+                    ApplyToControl(ctl);
                 }
             }
 
@@ -288,7 +288,7 @@ namespace OneKeyToolsPlus
         /// The first matching branch wins. "labelN" must be tested before "label", because every
         /// "labelN" name also contains "label".
         /// </summary>
-        private void CtlBat(Control ctl)
+        private void ApplyToControl(Control ctl)
         {
             if (ctl.Name.Contains("buttonLight"))
             {
