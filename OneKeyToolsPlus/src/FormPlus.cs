@@ -160,10 +160,9 @@ namespace OneKeyToolsPlus
             {
                 // DrawBorder paints inward from the rectangle's edges. With no frame, Width and
                 // Height equal the client area, so the whole border stays visible.
-                Rectangle Bdrec = new Rectangle(0, 0, this.Width, this.Height);
                 ControlPaint.DrawBorder(
                         e.Graphics,
-                        Bdrec,
+                        new Rectangle(0, 0, this.Width, this.Height),
                         BdColor, BdSize, ButtonBorderStyle.Solid,//左边
                         BdColor, BdSize, ButtonBorderStyle.Solid,//上边
                         BdColor, BdSize, ButtonBorderStyle.Solid,//右边
