@@ -163,10 +163,9 @@ namespace OneKeyToolsPlus
                             t0 = Math.Min(t0, cy);
                             t1 = Math.Max(t1, cy);
                         }
-                        // The ring's centre is the middle of the shapes' centres; diam9 is its
-                        // radius.
+                        // The ring's centre is the middle of the shapes' centres.
                         minl9 = l0;
-                        diam9 = (l1 - l0) / 2;
+                        radius9 = (l1 - l0) / 2;
                         mint9 = (t0 + t1) / 2;
                         val = (int)oshps[0].Rotation;
                     }

@@ -527,9 +527,9 @@ namespace OneKeyToolsPlus
                     if (oshps.Count > 1)
                     {
                         float angle = (float)(trackBarPlus1.Value);
-                        // diam9 must be positive, meaning the selection has some horizontal
+                        // radius9 must be positive, meaning the selection has some horizontal
                         // spread; otherwise the user is asked to widen it.
-                        if (diam9 > 0)
+                        if (radius9 > 0)
                         {
                             float tmpangle = oshps[0].Rotation;
                             double spanangle = angle - tmpangle;
@@ -542,16 +542,16 @@ namespace OneKeyToolsPlus
                             else
                                 spanangle = (spanangle * Math.PI / 180) / (float)(oshps.Count - 1);
                             float tmpleft, tmptop;
-                            // The circle's centre is diam9 right of minl9 at height mint9. Angle 0
+                            // The circle's centre is radius9 right of minl9 at height mint9. Angle 0
                             // puts a shape at the left end, and each shape is turned to its own
                             // angle.
-                            float tmpx = minl9 + diam9;
+                            float tmpx = minl9 + radius9;
                             float tmpy = mint9;
                             double tmparg = (tmpangle * Math.PI / 180);
                             for (int i = 0; i < oshps.Count; i++)
                             {
-                                tmpleft = tmpx - diam9 * (float)Math.Cos(tmparg) - oshps[i].Width / 2.0f;
-                                tmptop = tmpy - diam9 * (float)Math.Sin(tmparg) - oshps[i].Height / 2.0f;
+                                tmpleft = tmpx - radius9 * (float)Math.Cos(tmparg) - oshps[i].Width / 2.0f;
+                                tmptop = tmpy - radius9 * (float)Math.Sin(tmparg) - oshps[i].Height / 2.0f;
                                 oshps[i].Left = tmpleft;
                                 oshps[i].Top = tmptop;
                                 oshps[i].Rotation = (float)(tmparg * 180 / Math.PI);

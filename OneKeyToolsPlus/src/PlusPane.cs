@@ -45,7 +45,7 @@ namespace OneKeyToolsPlus
         private List<Shape> dshps78 = new List<Shape>();
         private List<Shapex> oshps78 = new List<Shapex>();
         private List<int> tmpid78 = new List<int>();
-        private float diam9;
+        private float radius9;
         private float minl9;
         private float mint9;
 

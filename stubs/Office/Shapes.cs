@@ -119,10 +119,6 @@ namespace Microsoft.Office.Interop.PowerPoint
             s.NaturalW = box.Width; s.NaturalH = box.Height; // its own size is the bounds it was drawn from
             return Selected(s);
         }
-        public ShapeRange PasteSpecial(PpPasteDataType DataType, int DisplayAsIcon, string IconFileName, int IconIndex, string IconLabel, int Link)
-        {
-            return PasteSpecial(DataType, (MsoTriState)DisplayAsIcon, IconFileName, IconIndex, IconLabel, (MsoTriState)Link);
-        }
     }
 
     public class Adjustments
